@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ControlCashShop : MonoBehaviour {
+
+    public ShopScreenControlScript controlScript;
+
+    public GameObject FirstBuyAdModel;
+
+    // Use this for initialization
+    void Start () {
+        RegisControlShopScriptComponent shopScript = GetComponent<RegisControlShopScriptComponent>();
+        if (shopScript != null)
+        {
+            this.controlScript = shopScript.shopControl;
+        }
+
+        if(!Prefs.Instance().isHadAppearBuyFirstPack())
+        {
+            Debug.Log("Cash shop: appert buy first back ");
+
+            GameObject obj = (GameObject)Instantiate(FirstBuyAdModel, new Vector3(640, 360, -31), Quaternion.identity);
+            obj.transform.parent = transform;
+
+            Prefs.Instance().setHadAppearBuyFirstPack();
+        }
+        else
+        {
+            Debug.Log("no : Cash shop: appert buy first back ");
+        }
+	}
+}
