@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ControlCashShop : MonoBehaviour {
 
-    public ShopScreenControlScript controlScript;
+    public ControlShop controlScript;
 
     public GameObject FirstBuyAdModel;
 

@@ -26,6 +26,7 @@ public class ItemCashShop : MonoBehaviour, InAppPInterface
         if (AdMobControllers.Instance != null)
         {
             AdMobControllers.isBuying = false;
+            AdMobControllers.Instance.buyer = this;
 
             // show messag please
             MessagePopupManager.Instance.showMessage("Please wait!", true, false);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Spine.Unity;
-using UnityEngine.UI;
 
 
 public class AbstractEnemy : MonoBehaviour
@@ -104,7 +103,10 @@ public class AbstractEnemy : MonoBehaviour
 		}
 	}
 
-	public void resetEnemy() {
+	public virtual void enemyXuatHien() {
+	}
+
+	public virtual void resetEnemy() {
 
 		armorCu = motaChinhMinh.maxArmor;
 		motaChinhMinh.armor = motaChinhMinh.maxArmor;
@@ -257,7 +259,7 @@ public class AbstractEnemy : MonoBehaviour
 			}
 	}
 	
-	public void enemyActtack() {
+	public virtual void enemyActtack() {
 		
 		actionAttack();
 		
@@ -265,18 +267,18 @@ public class AbstractEnemy : MonoBehaviour
 	}
 	
 	
-	public void enemyFollowTarget() {
+	public virtual void enemyFollowTarget() {
 		
 		if (targetFollow == null) {
 			setTargetAttack(null);
 		}
 	}
 	
-	public void checkAllActive() {
+	public virtual void checkAllActive() {
 	}
 	
 	// Bi dan bang dan thuong
-	public void enemyHit() {
+	public virtual void enemyHit() {
 		StopCoroutine("activeAttack");
 	}
 	
@@ -286,7 +288,7 @@ public class AbstractEnemy : MonoBehaviour
 	}
 	
 	// Die
-	public void enemyDie() {
+	public virtual void enemyDie() {
 		colliderAttack.SetActive(false);
 		
 		if (isRotCoin) {
@@ -412,7 +414,7 @@ public class AbstractEnemy : MonoBehaviour
 		}
 	}
 	
-	public void checkChangeHpLess() {
+	public virtual void checkChangeHpLess() {
 	}
 	
 	

@@ -9,7 +9,7 @@ public class ControlItemShop : MonoBehaviour {
     public int idSelect;
     public GameObject equipBtn;
     public ItemItemInGameSelect[] itemSelectList;
-    public ShopScreenControlScript controlScript;
+    public ControlShop controlScript;
     public GameObject unEquipBtn;
     // Use this for initialization
     void Start() {

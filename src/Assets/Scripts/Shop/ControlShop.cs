@@ -71,6 +71,10 @@ public class ControlShop : MonoBehaviour {
         listItemPackPopup.setupItemShop(indexPopup);
     }
 
+    public void openSelectionShop(int indexPopup) {
+        changePopup(indexPopup);
+    }
+
     public void backToMapScreen() {
         SoundManager.Instance.soundBtnClick();
         //Load Map sceen

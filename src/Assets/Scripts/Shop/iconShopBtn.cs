@@ -4,7 +4,7 @@ public class iconShopBtn : MonoBehaviour {
     public tk2dSprite on;
     public tk2dSprite off;
     public int id;
-    public ShopScreenControlScript control;
+    public ControlShop control;
     public void setOn()
     {
         on.gameObject.SetActive(true);

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using tk2dRuntime;
-using Facebook;
-using Facebook.MiniJSON;
 using UnityEngine.SceneManagement;
 
 public class ControlInventory : MonoBehaviour {
@@ -740,6 +737,7 @@ public class ItemTabNew : MonoBehaviour{
 }
 
 public class ListGunPopup : MonoBehaviour{
+	public enum eTypeShow { Coin = 1, Cash = 2 }
 
 	public tk2dUIScrollableArea scrollAreaGun;
 	public tk2dUILayout item;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Spine.Unity;
 using Spine;
-using DarkTonic.MasterAudio;
-using Holoville.HOTween;
-using com.ootii.Cameras;
 
 public class AiControlPlayer : ControlPlayer
 {

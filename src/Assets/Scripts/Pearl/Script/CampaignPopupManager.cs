@@ -1,6 +1,5 @@
 using UnityEngine;
 using SA.Analytics.Google;
-using SA.Analytics.SA_Source.Code;
 
 public class CampaignPopupManager : MonoBehaviour {
 

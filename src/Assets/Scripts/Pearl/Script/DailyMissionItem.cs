@@ -1,5 +1,4 @@
 using UnityEngine;
-using SA.Analytics.SA_Source.Code;
 
 public class DailyMissionItem : MonoBehaviour
 {

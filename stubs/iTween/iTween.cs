@@ -1,0 +1,67 @@
+// Stand-in for iTween: MoveTo/MoveBy/ScaleTo move or scale an object over frames (position,
+// x/y/z, scale, time, delay, islocal, ignoretimescale) and send oncomplete by name to
+// oncompletetarget (or the moved object) with oncompleteparams.
+using System.Collections;
+using UnityEngine;
+
+public class iTween : MonoBehaviour
+{
+    public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuart, easeOutQuart, easeInOutQuart, easeInQuint, easeOutQuint, easeInOutQuint, easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo, easeInCirc, easeOutCirc, easeInOutCirc, spring, easeInBounce, easeOutBounce, easeInOutBounce, easeInBack, easeOutBack, easeInOutBack, easeInElastic, easeOutElastic, easeInOutElastic, punch }
+    public enum LoopType { none, loop, pingPong }
+
+    Hashtable args;
+    bool scale, local, by;
+
+    public static Hashtable Hash(params object[] list)
+    {
+        Hashtable h = new Hashtable();
+        for (int i = 0; i + 1 < list.Length; i += 2) h[list[i].ToString().ToLower()] = list[i + 1];
+        return h;
+    }
+    public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, false, false); }
+    public static void MoveTo(GameObject target, Vector3 position, float time) { MoveTo(target, Hash("position", position, "time", time)); }
+    public static void MoveBy(GameObject target, Hashtable args) { Launch(target, args, false, true); }
+    public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, true, false); }
+    public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
+    public static void Stop(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) Destroy(t); }
+
+    static void Launch(GameObject target, Hashtable args, bool scale, bool by)
+    {
+        iTween t = target.AddComponent<iTween>();
+        t.args = args; t.scale = scale; t.by = by;
+        t.local = args.Contains("islocal") && (bool)args["islocal"];
+        t.StartCoroutine(t.Run());
+    }
+
+    static float Num(object o) { return System.Convert.ToSingle(o); }
+
+    IEnumerator Run()
+    {
+        float delay = args.Contains("delay") ? Num(args["delay"]) : 0f;
+        float time = args.Contains("time") ? Num(args["time"]) : args.Contains("speed") ? 1f : 1f;
+        bool real = args.Contains("ignoretimescale") && (bool)args["ignoretimescale"];
+        for (float waited = 0f; waited < delay; waited += real ? Time.unscaledDeltaTime : Time.deltaTime) yield return null;
+        Vector3 from = scale ? transform.localScale : local ? transform.localPosition : transform.position;
+        Vector3 to = from;
+        string key = scale ? "scale" : by ? "amount" : "position";
+        if (args.Contains(key)) to = args[key] is Transform ? ((Transform)args[key]).position : (Vector3)args[key];
+        if (by) to = from + to;
+        if (args.Contains("x")) to.x = Num(args["x"]) + (by ? from.x : 0f);
+        if (args.Contains("y")) to.y = Num(args["y"]) + (by ? from.y : 0f);
+        if (args.Contains("z")) to.z = Num(args["z"]) + (by ? from.z : 0f);
+        for (float t = 0f; ; )
+        {
+            t += real ? Time.unscaledDeltaTime : Time.deltaTime;
+            Vector3 v = Vector3.Lerp(from, to, time <= 0f ? 1f : t / time);
+            if (scale) transform.localScale = v; else if (local) transform.localPosition = v; else transform.position = v;
+            if (time <= 0f || t >= time) break;
+            yield return null;
+        }
+        if (args.Contains("oncomplete"))
+        {
+            GameObject target = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
+            target.SendMessage((string)args["oncomplete"], args.Contains("oncompleteparams") ? args["oncompleteparams"] : null, SendMessageOptions.DontRequireReceiver);
+        }
+        Destroy(this);
+    }
+}
