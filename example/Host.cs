@@ -1,0 +1,126 @@
+// The host: plays the part of the Unity player. It points Resources at the game's Resources folders,
+// builds scenes through example/scenes, runs frames and reads commands from standard input.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Host
+{
+    public const float FrameTime = 1f / 30f;
+
+    public static string Root()
+    {
+        for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+            if (File.Exists(Path.Combine(dir, "Game.sln"))) return dir;
+        return Directory.GetCurrentDirectory();
+    }
+
+    public static void UseResources()
+    {
+        string src = Path.Combine(Root(), "src");
+        Resources.folders.Clear();
+        foreach (string dir in Directory.GetDirectories(src, "Resources", SearchOption.AllDirectories)) Resources.folders.Add(dir);
+    }
+
+    public static void Start(string scene)
+    {
+        UseResources();
+        Scenes.Register();
+        SceneManager.builder = Scenes.Build;
+        SceneManager.LoadScene(scene);
+    }
+
+    public static void Frames(int n) { for (int i = 0; i < n; i++) PlayerLoop.Frame(FrameTime); }
+    public static void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Ceiling(seconds / FrameTime))); }
+
+    // The object at a path of names ("MapScreen/btnShop"), or the first active one with that name.
+    public static GameObject Find(string path)
+    {
+        foreach (GameObject go in PlayerLoop.AllObjects())
+            if (go.activeInHierarchy && (PathOf(go) == path || go.name == path)) return go;
+        return null;
+    }
+    public static string PathOf(GameObject go)
+    {
+        return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
+    }
+
+    public static bool Click(string path)
+    {
+        GameObject go = Find(path);
+        tk2dUIItem item = go == null ? null : go.GetComponent<tk2dUIItem>();
+        Collider col = go == null ? null : go.GetComponent<Collider>();
+        if (item == null || col != null && !col.enabled) return false;
+        item.Click();
+        Frames(1);
+        return true;
+    }
+
+    public static void CreateData() { CreateData(Path.Combine(Root(), "src", "Source")); }
+    public static void CreateData(string folder)
+    {
+        string old = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(folder);
+        try
+        {
+            ControlConfigGun.createDataGun(); ControlConfigHeroes.createData(); ControlConfigZombie.createData();
+            ControlConfigItemGame.createData(); ControlConfigMecha.createDataMecha(); ControlConfigCampaign.createData();
+            ControlConfigDailyMission.createData(); ControlConfigAchivement.createData();
+        }
+        finally { Directory.SetCurrentDirectory(old); }
+    }
+
+    // The screen as text: each active object's path with its text or sprite name.
+    public static string Show()
+    {
+        StringBuilder b = new StringBuilder();
+        b.AppendLine("scene " + SceneManager.current + "  coin " + ConfigGame.getCoin() + "  gem " + ConfigGame.getGem() + "  day " + ConfigGame.getDay());
+        foreach (GameObject go in PlayerLoop.AllObjects())
+        {
+            if (!go.activeInHierarchy) continue;
+            List<string> parts = new List<string>();
+            tk2dTextMesh t = go.GetComponent<tk2dTextMesh>();
+            if (t != null && t.text != "") parts.Add("\"" + t.text + "\"");
+            tk2dBaseSprite s = go.GetComponent<tk2dBaseSprite>();
+            if (s != null && s.spriteName != null) parts.Add("[" + s.spriteName + "]");
+            if (go.GetComponent<tk2dUIItem>() != null) parts.Add("(button)");
+            b.AppendLine(PathOf(go) + (parts.Count > 0 ? "  " + string.Join(" ", parts) : ""));
+        }
+        if (AudioSource.played.Count > 0) b.AppendLine("sound: " + string.Join(", ", AudioSource.played.Skip(Math.Max(0, AudioSource.played.Count - 10))));
+        return b.ToString();
+    }
+
+    public static int Main(string[] args)
+    {
+        if (args.Length > 0 && args[0] == "createdata") { CreateData(); Console.WriteLine("config data written"); return 0; }
+        Start(args.Length > 0 ? args[0] : "MapScreen");
+        Frames(2);
+        string line;
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] w = line.Trim().Split(' ', 2);
+            string arg = w.Length > 1 ? w[1].Trim() : "";
+            switch (w[0])
+            {
+                case "click": if (!Click(arg)) Console.WriteLine("no button " + arg); break;
+                case "stick":
+                    string[] xy = arg.Split(' ');
+                    CFInput.axes["Horizontal"] = float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture);
+                    CFInput.axes["Vertical"] = float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture);
+                    break;
+                case "key": Input.down.Add((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Frames(1); Input.down.Clear(); break;
+                case "wait": Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+                case "load": LockScene.currentScreen = arg; SceneManager.LoadScene(arg); Frames(2); break;
+                case "show": Console.Write(Show()); break;
+                case "quit": return 0;
+                case "": break;
+                default: Console.WriteLine("unknown command " + w[0]); break;
+            }
+        }
+        return 0;
+    }
+}

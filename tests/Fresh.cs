@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts as a first launch: its own save folder, no objects, time running.
+public static class Fresh
+{
+    public static string Start()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "zombie-test-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
+        Restart();
+        PlayerLoop.Unload();
+        foreach (GameObject go in PlayerLoop.AllObjects()) UnityEngine.Object.DestroyImmediate(go);
+        Time.timeScale = 1f;
+        Debug.errors.Clear();
+        Host.UseResources();
+        return dir;
+    }
+
+    // A restart of the game: what is in memory is forgotten and read again from the save folder.
+    public static void Restart()
+    {
+        PlayerPrefs.Reload();
+        SaveLoadStateGame.Reload();
+        Prefs.Reload();
+    }
+}
