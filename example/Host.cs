@@ -41,7 +41,7 @@ public static class Host
     public static GameObject Find(string path)
     {
         foreach (GameObject go in PlayerLoop.AllObjects())
-            if (go.activeInHierarchy && (PathOf(go) == path || go.name == path)) return go;
+            if (go.activeInHierarchy && (PathOf(go) == path || PathOf(go).EndsWith("/" + path) || go.name == path)) return go;
         return null;
     }
     public static string PathOf(GameObject go)

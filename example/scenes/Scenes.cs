@@ -10,7 +10,9 @@ public static partial class Scenes
 
     public static void Register()
     {
-        scenes["IntroScreen"] = delegate { };
+        scenes["IntroScreen"] = delegate { Services(); };
+        scenes["MapScreen"] = MapScreen;
+        Resources.prefabs["Pearl/pTut"] = PTut;
     }
 
     public static void Build(string name)
@@ -18,6 +20,28 @@ public static partial class Scenes
         Action build;
         if (scenes.TryGetValue(name, out build)) build();
         else Debug.LogError("no scene " + name);
+    }
+
+    // What the Unity game makes once and keeps across scenes: the loading cover, sound, ads, billing,
+    // the message box and Facebook sharing.
+    public static void Services()
+    {
+        if (LockScene.Instance != null) return;
+        GameObject lockScene = Obj("LockScene", null);
+        lockScene.AddComponent<LockScene>();
+        GameObject sound = Obj("SoundManager", null);
+        SoundManager sm = sound.AddComponent<SoundManager>();
+        sm.audioMusic = sound.AddComponent<AudioSource>();
+        sm.audioSound = sound.AddComponent<AudioSource>();
+        GameObject services = Obj("Services", null);
+        UnityEngine.Object.DontDestroyOnLoad(services);
+        services.AddComponent<AdsCtr>();
+        services.AddComponent<AdVideo>();
+        services.AddComponent<AdMobControllers>();
+        services.AddComponent<pShareFacebook>();
+        MessagePopupManager messages = services.AddComponent<MessagePopupManager>();
+        messages.popup = Obj("message", services.transform);
+        messages.messageText = Text("text", messages.popup.transform);
     }
 
     // helpers for the builders

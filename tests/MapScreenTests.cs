@@ -1,0 +1,73 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MapScreenTests
+{
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+    static string SpriteName(string path) { return Host.Find(path).GetComponent<tk2dSprite>().spriteName; }
+
+    [Fact]
+    public void J3_mapShowsTheDayAndSignsAndItsButtonsLeadToTheOtherScreens()
+    {
+        Fresh.Start();
+        ConfigGame.setDay(3);
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Assert.Equal("DAY 3", Text("MapScreen/dayT"));
+        int[] types = SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex;
+        string[] signs = { "", "EXTERMINATE", "SURVIVAL", "DEFENSE", "BATTLEFEILD" };
+        for (int i = 0; i < 4; i++) Assert.Equal(signs[types[i]], SpriteName("MapScreen/campaign" + (i + 1) + "/sign"));
+        Assert.Equal("quanham_1", SpriteName("MapScreen/iconRank"));
+
+        Assert.True(Host.Click("MapScreen/btnShopItem"));
+        Assert.Equal("ShopNewScreen", SceneManager.current);
+        Assert.Equal(1, ConfigGame.index_vao_shop);
+        SceneManager.LoadScene("MapScreen");
+        Host.Frames(2);
+        Assert.True(Host.Click("MapScreen/btnWeapon"));
+        Assert.Equal("Inventory", SceneManager.current);
+        Assert.Equal(1, ConfigGame.index_vao_invent);
+        SceneManager.LoadScene("MapScreen");
+        Host.Frames(2);
+        Input.down.Add(KeyCode.Escape);
+        Host.Frames(1);
+        Input.down.Clear();
+        Assert.Equal("IntroScreen", SceneManager.current);
+    }
+
+    [Fact]
+    public void J4_aCampaignSignOpensItsGoalAndPlayLoadsGamePlay()
+    {
+        Fresh.Start();
+        SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 2, 1, 3, 4 };
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Assert.True(Host.Click("MapScreen/campaign1"));
+        Host.Wait(1f);
+        Assert.Equal("SURVIVAL", Text("CampaignPopup(Clone)/nameCampaign"));
+        Assert.Equal("Survive for 20 Seconds!", Text("CampaignPopup(Clone)/contentCampaign"));
+        Assert.Equal("5000", Text("CampaignPopup(Clone)/coinReward"));
+        Assert.Equal(2, ConfigGame.typeCampaign);
+        Assert.True(Host.Click("CampaignPopup(Clone)/btnPlay"));
+        Assert.Equal("GamePlay", SceneManager.current);
+        Assert.Equal("GamePlay", LockScene.currentScreen);
+    }
+
+    [Fact]
+    public void J10_mapSettingsToggleSoundAndMusicAndKeepThem()
+    {
+        Fresh.Start();
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Assert.True(Host.Click("MapScreen/btnSetting"));
+        Assert.Null(Host.Find("MapScreen/popupSetting/soundOff"));
+        Assert.True(Host.Click("MapScreen/popupSetting/btnSound"));
+        Assert.True(Host.Click("MapScreen/popupSetting/btnMusic"));
+        Assert.NotNull(Host.Find("MapScreen/popupSetting/soundOff"));
+        Assert.True(SoundManager.Instance.audioSound.mute);
+        Fresh.Restart();
+        Assert.False(ConfigGame.isSoundOn());
+        Assert.False(ConfigGame.isMusicOn());
+    }
+}
