@@ -236,7 +236,6 @@ namespace UnityEngine
             if (path.StartsWith("Sound/", StringComparison.OrdinalIgnoreCase)) return new AudioClip { name = Path.GetFileName(path) };
             foreach (string root in folders)
             {
-                string dir = Path.Combine(root, Path.GetDirectoryName(path) ?? "");
                 string found = FindIgnoringCase(root, path);
                 if (found != null) return new TextAsset { name = Path.GetFileNameWithoutExtension(found), text = File.ReadAllText(found) };
             }
