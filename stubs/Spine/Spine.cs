@@ -94,7 +94,6 @@ namespace Spine.Unity
             get { TrackEntry e = state.GetCurrent(0); return e == null ? null : e.Animation.Name; }
             set { if (value == AnimationName) return; if (string.IsNullOrEmpty(value)) state.ClearTracks(); else state.SetAnimation(0, value, loop); }
         }
-        void Awake() { state.duration = AnimationDuration; }
         public void Update() { Update(Time.deltaTime); }
         public void Update(float delta)
         {

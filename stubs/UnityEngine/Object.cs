@@ -87,7 +87,6 @@ namespace UnityEngine
                 if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
             copy.name = source.name + "(Clone)";
             copy.transform.localPosition = source.transform.position;
-            copy.transform.localScale = source.transform.localScale;
             if (parent != null) copy.transform.SetParent(parent, false);
             PlayerLoop.Added(copy);
             return map[original] as Object;

@@ -38,7 +38,7 @@ public class iTween : MonoBehaviour
     IEnumerator Run()
     {
         float delay = args.Contains("delay") ? Num(args["delay"]) : 0f;
-        float time = args.Contains("time") ? Num(args["time"]) : args.Contains("speed") ? 1f : 1f;
+        float time = args.Contains("time") ? Num(args["time"]) : 1f;
         bool real = args.Contains("ignoretimescale") && (bool)args["ignoretimescale"];
         for (float waited = 0f; waited < delay; waited += real ? Time.unscaledDeltaTime : Time.deltaTime) yield return null;
         Vector3 from = scale ? transform.localScale : local ? transform.localPosition : transform.position;
