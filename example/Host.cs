@@ -37,11 +37,14 @@ public static class Host
     public static void Frames(int n) { for (int i = 0; i < n; i++) PlayerLoop.Frame(FrameTime); }
     public static void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Ceiling(seconds / FrameTime))); }
 
-    // The object at a path of names ("MapScreen/btnShop"), or the first active one with that name.
+    // The object at a path of names ("MapScreen/btnShop"), or the first active one with that name;
+    // "path#3" is the third of those that share the path.
     public static GameObject Find(string path)
     {
+        int n = 1, hash = path.LastIndexOf('#');
+        if (hash > 0) { n = int.Parse(path.Substring(hash + 1)); path = path.Substring(0, hash); }
         foreach (GameObject go in PlayerLoop.AllObjects())
-            if (go.activeInHierarchy && (PathOf(go) == path || PathOf(go).EndsWith("/" + path) || go.name == path)) return go;
+            if (go.activeInHierarchy && (PathOf(go) == path || PathOf(go).EndsWith("/" + path) || go.name == path) && --n == 0) return go;
         return null;
     }
     public static string PathOf(GameObject go)
@@ -87,7 +90,8 @@ public static class Host
             if (t != null && t.text != "") parts.Add("\"" + t.text + "\"");
             tk2dBaseSprite s = go.GetComponent<tk2dBaseSprite>();
             if (s != null && s.spriteName != null) parts.Add("[" + s.spriteName + "]");
-            if (go.GetComponent<tk2dUIItem>() != null) parts.Add("(button)");
+            Collider col = go.GetComponent<Collider>();
+            if (go.GetComponent<tk2dUIItem>() != null) parts.Add(col != null && !col.enabled ? "(button off)" : "(button)");
             b.AppendLine(PathOf(go) + (parts.Count > 0 ? "  " + string.Join(" ", parts) : ""));
         }
         if (AudioSource.played.Count > 0) b.AppendLine("sound: " + string.Join(", ", AudioSource.played.Skip(Math.Max(0, AudioSource.played.Count - 10))));

@@ -14,7 +14,7 @@ public static partial class Scenes
         map.dailyMissionReward = Sprite("dailyMissionReward", root.transform, "alert");
         map.tutor1 = Obj("tutor1", root.transform);
         map.tutor1.SetActive(false);
-        map.endlessModeIcon = Button("endlessModeIcon", root.transform, root, "openEndlessMode").gameObject;
+        map.endlessModeIcon = Button("endlessModeIcon", root.transform, root, "loadEndlessMode").gameObject;
         map.endlessModeActiveIcon = Sprite("endlessModeActiveIcon", map.endlessModeIcon.transform, "alert").gameObject;
         map.firstEnterMapOpacity = Obj("firstEnterMapOpacity", root.transform);
         map.achivementActiveIcon = Sprite("achivementActiveIcon", root.transform, "alert").gameObject;
@@ -33,6 +33,11 @@ public static partial class Scenes
         map.gameHand = Sprite("gameHand", root.transform, "hand").transform;
         map.iconRank = Sprite("iconRank", root.transform, "quanham_1");
         Button("btnRank", root.transform, root, "openRank");
+        Button("btnAchivement", root.transform, root, "loadAchivement");
+        Button("btnDailyMission", root.transform, root, "openDailyMission");
+        Button("btnDailyReward", root.transform, root, "openDailyReward");
+        Button("btnQuaySo", root.transform, root, "openQuaySo");
+        Button("btnFacebook", root.transform, root, "openFacebookPopup");
         map.newtut_step_1 = Obj("newtut_step_1", root.transform);
         map.newtut_step_1.SetActive(false);
 
@@ -81,21 +86,176 @@ public static partial class Scenes
     static GameObject Popup(string name, MapSceenControlScript map)
     {
         GameObject popup = Obj(name + "Popup", null);
+        Transform t = popup.transform;
         popup.AddComponent<CloseBtnMapScreen>();
-        Button("btnClose", popup.transform, popup, "close");
-        if (name == "Campaign")
+        Button("btnClose", t, popup, "close");
+        switch (name)
         {
-            CampaignPopupManager campaign = popup.AddComponent<CampaignPopupManager>();
-            campaign.nameCampaign = Text("nameCampaign", popup.transform);
-            campaign.contentCampaign = Text("contentCampaign", popup.transform);
-            campaign.coinReward = Text("coinReward", popup.transform);
-            campaign.gemReward = Text("gemReward", popup.transform);
-            campaign.imageIconMap = Sprite("imageIconMap", popup.transform, "");
-            campaign.openGameBtn = Button("btnPlay", popup.transform, popup, "Click").gameObject;
-            campaign.tutor2 = Obj("tutor2", popup.transform);
-            campaign.parentTutor = Obj("parentTutor", popup.transform);
+            case "Campaign":
+                CampaignPopupManager campaign = popup.AddComponent<CampaignPopupManager>();
+                campaign.nameCampaign = Text("nameCampaign", t);
+                campaign.contentCampaign = Text("contentCampaign", t);
+                campaign.coinReward = Text("coinReward", t);
+                campaign.gemReward = Text("gemReward", t);
+                campaign.imageIconMap = Sprite("imageIconMap", t, "");
+                campaign.openGameBtn = Button("btnPlay", t, popup, "Click").gameObject;
+                campaign.tutor2 = Obj("tutor2", t);
+                campaign.parentTutor = Obj("parentTutor", t);
+                break;
+            case "Achivement":
+                AchivementPopupManager achivements = popup.AddComponent<AchivementPopupManager>();
+                achivements.content = Obj("content", t).transform;
+                achivements.beginPoint = Obj("beginPoint", achivements.content).transform;
+                achivements.distanceBetweenTwoItemAchivement = 100;
+                achivements.muiten = Sprite("muiten", t, "arrow");
+                achivements.modelItemAchivement = PlayerLoop.AsAsset(ItemAchivement);
+                break;
+            case "DailyMission":
+                DailyMissionControlManager missions = popup.AddComponent<DailyMissionControlManager>();
+                missions.content = Obj("content", t).transform;
+                missions.firstPoint = Obj("firstPoint", missions.content).transform;
+                missions.distanseBetweenTwoItem = 100;
+                missions.model = PlayerLoop.AsAsset(ItemDailyMission).GetComponent<DailyMissionItem>();
+                break;
+            case "DailyReward":
+                DailyRewardControlManager rewards = popup.AddComponent<DailyRewardControlManager>();
+                rewards.content = Obj("content", t).transform;
+                int[] coins = { 1000, 2000, 3000, 4000, 5000, 7000, 10000 };
+                for (int i = 1; i <= 7; i++)
+                {
+                    tk2dUIItem cup = Button("day" + i, rewards.content, null, "getReward");
+                    cup.sendMessageTarget = cup.gameObject;
+                    DailyReward reward = cup.gameObject.AddComponent<DailyReward>();
+                    reward.id = i;
+                    reward.reward = coins[i - 1];
+                    reward.cupImage = Sprite("cup", cup.transform, "cup");
+                }
+                break;
+            case "QuaySo":
+                QuaySoPopupManager wheels = popup.AddComponent<QuaySoPopupManager>();
+                wheels.controlQuayCoin = Wheel("wheelCoin", 1, -300, wheels, "quayCoin");
+                wheels.controlQuayGem = Wheel("wheelGem", 2, 0, wheels, "quayGem");
+                wheels.controlQuayItem = Wheel("wheelItem", 3, 300, wheels, "quayItem");
+                break;
+            case "EndlessMode":
+                popup.AddComponent<EndLessMode>().imageIconMap = Sprite("imageIconMap", t, "");
+                Button("btnPlay", t, popup, "Click");
+                break;
+            case "Facebook":
+                popup.AddComponent<FacebookPopup>().shareFacebookBtn = Button("btnShare", t, popup, "shareImage").gameObject.AddComponent<tk2dSprite>();
+                Button("btnInvite", t, popup, "inviteFriend");
+                break;
+            case "Rank":
+                RankPopupManager rank = popup.AddComponent<RankPopupManager>();
+                rank.txtCur_Title = Text("txtCur_Title", t);
+                rank.txtCur_Coin1 = Text("txtCur_Coin1", t);
+                rank.txtCur_Coin2 = Text("txtCur_Coin2", t);
+                rank.iconCur = Sprite("iconCur", t, "");
+                rank.txtNext_Title = Text("txtNext_Title", t);
+                rank.txtNext_Coin1 = Text("txtNext_Coin1", t);
+                rank.txtNext_Coin2 = Text("txtNext_Coin2", t);
+                rank.iconNext = Sprite("iconNext", t, "");
+                rank.txtMission = Text("txtMission", t);
+                break;
+            case "UpgradeRank":
+                UpgradeRank upgrade = popup.AddComponent<UpgradeRank>();
+                upgrade.icon1 = Sprite("icon1", t, "");
+                upgrade.icon2 = Sprite("icon2", t, "");
+                upgrade.iconNext = Sprite("iconNext", t, "");
+                upgrade.txtCoin1 = Text("txtCoin1", t);
+                upgrade.txtCoin2 = Text("txtCoin2", t);
+                upgrade.txtNextTitle = Text("txtNextTitle", t);
+                Button("btnReceive", t, popup, "FinishedUpgradeRank");
+                break;
+            case "RateApp":
+                popup.AddComponent<RateApp>();
+                Button("btnRate", t, popup, "TouchRateApp");
+                break;
+            case "SpecialPackShop":
+                popup.AddComponent<SpecialPackShop>().itemPack = PackCard("itemPack", t);
+                break;
         }
         return popup;
+    }
+
+    static GameObject ItemAchivement()
+    {
+        GameObject go = Obj("ItemAchivement", null);
+        ItemAchivementPopup item = go.AddComponent<ItemAchivementPopup>();
+        item.name = Text("name", go.transform);
+        item.decsText = Text("decs", go.transform);
+        item.rewardValueT = Text("rewardValue", go.transform);
+        item.typeCost = Sprite("typeCost", go.transform, "");
+        item.rewardBtn = Button("btnReward", go.transform, go, "getReward").gameObject.AddComponent<tk2dSprite>();
+        item.rewardText = Text("text", item.rewardBtn.transform);
+        return go;
+    }
+
+    static GameObject ItemDailyMission()
+    {
+        GameObject go = Obj("ItemDailyMission", null);
+        DailyMissionItem item = go.AddComponent<DailyMissionItem>();
+        item.decsT = Text("decs", go.transform);
+        item.rewardValueT = Text("rewardValue", go.transform);
+        item.iconTypeReward = Sprite("iconTypeReward", go.transform, "");
+        item.rewardBtn = Button("btnReward", go.transform, go, "getReward").gameObject.AddComponent<tk2dSprite>();
+        item.rewardBtnText = Text("text", item.rewardBtn.transform);
+        return go;
+    }
+
+    // A slot wheel: two sections of twelve prizes that scroll up past the window at y 440.
+    static ControlQuaySo Wheel(string name, int cot, float x, QuaySoPopupManager wheels, string method)
+    {
+        GameObject go = Obj(name, wheels.transform);
+        go.transform.localPosition = new Vector3(x, 0, 0);
+        ControlQuaySo wheel = go.AddComponent<ControlQuaySo>();
+        wheel.quaysoPopupManager = wheels;
+        wheel.content = Obj("content", go.transform).transform;
+        wheel.sectionA = Section("sectionA", cot, wheel.content, 440);
+        wheel.sectionB = Section("sectionB", cot, wheel.content, 440 - 1200);
+        wheel.posChangePositionSection = Obj("posChangePositionSection", go.transform).transform;
+        wheel.posChangePositionSection.localPosition = new Vector3(0, 500, 0);
+        wheel.speedMoveQuick = new Vector3(0, 20, 0);
+        wheel.speedMoveSlow = new Vector3(0, 5, 0);
+        wheel.xoayBtn = Button("btnXoay", go.transform, wheels.gameObject, method).gameObject.AddComponent<tk2dSprite>();
+        wheel.freexoay = Text("free", wheel.xoayBtn.transform).gameObject;
+        wheel.freexoay.GetComponent<tk2dTextMesh>().text = "FREE";
+        wheel.notFreeXoay = Text("price", wheel.xoayBtn.transform).gameObject;
+        wheel.notFreeXoay.GetComponent<tk2dTextMesh>().text = cot == 1 ? "10000 COINS" : "5 GEMS";
+        return wheel;
+    }
+
+    static QuaySoSection Section(string name, int cot, Transform parent, float y)
+    {
+        GameObject go = Obj(name, parent);
+        go.transform.localPosition = new Vector3(0, y, 0);
+        QuaySoSection section = go.AddComponent<QuaySoSection>();
+        section.beginPoint = Obj("beginPoint", go.transform).transform;
+        section.beginPoint.localPosition = new Vector3(0, 50, 0);
+        section.endPoint = Obj("endPoint", go.transform).transform;
+        section.endPoint.localPosition = new Vector3(0, -1150, 0);
+        section.items = new Transform[12];
+        for (int i = 0; i < 12; i++)
+        {
+            string prize = cot == 1 ? ((QuaySoItem.TYPECOT1)i).ToString() : cot == 2 ? ((QuaySoItem.TYPECOT2)i).ToString() : ((QuaySoItem.TYPECOT3)i).ToString();
+            QuaySoItem item = Sprite("item" + (i + 1), go.transform, prize).gameObject.AddComponent<QuaySoItem>();
+            item.cot = cot;
+            item.id = i + 1;
+            item.transform.localPosition = new Vector3(0, -100 * i, 0);
+            section.items[i] = item.transform;
+        }
+        return section;
+    }
+
+    public static ItemPack PackCard(string name, Transform parent)
+    {
+        GameObject go = Obj(name, parent);
+        ItemPack pack = go.AddComponent<ItemPack>();
+        pack.title = Text("title", go.transform);
+        pack.contents = Text("contents", go.transform);
+        pack.price = Text("price", go.transform);
+        Button("btnBuy", go.transform, go, "OnBuy");
+        return pack;
     }
 
     static GameObject PTut()

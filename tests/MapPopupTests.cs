@@ -1,0 +1,140 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MapPopupTests
+{
+    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+    static bool On(string path) { return Host.Find(path).GetComponent<Collider>().enabled; }
+
+    static void Map()
+    {
+        Host.Start("MapScreen");
+        Host.Frames(2);
+    }
+    static void Open(string button)
+    {
+        Assert.True(Host.Click("MapScreen/" + button));
+        Host.Wait(1f);
+    }
+
+    [Fact]
+    public void J5_aMissionDoneTodayPaysOnceAndTheOthersShowTheirProgress()
+    {
+        Fresh.Start();
+        Data.checkIn();
+        Data.zombieKillInDay = 150;
+        Map();
+        Assert.NotNull(Host.Find("MapScreen/dailyMissionReward"));
+        Open("btnDailyMission");
+        Assert.Equal("REWARD", Text("ItemDailyMission(Clone)/btnReward/text"));
+        Assert.Equal("50%", Text("ItemDailyMission(Clone)/btnReward/text#2"));
+        Assert.True(Host.Click("ItemDailyMission(Clone)/btnReward"));
+        Assert.Equal(5000, ConfigGame.getCoin());
+        Assert.False(On("ItemDailyMission(Clone)/btnReward"));
+        Assert.True(Host.Click("btnClose"));
+        Host.Wait(1f);
+        Assert.Null(Host.Find("MapScreen/dailyMissionReward"));
+    }
+
+    [Fact]
+    public void J6_eachDaysCupPaysOnceAndLaterCupsWait()
+    {
+        Fresh.Start();
+        Data.checkIn();
+        Data.dayDailyReward = 2;
+        Map();
+        Open("btnDailyReward");
+        Assert.False(On("day3"));
+        Assert.True(Host.Click("day2"));
+        Assert.Equal(2000, ConfigGame.getCoin());
+        Assert.False(Host.Click("day2"));
+        Assert.True(Host.Click("btnClose"));
+        Host.Wait(1f);
+        Assert.NotNull(Host.Find("MapScreen/dailyRewardAlert"));
+    }
+
+    [Fact]
+    public void J7_theFreeSpinPaysThePrizeThatStopsInTheWindowAndTheNextCostsCoins()
+    {
+        Fresh.Start();
+        ConfigGame.setCoin(20000);
+        Map();
+        Open("btnQuaySo");
+        Assert.True(Host.Click("wheelCoin/btnXoay"));
+        Assert.False(Data.freeXoayCoinToday);
+        Host.Wait(12f);
+        QuaySoItem won = Host.Find("wheelCoin").GetComponentsInChildren<QuaySoItem>().Single(i => i.transform.position.y >= 424f && i.transform.position.y < 441f);
+        int[] coins = { 5000, 6000, 8000, 12000, 15000, 20000, 50000, 200000, 1000000 };
+        int coin = 20000 + (won.id <= 9 ? coins[won.id - 1] : 0);
+        Assert.Equal(coin, ConfigGame.getCoin());
+        Assert.Equal(won.id <= 9 ? 0 : new[] { 1, 2, 5 }[won.id - 10], ConfigGame.getGem());
+        Assert.True(Host.Click("wheelCoin/btnXoay"));
+        Assert.Equal(coin - 10000, ConfigGame.getCoin());
+    }
+
+    [Fact]
+    public void J8_aFinishedAchievementPaysItsRewardOnce()
+    {
+        Fresh.Start();
+        Data.soZombieDaGiet = 1;
+        Config.currCountKillZombie = 1;
+        Map();
+        Assert.NotNull(Host.Find("MapScreen/achivementActiveIcon"));
+        Open("btnAchivement");
+        Assert.Equal("First Blood", Text("ItemAchivement(Clone)/name"));
+        Assert.Equal("1%", Text("ItemAchivement(Clone)/btnReward/text#2"));
+        Assert.True(Host.Click("ItemAchivement(Clone)/btnReward"));
+        Assert.Equal(5000, ConfigGame.getCoin());
+        Assert.False(On("ItemAchivement(Clone)/btnReward"));
+        Assert.Null(Host.Find("MapScreen/achivementActiveIcon"));
+    }
+
+    [Fact]
+    public void J9_killsPastTheNextRankOpenTheRankUpWhichPaysAndThenAsksForARating()
+    {
+        Fresh.Start();
+        Data.soZombieDaGiet = 350;
+        Map();
+        Host.Wait(1f);
+        Assert.Equal("SERGEANT", Text("UpgradeRankPopup(Clone)/txtNextTitle"));
+        Assert.True(Host.Click("UpgradeRankPopup(Clone)/btnReceive"));
+        Assert.Equal(10000, ConfigGame.getCoin());
+        Assert.Equal(10, ConfigGame.getGem());
+        Assert.Equal("quanham_3", Host.Find("MapScreen/iconRank").GetComponent<tk2dSprite>().spriteName);
+        Host.Wait(2f);
+        Assert.True(Host.Click("RateAppPopup(Clone)/btnRate"));
+        Assert.Contains(Constants.LINK_TO_ANRDOIR_RATE, Application.openedUrls);
+        Assert.True(Config.getRateApp());
+        Host.Wait(1f);
+        Open("btnRank");
+        Assert.Equal("KILL ^CFEEA76FF350/700^CFFFFFFFF ZOMBIES TO UPGRADE", Text("RankPopup(Clone)/txtMission"));
+        Assert.Equal("LIEUTENANT", Text("RankPopup(Clone)/txtNext_Title"));
+    }
+
+    [Fact]
+    public void J10_facebookShareNeedsASignInThatTheStandInNeverGives()
+    {
+        Fresh.Start();
+        Map();
+        Open("btnFacebook");
+        Assert.True(Host.Click("FacebookPopup(Clone)/btnShare"));
+        Assert.Equal("Facebook login failed", Text("Services/message/text"));
+        Assert.True(Data.shareFacebook);
+    }
+
+    [Fact]
+    public void J4_fromDayFiveTheEndlessModeOpensAndLoadsGamePlay()
+    {
+        Fresh.Start();
+        ConfigGame.setDay(5);
+        Map();
+        Open("endlessModeIcon");
+        Assert.True(Host.Click("EndlessModePopup(Clone)/btnPlay"));
+        Assert.True(ConfigGame.isEndlessMode);
+        Assert.Equal("GamePlay", SceneManager.current);
+        Assert.True(Prefs.Instance().isHideEndlessmodeActiveIcon());
+    }
+}
