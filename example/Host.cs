@@ -58,7 +58,7 @@ public static class Host
         tk2dUIItem item = go == null ? null : go.GetComponent<tk2dUIItem>();
         Collider col = go == null ? null : go.GetComponent<Collider>();
         if (item == null || col != null && !col.enabled) return false;
-        item.Click();
+        item.SimulateClick();
         Frames(1);
         return true;
     }

@@ -12,6 +12,7 @@ public static partial class Scenes
     {
         scenes["IntroScreen"] = delegate { Services(); };
         scenes["MapScreen"] = MapScreen;
+        scenes["Inventory"] = Inventory;
         Resources.prefabs["Pearl/pTut"] = PTut;
     }
 

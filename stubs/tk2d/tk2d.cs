@@ -9,10 +9,16 @@ public class tk2dBaseSprite : MonoBehaviour
     public string spriteName;
     public Color color = Color.white;
     public Vector3 scale = Vector3.one;
-    public int spriteId { get { return spriteName == null ? 0 : spriteName.GetHashCode() & 0xffff; } set { } }
+    // one sprite collection for the whole game: a sprite's id is its name's place in it
+    static List<string> collection = new List<string>();
+    public int spriteId { get { return GetSpriteIdByName(spriteName ?? ""); } set { SetSprite(value); } }
     public void SetSprite(string name) { spriteName = name; }
-    public void SetSprite(int id) { spriteName = "#" + id; }
-    public int GetSpriteIdByName(string name) { return name.GetHashCode() & 0xffff; }
+    public void SetSprite(int id) { spriteName = collection[id]; }
+    public int GetSpriteIdByName(string name)
+    {
+        if (!collection.Contains(name)) collection.Add(name);
+        return collection.IndexOf(name);
+    }
     public void ForceBuild() { }
 }
 public class tk2dSprite : tk2dBaseSprite { }
@@ -42,7 +48,7 @@ public class tk2dUIItem : MonoBehaviour
     public event System.Action OnClick;
     public GameObject sendMessageTarget;
     public string SendMessageOnClickMethodName = "";
-    public void Click()
+    public void SimulateClick()
     {
         if (OnClick != null) OnClick();
         if (sendMessageTarget != null && !string.IsNullOrEmpty(SendMessageOnClickMethodName))

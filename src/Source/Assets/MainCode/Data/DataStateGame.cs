@@ -12,7 +12,7 @@ public class DataStateGame
     public int gemNo = 0;
     public int currentHeroId = 1;
     public int currentGunIdSelect = 1;
-    public int currentGunIdOptionFirst = 0;
+    public int currentGunIdOptionFirst = 1;
     public int currentGunIdOptionSecond = 0;
     public int daySurvive = 1;
     public int[] itemCampaignRandomIndex = { 1, 2, 3, 4 };
