@@ -1,54 +1,90 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ShopTests
 {
-    static ItemCashShop cashShop(string sku, int id, out MessagePopupManager messages)
+    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+
+    static void Shop(int tab)
     {
-        GameObject sound = new GameObject("SoundManager");
-        SoundManager sm = sound.AddComponent<SoundManager>();
-        sm.audioMusic = sound.AddComponent<AudioSource>();
-        sm.audioSound = sound.AddComponent<AudioSource>();
-        new GameObject("AdMob").AddComponent<AdMobControllers>();
-        GameObject box = new GameObject("Message");
-        GameObject popup = new GameObject("popup");
-        popup.transform.SetParent(box.transform);
-        box.SetActive(false);
-        messages = box.AddComponent<MessagePopupManager>();
-        messages.popup = popup;
-        messages.messageText = popup.AddComponent<tk2dTextMesh>();
-        box.SetActive(true);
-        GameObject item = new GameObject(sku);
-        item.AddComponent<tk2dSprite>();
-        item.AddComponent<BoxCollider>();
-        ItemCashShop shop = item.AddComponent<ItemCashShop>();
-        shop.id = id;
-        Host.Frames(1);
-        return shop;
+        ConfigGame.index_vao_shop = tab;
+        Host.Start("ShopNewScreen");
+        Host.Frames(2);
     }
 
     [Fact]
-    public void anUnpaidPurchaseReachesTheFailPathAndCreditsNothing()
+    public void J14_packsAreListedAndAnUnpaidPurchaseFailsAndCreditsNothing()
     {
         Fresh.Start();
-        MessagePopupManager messages;
-        ItemCashShop shop = cashShop("coin1", 1, out messages);
-        shop.OnBuy();
-        Assert.Equal("coin1", InAppBilling.requested[InAppBilling.requested.Count - 1]);
-        Assert.Equal("Fail", messages.messageText.text);
+        Shop(0);
+        Assert.Equal("SOLDIER PACK", Text("packPopup/pack1/title"));
+        Assert.Equal("STARTER PACK", Text("ShopNewScreen/packDacbiet/title"));
+        Assert.Null(Host.Find("packPopup/pack3"));
+        Assert.True(Host.Click("packPopup/pack1/btnBuy"));
+        Assert.Equal("Fail", Text("Services/message/text"));
         Assert.Equal(0, ConfigGame.getCoin());
         Assert.False(AdMobControllers.isBuying);
+
+        Assert.True(Host.Click("ShopNewScreen/tabCash"));
+        Assert.NotNull(Host.Find("cashPopup/FirstBuyAd(Clone)"));
+        Assert.True(Host.Click("cashPopup/coin1"));
+        Assert.Equal("coin1", InAppBilling.requested[InAppBilling.requested.Count - 1]);
+        Assert.Equal("Fail", Text("Services/message/text"));
+        Assert.Equal(0, ConfigGame.getCoin());
+        Assert.True(Host.Click("ShopNewScreen/btnBack"));
+        Assert.Equal("MapScreen", SceneManager.current);
     }
 
     [Fact]
-    public void aPaidPurchaseCreditsItsCoins()
+    public void J14_aPaidPurchaseCreditsWhatItSells()
     {
         Fresh.Start();
-        MessagePopupManager messages;
-        ItemCashShop shop = cashShop("gem2", 5, out messages);
+        Shop(2);
         InAppBilling.PayNextPurchaseForTest();
-        shop.OnBuy();
-        Assert.Equal("Success", messages.messageText.text);
+        Assert.True(Host.Click("cashPopup/gem2"));
+        Assert.Equal("Success", Text("Services/message/text"));
         Assert.Equal(500, ConfigGame.getGem());
+        Assert.True(Host.Click("ShopNewScreen/tabPack"));
+        InAppBilling.PayNextPurchaseForTest();
+        Assert.True(Host.Click("packPopup/pack1/btnBuy"));
+        Assert.Equal(300000, ConfigGame.getCoin());
+        Assert.Contains(2, ConfigGame.getListIdUnlockPack());
+    }
+
+    [Fact]
+    public void J14_fromDayTwoTheMapOffersASpecialPackNotYetBought()
+    {
+        Fresh.Start();
+        ConfigGame.setDay(2);
+        Config.countMapScreen = 0;
+        Host.Start("MapScreen");
+        Host.Wait(1f);
+        Assert.Equal("STARTER PACK", Text("SpecialPackShopPopup(Clone)/itemPack/title"));
+    }
+
+    [Fact]
+    public void J15_anItemBoughtGoesInAFreeSlotAndComesOut()
+    {
+        Fresh.Start();
+        ConfigGame.setCoin(40000);
+        Shop(1);
+        Assert.Equal("HP Potion", Text("itemPopup/name"));
+        Assert.True(Host.Click("itemPopup/btnBuy"));
+        Assert.Equal("HAVING: 1", Text("itemPopup/having"));
+        Assert.Equal(0, Data.listItemSelectInGame[0]);
+        Assert.Equal("hp_potion", Host.Find("itemPopup/slot1/image").GetComponent<tk2dSprite>().spriteName);
+        Assert.True(Host.Click("itemPopup/item5"));
+        Assert.True(Host.Click("itemPopup/btnBuy"));
+        Assert.Equal(4, Data.listItemSelectInGame[3]);
+        Assert.Equal(0, ConfigGame.getCoin());
+        Assert.True(Host.Click("itemPopup/item1"));
+        Assert.True(Host.Click("itemPopup/btnUnEquip"));
+        Assert.Equal(-1, Data.listItemSelectInGame[0]);
+        Assert.Null(Host.Find("itemPopup/slot1/image"));
+        Assert.True(Host.Click("itemPopup/btnBuy"));
+        Assert.Equal("NOT ENOUGH COINS", Text("notEnoughMoney/message"));
+        Assert.Equal(1, ConfigGame.getSoLuongItemInGame().getItemNo(DataCurrentItemInGame.DATAITEMINGAME.HP));
     }
 }

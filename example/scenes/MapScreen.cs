@@ -27,7 +27,7 @@ public static partial class Scenes
         Button("btnSetting", root.transform, root, "clickSetting");
         Button("btnStart", root.transform, root, "clickStart");
         map.parentTutor = Obj("parentTutor", root.transform).transform;
-        map.FirstBuyAdModel = PlayerLoop.AsAsset(() => Obj("FirstBuyAd", null));
+        map.FirstBuyAdModel = PlayerLoop.AsAsset(FirstBuyAd);
         map.btnHomPack = Button("btnHomPack", root.transform, root, "loadPack").gameObject;
         map.txtCountHom = Text("txtCountHom", map.btnHomPack.transform);
         map.gameHand = Sprite("gameHand", root.transform, "hand").transform;

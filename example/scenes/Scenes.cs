@@ -13,6 +13,7 @@ public static partial class Scenes
         scenes["IntroScreen"] = delegate { Services(); };
         scenes["MapScreen"] = MapScreen;
         scenes["Inventory"] = Inventory;
+        scenes["ShopNewScreen"] = ShopNewScreen;
         Resources.prefabs["Pearl/pTut"] = PTut;
     }
 
