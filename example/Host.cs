@@ -63,6 +63,23 @@ public static class Host
         return true;
     }
 
+    // The on-screen controls: the stick (also read as the Horizontal and Vertical axes) and the two
+    // touch zones, fire (0) and melee (1), held until released.
+    public static void Stick(float x, float y)
+    {
+        CFInput.axes["Horizontal"] = x;
+        CFInput.axes["Vertical"] = y;
+        foreach (TouchController touch in Controllers()) { touch.sticks[0].pressed = x != 0 || y != 0; touch.sticks[0].vec = new Vector2(x, y); }
+    }
+    public static void Zone(int zone, bool pressed)
+    {
+        foreach (TouchController touch in Controllers()) touch.touchZones[zone].pressed = pressed;
+    }
+    static IEnumerable<TouchController> Controllers()
+    {
+        return PlayerLoop.AllObjects().Select(go => go.GetComponent<TouchController>()).Where(t => t != null);
+    }
+
     public static void CreateData() { CreateData(Path.Combine(Root(), "src", "Source")); }
     public static void CreateData(string folder)
     {
@@ -89,7 +106,9 @@ public static class Host
             tk2dTextMesh t = go.GetComponent<tk2dTextMesh>();
             if (t != null && t.text != "") parts.Add("\"" + t.text + "\"");
             tk2dBaseSprite s = go.GetComponent<tk2dBaseSprite>();
-            if (s != null && s.spriteName != null) parts.Add("[" + s.spriteName + "]");
+            if (s != null && s.spriteName != null) parts.Add("[" + s.spriteName + (s is tk2dSlicedSprite ? " " + ((tk2dSlicedSprite)s).dimensions.x : "") + "]");
+            Spine.Unity.SkeletonAnimation skeleton = go.GetComponent<Spine.Unity.SkeletonAnimation>();
+            if (skeleton != null) parts.Add("{" + skeleton.state + "} at " + (int)go.transform.position.x + "," + (int)go.transform.position.y);
             Collider col = go.GetComponent<Collider>();
             if (go.GetComponent<tk2dUIItem>() != null) parts.Add(col != null && !col.enabled ? "(button off)" : "(button)");
             b.AppendLine(PathOf(go) + (parts.Count > 0 ? "  " + string.Join(" ", parts) : ""));
@@ -113,9 +132,11 @@ public static class Host
                 case "click": if (!Click(arg)) Console.WriteLine("no button " + arg); break;
                 case "stick":
                     string[] xy = arg.Split(' ');
-                    CFInput.axes["Horizontal"] = float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture);
-                    CFInput.axes["Vertical"] = float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture);
+                    Stick(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture));
                     break;
+                case "fire": Zone(0, arg == "on"); break;
+                case "melee": Zone(1, arg == "on"); break;
+                case "button": CFInput.buttonsDown.Add(arg); Frames(1); CFInput.buttonsDown.Clear(); break;
                 case "key": Input.down.Add((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Frames(1); Input.down.Clear(); break;
                 case "wait": Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "load": LockScene.currentScreen = arg; SceneManager.LoadScene(arg); Frames(2); break;

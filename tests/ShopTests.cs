@@ -58,7 +58,6 @@ public class ShopTests
     {
         Fresh.Start();
         ConfigGame.setDay(2);
-        Config.countMapScreen = 0;
         Host.Start("MapScreen");
         Host.Wait(1f);
         Assert.Equal("STARTER PACK", Text("SpecialPackShopPopup(Clone)/itemPack/title"));

@@ -14,7 +14,11 @@ public static partial class Scenes
         scenes["MapScreen"] = MapScreen;
         scenes["Inventory"] = Inventory;
         scenes["ShopNewScreen"] = ShopNewScreen;
+        scenes["GamePlay"] = GamePlay;
         Resources.prefabs["Pearl/pTut"] = PTut;
+        RegisterGamePlayPrefabs();
+        // the project's gravity, in the game's units (screen pixels)
+        Physics.gravity = new Vector3(0, -2000, 0);
     }
 
     public static void Build(string name)

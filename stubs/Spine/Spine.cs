@@ -84,15 +84,19 @@ namespace Spine.Unity
     {
         // How long every placeholder animation lasts, in seconds.
         public static float AnimationDuration = 0.5f;
-        public AnimationState state = new AnimationState();
-        public Skeleton skeleton = new Skeleton();
+        // each instance (and each clone) has its own state and skeleton
+        [System.NonSerialized] public AnimationState state = new AnimationState();
+        [System.NonSerialized] public Skeleton skeleton = new Skeleton();
         public bool loop;
         public float timeScale = 1f;
-        public event UpdateBonesDelegate UpdateLocal;
+        [field: System.NonSerialized] public event UpdateBonesDelegate UpdateLocal;
+        // the animation set in the inspector, started when the object wakes
+        public string _animationName;
+        void Awake() { if (!string.IsNullOrEmpty(_animationName)) state.SetAnimation(0, _animationName, loop); }
         public string AnimationName
         {
             get { TrackEntry e = state.GetCurrent(0); return e == null ? null : e.Animation.Name; }
-            set { if (value == AnimationName) return; if (string.IsNullOrEmpty(value)) state.ClearTracks(); else state.SetAnimation(0, value, loop); }
+            set { _animationName = value; if (string.IsNullOrEmpty(value)) state.ClearTracks(); else if (value != AnimationName) state.SetAnimation(0, value, loop); }
         }
         public void Update() { Update(Time.deltaTime); }
         public void Update(float delta)

@@ -34,14 +34,20 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public bool useGravity, isKinematic;
+        public bool useGravity = true, isKinematic;
+        public float mass = 1f;
         bool sleeping;
         public void WakeUp() { sleeping = false; }
         public bool IsSleeping() { return sleeping; }
         public void Sleep() { sleeping = true; }
-        public void AddForce(Vector3 f) { velocity = velocity + f; }
-        public void AddForce(Vector3 f, ForceMode mode) { velocity = velocity + f; }
-        public void AddForce(float x, float y, float z) { velocity = velocity + new Vector3(x, y, z); }
+        // a force acts for one fixed step; an impulse at once
+        public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
+        public void AddForce(Vector3 f, ForceMode mode)
+        {
+            float k = mode == ForceMode.Force ? Time.fixedDeltaTime / mass : mode == ForceMode.Impulse ? 1f / mass : mode == ForceMode.Acceleration ? Time.fixedDeltaTime : 1f;
+            velocity = velocity + f * k;
+        }
     }
     public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
     public class Collision { public Collider collider; public GameObject gameObject { get { return collider.gameObject; } } public Transform transform { get { return collider.transform; } } }
@@ -72,17 +78,29 @@ namespace UnityEngine
                 if (go.activeInHierarchy) foreach (Component c in go.components) if (c is BoxCollider && ((BoxCollider)c).enabled) l.Add((BoxCollider)c);
             return l;
         }
-        // Each fixed step: overlapping boxes of which one has a rigidbody meet; a trigger among
-        // them gives OnTriggerEnter then OnTriggerStay, two solid boxes OnCollisionEnter.
+        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+
+        // Each fixed step: rigidbodies that are not kinematic move by their velocity (and gravity);
+        // then overlapping boxes of different bodies, one at least with a rigidbody, meet: a trigger
+        // among them gives OnTriggerEnter then OnTriggerStay, two solid boxes OnCollisionEnter. The
+        // message goes to each collider's object and to the object of the rigidbody it belongs to.
         internal static void Step()
         {
+            foreach (GameObject go in PlayerLoop.AllObjects())
+            {
+                Rigidbody r = go.activeInHierarchy ? go.GetComponent<Rigidbody>() : null;
+                if (r == null || r.isKinematic) continue;
+                if (r.useGravity) r.velocity = r.velocity + gravity * Time.fixedDeltaTime;
+                go.transform.position = go.transform.position + r.velocity * Time.fixedDeltaTime;
+            }
             List<BoxCollider> all = Active();
             HashSet<string> now = new HashSet<string>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     BoxCollider a = all[i], b = all[j];
-                    if (a.gameObject == b.gameObject || a.attachedRigidbody == null && b.attachedRigidbody == null) continue;
+                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    if (a.gameObject == b.gameObject || ra == null && rb == null || ra == rb) continue;
                     Vector3 amin, amax, bmin, bmax;
                     a.Bounds(out amin, out amax); b.Bounds(out bmin, out bmax);
                     if (amin.x > bmax.x || bmin.x > amax.x || amin.y > bmax.y || bmin.y > amax.y || amin.z > bmax.z || bmin.z > amax.z) continue;
@@ -92,17 +110,25 @@ namespace UnityEngine
                     if (a.isTrigger || b.isTrigger)
                     {
                         string m = entered ? "OnTriggerEnter" : "OnTriggerStay";
-                        if (a) a.gameObject.SendMessage(m, b, SendMessageOptions.DontRequireReceiver);
-                        if (b) b.gameObject.SendMessage(m, a, SendMessageOptions.DontRequireReceiver);
+                        Send(a, m, b);
+                        Send(b, m, a);
                     }
                     else if (entered)
                     {
-                        if (a) a.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = b }, SendMessageOptions.DontRequireReceiver);
-                        if (b) b.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = a }, SendMessageOptions.DontRequireReceiver);
+                        Send(a, "OnCollisionEnter", new Collision { collider = b });
+                        Send(b, "OnCollisionEnter", new Collision { collider = a });
                     }
                 }
             PlayerLoop.Touching.Clear();
             PlayerLoop.Touching.UnionWith(now);
+        }
+
+        static void Send(Collider c, string message, object other)
+        {
+            if (!c) return;
+            c.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            Rigidbody r = c.attachedRigidbody;
+            if (r != null && r.gameObject != c.gameObject) r.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
@@ -146,7 +172,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static List<string> errors = new List<string>();
-        public static bool quiet;
+        // Debug.Log goes to the player's log, not the screen: shown only when GAME_LOG is set
+        public static bool quiet = Environment.GetEnvironmentVariable("GAME_LOG") == null;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
         public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { errors.Add(message + ""); Console.Error.WriteLine("ERROR " + message); }

@@ -61,6 +61,12 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) { return new Quaternion { euler = new Vector3(x, y, z) }; }
         public static Quaternion Euler(Vector3 e) { return new Quaternion { euler = e }; }
         public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
+        // the game turns things in the screen's plane only: about z
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            double a = q.euler.z * Math.PI / 180.0, c = Math.Cos(a), s = Math.Sin(a);
+            return new Vector3((float)(v.x * c - v.y * s), (float)(v.x * s + v.y * c), v.z);
+        }
     }
 
     public struct Color
@@ -115,5 +121,6 @@ namespace UnityEngine
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
         public static float value { get { return (float)source.NextDouble(); } }
+        public static void InitState(int seed) { source = new System.Random(seed); }
     }
 }

@@ -124,7 +124,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (Serialized(f) || f.DeclaringType.Namespace != null && f.DeclaringType.Assembly == typeof(Object).Assembly)
+                    if (!f.IsNotSerialized && (Serialized(f) || f.DeclaringType.Namespace != null && f.DeclaringType.Assembly == typeof(Object).Assembly))
                         f.SetValue(to, CopyValue(f.GetValue(from), map));
         }
 
@@ -290,8 +290,8 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.euler; } set { rotation.euler = value; } }
         public Vector3 localEulerAngles { get { return rotation.euler; } set { rotation.euler = value; } }
         public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
-        public Vector3 right { get { return Vector3.right; } }
-        public Vector3 up { get { return Vector3.up; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return Vector3.forward; } }
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
@@ -329,8 +329,9 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string path) { return Find(path); }
-        public void Translate(float x, float y, float z) { position = position + new Vector3(x, y, z); }
-        public void Translate(Vector3 v) { position = position + v; }
+        // in the object's own axes (its rotation), not scaled
+        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+        public void Translate(Vector3 v) { position = position + rotation * v; }
         public void Rotate(Vector3 e) { rotation.euler = rotation.euler + e; }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void LookAt(Transform t) { }

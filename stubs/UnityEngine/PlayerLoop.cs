@@ -150,8 +150,8 @@ namespace UnityEngine
             if (Time.timeScale > 0f)
             {
                 Time.fixedDeltaTime = Time.deltaTime;
-                Physics.Step();
                 foreach (MonoBehaviour b in Running()) if (b.started && Alive(b)) Call(b, "FixedUpdate", null);
+                Physics.Step();
                 Resume(typeof(WaitForFixedUpdate));
             }
             foreach (MonoBehaviour b in Running()) if (b.started && Alive(b)) Call(b, "Update", null);
@@ -349,7 +349,8 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.Start(this, routine); }
         public Coroutine StartCoroutine(string method)
         {
-            MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            MethodInfo m = null;
+            for (Type t = GetType(); m == null; t = t.BaseType) m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             Coroutine c = PlayerLoop.Start(this, (IEnumerator)m.Invoke(this, null));
             c.method = method;
             return c;

@@ -116,7 +116,7 @@ public class AbstractEnemy : MonoBehaviour
 		
 		colliderAttack.SetActive(false);
 
-		motaAttackCuaMinh.indexDam = (int)(infoEnemy.getAtk()*ControlModeGame.Instance.hesoEnemy); 
+		motaAttackCuaMinh.indexDam = infoEnemy.getAtk() + (int)(infoEnemy.getAtk()*ControlModeGame.Instance.hesoEnemy); 
 		colliderBody.SetActive(true);
 
 		kcLaoVao = UnityEngine.Random.Range(80, 700);

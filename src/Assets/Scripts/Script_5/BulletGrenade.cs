@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// BulletGrenade.cs
-/// A grenade launched with a force; it falls back to where it was thrown from and explodes there, hurting what
-/// its MotaVatThe touches.
+/// A grenade launched with a force; after timeFly it stops and explodes, hurting what its explosion collider
+/// (colliderNo) touches.
 /// </summary>
 public class BulletGrenade : MonoBehaviour
 {
@@ -14,16 +14,11 @@ public class BulletGrenade : MonoBehaviour
     public void setupMoveBullet(float x, float y, float z, float foreX, float foreY, float foreZ, int dam)
     {
         transform.position = new Vector3(x, y, z);
-        GetComponent<MotaVatThe>().indexDam = dam;
+        colliderNo.GetComponent<MotaVatThe>().indexDam = dam;
         GetComponent<Rigidbody>().AddForce(foreX, foreY, foreZ);
         Invoke("explode", timeFly);
     }
 
-    void FixedUpdate()
-    {
-        Rigidbody body = GetComponent<Rigidbody>();
-        transform.Translate(body.velocity.x / 100f * Time.deltaTime, 0, 0);
-    }
 
     void explode()
     {

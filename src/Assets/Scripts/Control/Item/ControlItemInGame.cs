@@ -99,6 +99,7 @@ public class ControlItemInGame : MonoBehaviour
 
     private void setupItemInGame()
     {
+        dataItem = ConfigGame.getSoLuongItemInGame();
     }
 
     public void useItemInGame(DataCurrentItemInGame.DATAITEMINGAME typeItem)
