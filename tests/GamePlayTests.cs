@@ -69,3 +69,193 @@ public class GamePlayTests
         Assert.Equal(0, ConfigGame.getItemHoiSinh());
     }
 }
+
+public class GamePlayPartsTests
+{
+    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
+    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+    // a seed whose first draw of Random.Range(0, 10) is (or is not) under 3
+    static int Seed(bool under3) { int s = 0; while (new System.Random(s).Next(0, 10) < 3 != under3) s++; return s; }
+
+    [Fact]
+    public void J17_theSecondGunShootsItsOwnBulletsWhichAreKept()
+    {
+        Fresh.Start();
+        Random.InitState(7);
+        Data.buyGun(2);
+        Data.bulletContain[1] = 20;
+        ConfigGame.setCurrentGunIdOptionTwo(2);
+        Play.StartDay(2);
+        Assert.Equal("20", Text("items/gun2/count"));
+        Assert.True(Host.Click("items/gun2"));
+        Assert.Equal(2, Game.dataGun.id);
+        Assert.Equal("play_03", Host.Find("items/gun2").GetComponent<tk2dSprite>().spriteName);
+        Play.Fight(4f);
+        int left = int.Parse(Text("items/gun2/count"));
+        Assert.InRange(left, 1, 19);
+        Assert.True(Host.Click("btnPause"));
+        Assert.True(Host.Click("popupPause/btnMenu"));
+        Assert.Equal(left, Data.bulletContain[1]);
+    }
+
+    [Fact]
+    public void J17_thePotionHealsAndTheCallBringsAHelperOrABomber()
+    {
+        Fresh.Start();
+        Play.StartDay(2);
+        Game.controlPlayer.motaChinhMinh.hp = 10;
+        Assert.True(Host.Click("items/itemHp"));
+        Assert.Equal(60, Game.controlPlayer.motaChinhMinh.hp);
+        Assert.Equal("1", Text("items/itemHp/count"));
+        Random.InitState(Seed(false));
+        Assert.True(Host.Click("items/itemCall"));
+        Assert.NotNull(Host.Find("AI1(Clone)"));
+        Host.Wait(3f);
+        Random.InitState(Seed(true));
+        Assert.True(Host.Click("items/itemCall"));
+        Assert.NotNull(Host.Find("maybaythabom(Clone)"));
+        Host.Wait(2f);
+        Assert.Empty(Game.listEnemyInMap);
+        Assert.Equal(0, ConfigGame.getItemCall());
+    }
+
+    [Fact]
+    public void J17_aMechTakesOverForTwentySecondsThenTheHeroReturns()
+    {
+        Fresh.Start();
+        Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH] = 1;
+        Play.StartDay(1);
+        ControlItemInGame.Instance.useItemInGame(DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH);
+        Assert.IsType<ControlRobot>(Game.controlPlayer);
+        Assert.Null(Host.Find("GamePlay/P1(Clone)"));
+        Assert.Equal(0, Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH]);
+        Host.Wait(25f);
+        Assert.IsType<P1>(Game.controlPlayer);
+        Assert.NotNull(Host.Find("GamePlay/P1(Clone)"));
+        Assert.Null(Host.Find("RobotMele(Clone)"));
+    }
+
+    [Fact]
+    public void J17_pastThirtyKillsAWarningLineAnnouncesAHazardThatCrossesTheScreen()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        Game.controlPlayer.motaChinhMinh.hp = Game.controlPlayer.motaChinhMinh.maxHp = 100000;
+        Game.countKillEnemy = 31;
+        Host.Wait(41f);
+        Assert.NotNull(Host.Find("GamePlay/duongCanhbao"));
+        Host.Wait(2.5f);
+        GameObject hazard = Host.Find("special1(Clone)");
+        Assert.NotNull(hazard);
+        Assert.Null(Host.Find("GamePlay/duongCanhbao"));
+        Host.Wait(4f);
+        Assert.Null(Host.Find("special1(Clone)"));
+    }
+}
+
+public class GamePlayPopupTests
+{
+    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+
+    [Fact]
+    public void J18_pauseStopsTimeAndResumeOrRestartStartItAgain()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        Assert.True(Host.Click("GamePlay/ui/btnPause"));
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Null(Host.Find("controls/touch"));
+        Assert.True(Host.Click("popupPause/btnSound"));
+        Assert.False(ConfigGame.isSoundOn());
+        Assert.True(Host.Click("popupPause/btnResume"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotNull(Host.Find("controls/touch"));
+        Assert.True(Host.Click("GamePlay/ui/btnPause"));
+        Assert.True(Host.Click("popupPause/btnRestart"));
+        Assert.Equal("GamePlay", UnityEngine.SceneManagement.SceneManager.current);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void J18_withoutARevivalItemSaveMeOnlyWarnsAndTheDayIsLost()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        Game.controlPlayer.motaChinhMinh.hp = 1;
+        for (int i = 0; i < 60 && !Game.popupSaveMe.gameObject.activeSelf; i++) Host.Wait(1f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Null(Host.Find("popupSaveMe/txtNote"));
+        Assert.True(Host.Click("popupSaveMe/btnUseItem"));
+        Assert.NotNull(Host.Find("popupSaveMe/txtNote"));
+        Assert.True(Host.Click("popupSaveMe/btnBack"));
+        Host.Wait(3f);
+        Assert.Equal("txtThua", Game.popupKetQua.titleSprite.spriteName);
+        Assert.Equal("0", Text("popupKetQua/txtGold"));
+        Assert.False(SaveLoadStateGame.Instance().dataStateGame.isCampaignFinish(0));
+        Assert.True(Host.Click("btnsFail/btnWeapons"));
+        Assert.Equal("Inventory", UnityEngine.SceneManagement.SceneManager.current);
+        Assert.Equal(1, ConfigGame.index_vao_invent);
+    }
+
+    [Fact]
+    public void J18_aWonDayPaysTwiceOnceForAWatchedVideo()
+    {
+        Fresh.Start();
+        Random.InitState(2);
+        Play.StartDay(2);
+        Play.Fight(60f);
+        int reward = Game.popupKetQua.soTienHoanThanh, coin = ConfigGame.getCoin();
+        Assert.True(Host.Click("popupKetQua/btnX2Reward"));
+        Assert.Equal(coin + reward, ConfigGame.getCoin());
+        Assert.Equal(2, ConfigGame.getGem());
+        Assert.Null(Host.Find("popupKetQua/btnX2Reward"));
+    }
+
+    [Fact]
+    public void J19_theFirstPlayShowsTheControlsThenTheCounterAndTheMapGoesOnWithTheNewTutorial()
+    {
+        Fresh.Start();
+        SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 1, 2, 3, 4 };
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Host.Click("MapScreen/campaign1");
+        Host.Wait(1f);
+        Host.Click("CampaignPopup(Clone)/btnPlay");
+        Host.Wait(1.5f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Host.Click("turFirstGame(Clone)/caKhung/btnClose"));
+        Host.Wait(1f);
+        Assert.Null(Host.Find("turFirstGame(Clone)"));
+        Assert.StartsWith("This is your target counter", Text("TurtorialG(Clone)/hoiThoai/text"));
+        Assert.Null(Host.Find("controls/touch"));
+        Assert.True(Host.Click("hoiThoai/btnNext"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotNull(Host.Find("controls/touch"));
+        Assert.Equal(1, PlayerPrefs.GetInt("turtFirstPlay"));
+        Assert.True(Host.Click("GamePlay/ui/btnPause"));
+        Assert.True(Host.Click("popupPause/btnMenu"));
+        Host.Frames(2);
+        Assert.NotNull(Host.Find("MapScreen/newtut_step_1"));
+    }
+
+    [Fact]
+    public void J19_theFirstDefenseDayExplainsItself()
+    {
+        Fresh.Start();
+        Play.SeenTutorials();
+        PlayerPrefs.SetInt("firstDeff", 0);
+        SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 3, 1, 2, 4 };
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Host.Click("MapScreen/campaign1");
+        Host.Wait(1f);
+        Host.Click("CampaignPopup(Clone)/btnPlay");
+        Host.Frames(2);
+        Assert.Equal("This is Defense mission. Protect me until reinforcement comes.", Text("hoiThoai/text"));
+        Assert.Equal(3, Game.listVcDefence.Count);
+        Assert.True(Host.Click("hoiThoai/btnNext"));
+        Assert.Equal(1, PlayerPrefs.GetInt("firstDeff"));
+    }
+}

@@ -13,8 +13,8 @@ public static partial class Scenes
     {
         for (int i = 1; i <= 14; i++)
         {
-            string hero = "P" + i;
-            Resources.prefabs["Player/" + hero] = delegate { return Hero<P1>(hero, MotaVatThe.TYPE_VATTHE.Player); };
+            int id = i;
+            Resources.prefabs["Player/P" + id] = delegate { return Ability(Hero<P1>("P" + id, MotaVatThe.TYPE_VATTHE.Player).GetComponent<P1>(), id); };
         }
         Resources.prefabs["Ai/AI1"] = delegate { return AiHelper(); };
         Resources.prefabs["ControlRobot/RobotMele"] = delegate { return Robot(1); };
@@ -126,6 +126,24 @@ public static partial class Scenes
         player.controllEffectItem.anim = player.controllEffectItem.gameObject.AddComponent<tk2dSpriteAnimator>();
         return go;
     }
+    // What each hero's ability sets on his prefab (hp, melee damage, coins, rush and AoE are in the data or the code).
+    static GameObject Ability(P1 hero, int id)
+    {
+        MotaVatThe mota = hero.GetComponent<MotaVatThe>();
+        switch (id)
+        {
+            case 3: hero.moveSpeed *= 1.2f; break;
+            case 5: mota.tileCrit = 20; break;
+            case 6: MotaVatThe melee = hero.attackCollider.GetComponent<MotaVatThe>(); melee.lucDayLai = new Vector2(100, 0); melee.timeLucDay = 0.2f; break;
+            case 7: mota.tileNeAttack = 20; break;
+            case 8: hero.timeDelayAttackVk /= 2; break;
+            case 9: mota.regenAShield = 1; break;
+            case 10: mota.tileBlockRangerAttack = 100; break;
+            case 11: mota.regenAmmo = 1; break;
+        }
+        return hero.gameObject;
+    }
+
     static GameObject AiHelper()
     {
         GameObject go = Hero<AiControlPlayer>("AI1", MotaVatThe.TYPE_VATTHE.AiHelper);
@@ -144,6 +162,8 @@ public static partial class Scenes
         robot.isRobotControler = true;
         robot.typeRobotControl = type;
         robot.txtCountTime = Text("txtCountTime", go.transform);
+        MotaVatThe armour = go.GetComponent<MotaVatThe>();
+        armour.hp = armour.maxHp = 500;
         return go;
     }
 
