@@ -38,6 +38,9 @@ public static partial class Scenes
         Button("btnDailyReward", root.transform, root, "openDailyReward");
         Button("btnQuaySo", root.transform, root, "openQuaySo");
         Button("btnFacebook", root.transform, root, "openFacebookPopup");
+        GameObject leaderboard = Button("btnLeaderboard", root.transform, null, "ShowNotAvailable").gameObject;
+        leaderboard.GetComponent<tk2dUIItem>().sendMessageTarget = leaderboard;
+        leaderboard.AddComponent<NotAvailable>();
         map.newtut_step_1 = Obj("newtut_step_1", root.transform);
         map.newtut_step_1.SetActive(false);
 

@@ -10,7 +10,7 @@ public static partial class Scenes
 
     public static void Register()
     {
-        scenes["IntroScreen"] = delegate { Services(); };
+        scenes["IntroScreen"] = IntroScreen;
         scenes["MapScreen"] = MapScreen;
         scenes["Inventory"] = Inventory;
         scenes["ShopNewScreen"] = ShopNewScreen;
@@ -45,9 +45,30 @@ public static partial class Scenes
         services.AddComponent<AdVideo>();
         services.AddComponent<AdMobControllers>();
         services.AddComponent<pShareFacebook>();
+        services.AddComponent<GetDataFromDropbox>();
         MessagePopupManager messages = services.AddComponent<MessagePopupManager>();
         messages.popup = Obj("message", services.transform);
         messages.messageText = Text("text", messages.popup.transform);
+
+        GameObject info = Obj("ThongBao", null);
+        ThongBao thongBao = info.AddComponent<ThongBao>();
+        thongBao.label = Text("label", info.transform);
+        thongBao.button1 = Button("button1", info.transform, info, "Ok");
+        thongBao.labelButton1 = Text("label", thongBao.button1.transform);
+        thongBao.button2 = Button("button2", info.transform, info, "Ok");
+        thongBao.labelButton2 = Text("label", thongBao.button2.transform);
+        thongBao.close = Button("btnClose", info.transform, info, "Close");
+    }
+
+    // IntroScreen: no script of its own; the services, and the quit confirmation that the back key leads to.
+    static void IntroScreen()
+    {
+        Services();
+        GameObject quit = Obj("quitPopup", null);
+        quit.AddComponent<Quit>();
+        Text("text", quit.transform).text = LanguageManager.GetText("textComfirmExit");
+        Button("btnQuit", quit.transform, quit, "QuitNow");
+        Button("btnCancel", quit.transform, quit, "Cancel");
     }
 
     // helpers for the builders

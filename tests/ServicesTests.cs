@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class ServicesTests
+{
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+
+    [Fact]
+    public void J20_buttonsGunsAndTheMapMusicSoundOnlyWhileTheyAreOn()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        Assert.Contains("music music", AudioSource.played);
+        AudioSource.played.Clear();
+        Play.Fight(2f);
+        Assert.Contains("Basic gun", AudioSource.played);
+        Assert.True(Host.Click("GamePlay/ui/btnPause"));
+        Assert.True(Host.Click("popupPause/btnSound"));
+        AudioSource.played.Clear();
+        Assert.True(Host.Click("popupPause/btnResume"));
+        Play.Fight(2f);
+        Assert.Empty(AudioSource.played);
+        Assert.True(SoundManager.Instance.audioSound.mute);
+    }
+
+    [Fact]
+    public void J21_theMessageBoxClosesByItselfNotAvailableWaitsForOkAndBackOffersToQuit()
+    {
+        Fresh.Start();
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        MessagePopupManager.Instance.showMessage("Success", false);
+        Host.Frames(1);
+        Assert.Equal("Success", Text("Services/message/text"));
+        Host.Wait(2.5f);
+        Assert.Null(Host.Find("Services/message"));
+        Assert.True(Host.Click("MapScreen/btnLeaderboard"));
+        Host.Frames(1);
+        Assert.Equal("Not available yet!", Text("ThongBao/label"));
+        Assert.True(Host.Click("ThongBao/button1"));
+        Assert.Null(Host.Find("ThongBao"));
+        Input.down.Add(KeyCode.Escape);
+        Host.Frames(1);
+        Input.down.Clear();
+        Host.Frames(2);
+        Assert.True(Host.Click("quitPopup/btnCancel"));
+        Assert.Null(Host.Find("quitPopup"));
+        Application.quitRequested = false;
+        Host.Start("IntroScreen");
+        Host.Frames(2);
+        Assert.True(Host.Click("quitPopup/btnQuit"));
+        Assert.True(Application.quitRequested);
+        Application.quitRequested = false;
+    }
+
+    [Fact]
+    public void J22_theShopPacksAreDownloadedFromTheServerThatTheSettingNames()
+    {
+        Fresh.Start();
+        string folder = Path.Combine(Host.Root(), "stubs", "dropbox");
+        HttpListener server = new HttpListener();
+        int port = 20000 + Environment.ProcessId % 20000;
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext c = server.GetContext();
+                    string file = Path.Combine(folder, c.Request.Url.AbsolutePath.TrimStart('/'));
+                    byte[] body = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+                    c.Response.StatusCode = File.Exists(file) ? 200 : 404;
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                    c.Response.Close();
+                }
+            }
+            catch (HttpListenerException) { }
+        }) { IsBackground = true }.Start();
+        Environment.SetEnvironmentVariable("WWW_HOST_MAP", "data.example=127.0.0.1:" + port);
+        try
+        {
+            Host.Start("MapScreen");
+            for (int i = 0; i < 100 && !GetDataFromDropbox.instance.isLoaded; i++) { Thread.Sleep(20); Host.Frames(1); }
+            Assert.True(GetDataFromDropbox.instance.isLoaded);
+            AllInfoPack packs = AllInfoPack.CreateFromJSONStrJson(GetDataFromDropbox.instance.jsonShopPack);
+            Assert.Equal("STARTER PACK", packs.getItemPack(1).title);
+            Assert.Equal(4, packs.AllInfoItemPack.Length);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("WWW_HOST_MAP", null);
+            server.Stop();
+        }
+    }
+}
