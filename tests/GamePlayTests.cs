@@ -217,12 +217,7 @@ public class GamePlayPopupTests
     public void J19_theFirstPlayShowsTheControlsThenTheCounterAndTheMapGoesOnWithTheNewTutorial()
     {
         Fresh.Start();
-        SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 1, 2, 3, 4 };
-        Host.Start("MapScreen");
-        Host.Frames(2);
-        Host.Click("MapScreen/campaign1");
-        Host.Wait(1f);
-        Host.Click("CampaignPopup(Clone)/btnPlay");
+        Play.Begin(1);
         Host.Wait(1.5f);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Host.Click("turFirstGame(Clone)/caKhung/btnClose"));
@@ -246,13 +241,7 @@ public class GamePlayPopupTests
         Fresh.Start();
         Play.SeenTutorials();
         PlayerPrefs.SetInt("firstDeff", 0);
-        SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 3, 1, 2, 4 };
-        Host.Start("MapScreen");
-        Host.Frames(2);
-        Host.Click("MapScreen/campaign1");
-        Host.Wait(1f);
-        Host.Click("CampaignPopup(Clone)/btnPlay");
-        Host.Frames(2);
+        Play.Begin(3);
         Assert.Equal("This is Defense mission. Protect me until reinforcement comes.", Text("hoiThoai/text"));
         Assert.Equal(3, Game.listVcDefence.Count);
         Assert.True(Host.Click("hoiThoai/btnNext"));

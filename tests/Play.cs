@@ -5,15 +5,21 @@ using UnityEngine.SceneManagement;
 // Plays GamePlay the way a user does with the stick and the fire zone.
 public static class Play
 {
-    // Starts the day's campaign of this type from the map (its first sign), the in-game tutorials already seen.
     public static void SeenTutorials()
     {
         foreach (string seen in new[] { "turtFirstPlay", "firstDeff", "firstTonTai", "firstRun", "firstEndless" }) PlayerPrefs.SetInt(seen, 1);
     }
 
+    // Starts the day's campaign of this type from the map (its first sign), the in-game tutorials already seen.
     public static void StartDay(int type)
     {
         SeenTutorials();
+        Begin(type);
+    }
+
+    // Starts the day's campaign of this type from the map as it is, tutorials and all.
+    public static void Begin(int type)
+    {
         SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { type, 1, 2, 3 };
         Host.Start("MapScreen");
         Host.Frames(2);

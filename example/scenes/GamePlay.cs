@@ -48,7 +48,6 @@ public static partial class Scenes
         for (int i = 0; i < 4; i++)
         {
             GameObject b = Button(itemNames[i], items.transform, null, "btnClickItem").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             InfoItemInGame item = b.AddComponent<InfoItemInGame>();
             item.id = i + 1;
             item.iconBg = b.AddComponent<tk2dSprite>();
@@ -60,7 +59,6 @@ public static partial class Scenes
         for (int i = 1; i <= 2; i++)
         {
             GameObject b = Button("gun" + i, items.transform, null, "clickBtnGun").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             InfoItemGunInGame gun = b.AddComponent<InfoItemGunInGame>();
             gun.idBtnItem = i;
             gun.bgIcon = b.AddComponent<tk2dSprite>();

@@ -16,18 +16,8 @@ public static partial class Scenes
         inventory.newtut_step_2 = Obj("newtut_step_2", t);
         inventory.newtut_step_2.SetActive(false);
         inventory.changeToCashShopPopup = NotEnoughMoney(t);
-        inventory.arrTabBtn = new ItemTabNew[2];
-        string[] tabs = { "tabHero", "tabGun" };
-        for (int i = 0; i < 2; i++)
-        {
-            ItemTabNew tab = Button(tabs[i], t, null, "click").gameObject.AddComponent<ItemTabNew>();
-            tab.GetComponent<tk2dUIItem>().sendMessageTarget = tab.gameObject;
-            tab.id = i;
-            tab.controlInventory = inventory;
-            tab.on = Sprite("on", tab.transform, "tab_on");
-            tab.off = Sprite("off", tab.transform, "tab_off");
-            inventory.arrTabBtn[i] = tab;
-        }
+        inventory.arrTabBtn = Tabs(t, "tabHero", "tabGun");
+        foreach (ItemTabNew tab in inventory.arrTabBtn) tab.controlInventory = inventory;
         inventory.heroPopup = HeroShop(t, inventory.changeToCashShopPopup);
         inventory.gunPopup = GunShop(t, inventory.changeToCashShopPopup);
     }
@@ -101,7 +91,6 @@ public static partial class Scenes
         for (int i = 0; i < shop.iconHeroShops.Length; i++)
         {
             GameObject b = Button("hero" + (i + 1), shop.contentIconBarPos, null, "Click").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             b.transform.localPosition = new Vector3(150 * i, 0, 0);
             IconHeroShop icon = b.AddComponent<IconHeroShop>();
             icon.id = i + 1;
@@ -185,7 +174,6 @@ public static partial class Scenes
         for (int i = 0; i < shop.listItem.Length; i++)
         {
             GameObject b = Button("gun" + (i + 1), t, null, "click").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             ItemGun item = b.AddComponent<ItemGun>();
             item.id = i + 1;
             item.controlGunShop = shop;

@@ -39,7 +39,6 @@ public static partial class Scenes
         Button("btnQuaySo", root.transform, root, "openQuaySo");
         Button("btnFacebook", root.transform, root, "openFacebookPopup");
         GameObject leaderboard = Button("btnLeaderboard", root.transform, null, "ShowNotAvailable").gameObject;
-        leaderboard.GetComponent<tk2dUIItem>().sendMessageTarget = leaderboard;
         leaderboard.AddComponent<NotAvailable>();
         map.newtut_step_1 = Obj("newtut_step_1", root.transform);
         map.newtut_step_1.SetActive(false);
@@ -48,12 +47,8 @@ public static partial class Scenes
         map.arrTransform = new Transform[4];
         for (int i = 0; i < 4; i++)
         {
-            GameObject sign = Obj("campaign" + (i + 1), root.transform);
+            GameObject sign = Button("campaign" + (i + 1), root.transform, null, "click").gameObject;
             sign.transform.localPosition = new Vector3(200 + 250 * i, 300, -10);
-            sign.AddComponent<BoxCollider>();
-            tk2dUIItem click = sign.AddComponent<tk2dUIItem>();
-            click.sendMessageTarget = sign;
-            click.SendMessageOnClickMethodName = "click";
             ItemCampaignMapScreen item = sign.AddComponent<ItemCampaignMapScreen>();
             item.levelMap = i + 1;
             item.mapScreenControlScript = map;
@@ -127,7 +122,6 @@ public static partial class Scenes
                 for (int i = 1; i <= 7; i++)
                 {
                     tk2dUIItem cup = Button("day" + i, rewards.content, null, "getReward");
-                    cup.sendMessageTarget = cup.gameObject;
                     DailyReward reward = cup.gameObject.AddComponent<DailyReward>();
                     reward.id = i;
                     reward.reward = coins[i - 1];
@@ -263,12 +257,8 @@ public static partial class Scenes
 
     static GameObject PTut()
     {
-        GameObject hand = Obj("pTut", null);
+        GameObject hand = Button("pTut", null, null, "click").gameObject;
         Sprite("hand", hand.transform, "hand");
-        hand.AddComponent<BoxCollider>();
-        tk2dUIItem click = hand.AddComponent<tk2dUIItem>();
-        click.sendMessageTarget = hand;
-        click.SendMessageOnClickMethodName = "click";
         hand.AddComponent<pTutorAutoDestroy>();
         return hand;
     }

@@ -78,6 +78,18 @@ public static partial class Scenes
         if (parent != null) go.transform.SetParent(parent, false);
         return go;
     }
+    public static ItemTabNew[] Tabs(Transform parent, params string[] names)
+    {
+        ItemTabNew[] tabs = new ItemTabNew[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            tabs[i] = Button(names[i], parent, null, "click").gameObject.AddComponent<ItemTabNew>();
+            tabs[i].id = i;
+            tabs[i].on = Sprite("on", tabs[i].transform, "tab_on");
+            tabs[i].off = Sprite("off", tabs[i].transform, "tab_off");
+        }
+        return tabs;
+    }
     public static tk2dTextMesh Text(string name, Transform parent)
     {
         return Obj(name, parent).AddComponent<tk2dTextMesh>();
@@ -88,12 +100,13 @@ public static partial class Scenes
         s.spriteName = sprite;
         return s;
     }
+    // a button that sends method to target (to itself when target is null)
     public static tk2dUIItem Button(string name, Transform parent, GameObject target, string method)
     {
         GameObject go = Obj(name, parent);
         go.AddComponent<BoxCollider>();
         tk2dUIItem b = go.AddComponent<tk2dUIItem>();
-        b.sendMessageTarget = target;
+        b.sendMessageTarget = target != null ? target : go;
         b.SendMessageOnClickMethodName = method;
         return b;
     }

@@ -14,18 +14,8 @@ public static partial class Scenes
         Button("btnAddCoin", t, root, "testCoin");
         Button("btnAddGem", t, root, "testGem");
         shop.changeToCashShopPopup = NotEnoughMoney(t);
-        shop.arrTabBtn = new ItemTabNew[3];
-        string[] tabs = { "tabPack", "tabItem", "tabCash" };
-        for (int i = 0; i < 3; i++)
-        {
-            ItemTabNew tab = Button(tabs[i], t, null, "click").gameObject.AddComponent<ItemTabNew>();
-            tab.GetComponent<tk2dUIItem>().sendMessageTarget = tab.gameObject;
-            tab.id = i;
-            tab.controlShopNew = shop;
-            tab.on = Sprite("on", tab.transform, "tab_on");
-            tab.off = Sprite("off", tab.transform, "tab_off");
-            shop.arrTabBtn[i] = tab;
-        }
+        shop.arrTabBtn = Tabs(t, "tabPack", "tabItem", "tabCash");
+        foreach (ItemTabNew tab in shop.arrTabBtn) tab.controlShopNew = shop;
         shop.packDacbiet = PackCard("packDacbiet", t);
         Sprite("bg", shop.packDacbiet.transform, "bg_pack");
 
@@ -53,7 +43,6 @@ public static partial class Scenes
         for (int i = 0; i < 6; i++)
         {
             GameObject b = Button("item" + (i + 1), t, null, "click").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             ItemItemGame item = b.AddComponent<ItemItemGame>();
             item.id = (DataCurrentItemInGame.DATAITEMINGAME)i;
             item.control = items;
@@ -67,7 +56,6 @@ public static partial class Scenes
         for (int i = 0; i < 4; i++)
         {
             GameObject b = Button("slot" + (i + 1), t, null, "click").gameObject;
-            b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
             ItemItemInGameSelect slot = b.AddComponent<ItemItemInGameSelect>();
             slot.control = items;
             slot.pos = i;
@@ -92,7 +80,6 @@ public static partial class Scenes
     static ItemCashShop CashItem(string name, int id, Transform parent)
     {
         GameObject b = Button(name, parent, null, "OnBuy").gameObject;
-        b.GetComponent<tk2dUIItem>().sendMessageTarget = b;
         b.AddComponent<tk2dSprite>().spriteName = name;
         ItemCashShop item = b.AddComponent<ItemCashShop>();
         item.id = id;
