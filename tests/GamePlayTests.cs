@@ -154,6 +154,106 @@ public class GamePlayPartsTests
     }
 }
 
+public class FightRuleTests
+{
+    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
+    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
+    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+
+    static AbstractEnemy Spawn(int id)
+    {
+        GameObject go = Object.Instantiate(Resources.Load("Enemy/E" + id)) as GameObject;
+        go.transform.parent = Game.parentGamePlay;
+        AbstractEnemy enemy = go.GetComponent<AbstractEnemy>();
+        enemy.startCreateEnemy(Game.controlPlayer.transform, 900, 200);
+        enemy.setTargetAttack(Game.controlPlayer.transform);
+        Game.listEnemyInMap.Add(go.transform);
+        return enemy;
+    }
+    static void Hit(AbstractEnemy enemy, int damage, int crit)
+    {
+        MotaVatThe shot = (Object.Instantiate(Resources.Load("Bullets/BulletMachine")) as GameObject).GetComponent<MotaVatThe>();
+        shot.indexDam = damage;
+        shot.tileCrit = crit;
+        enemy.SendMessage("OnTriggerEnter", shot.GetComponent<Collider>());
+    }
+
+    [Fact]
+    public void J16_armourTakesTheBlowsFirstThenACritHitsTheBodyTwiceAsHard()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        AbstractEnemy e2 = Spawn(2);
+        Assert.Equal(30, e2.motaChinhMinh.armor);
+        for (int i = 0; i < 3; i++) Hit(e2, 10, 100);
+        Assert.Equal(0, e2.motaChinhMinh.armor);
+        Assert.Equal(30, e2.motaChinhMinh.hp);
+        Hit(e2, 10, 100);
+        Assert.Equal(10, e2.motaChinhMinh.hp);
+        int coin = ConfigGame.getCoin();
+        Hit(e2, 10, 0);
+        Assert.True(e2.isEnemyDie);
+        Assert.Equal(coin + 20, ConfigGame.getCoin());
+    }
+
+    [Fact]
+    public void J16_aDeadZombieReturnsToItsPoolWholeWithItsBite()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        AbstractEnemy e1 = Spawn(1);
+        Hit(e1, 100, 0);
+        Host.Wait(3.5f);
+        Assert.Contains(e1.gameObject, Game.listE1);
+        Assert.False(e1.gameObject.activeSelf);
+        Assert.False(e1.isEnemyDie);
+        Assert.Equal(30, e1.motaChinhMinh.hp);
+        Assert.Equal(2, e1.colliderAttack.GetComponent<MotaVatThe>().indexDam);
+    }
+
+    [Fact]
+    public void J17_anEmptyGunRefillsFromABulletItemThenForCoinsThenNotAtAll()
+    {
+        Fresh.Start();
+        Data.buyGun(2);
+        Data.bulletContain[1] = 1;
+        ConfigGame.setCurrentGunIdOptionTwo(2);
+        ConfigGame.addItemBullet(1 - ConfigGame.getItemBullet());
+        ConfigGame.setCoin(2500);
+        Play.StartDay(1);
+        Assert.True(Host.Click("items/gun2"));
+        Assert.True(ControlItemInGame.Instance.banDanTuSung(2));
+        Assert.Equal("20", Text("items/gun2/count"));
+        Assert.Equal(0, ConfigGame.getItemBullet());
+        Assert.Equal("0", Text("items/itemBullet/count"));
+        for (int i = 0; i < 20; i++) Assert.True(ControlItemInGame.Instance.banDanTuSung(2));
+        Assert.Equal("20", Text("items/gun2/count"));
+        Assert.Equal(500, ConfigGame.getCoin());
+        for (int i = 0; i < 20; i++) ControlItemInGame.Instance.banDanTuSung(2);
+        Assert.False(ControlItemInGame.Instance.banDanTuSung(2));
+        Assert.NotNull(Host.Find("txtThieuTien(Clone)"));
+        Assert.Equal(500, ConfigGame.getCoin());
+    }
+
+    [Fact]
+    public void J17_zombiesBreakTheBarricadesAndTheGirlsFallLosesTheDay()
+    {
+        Fresh.Start();
+        Play.StartDay(3);
+        Host.Wait(18f);
+        int left = 0;
+        foreach (Transform vc in Game.listVcDefence) left += vc.GetComponent<MotaVatThe>().hp;
+        Assert.True(left < 75);
+        Fresh.Start();
+        Play.StartDay(4);
+        ControlGirlDeffect girl = Game.targetEndDeffect.GetComponent<ControlGirlDeffect>();
+        girl.motaChinhMinh.hp = 1;
+        for (int i = 0; i < 60 && !Game.popupKetQua.gameObject.activeSelf; i++) Host.Wait(1f);
+        Assert.True(girl.isDie);
+        Assert.Equal("txtThua", Game.popupKetQua.titleSprite.spriteName);
+    }
+}
+
 public class GamePlayPopupTests
 {
     static MainGamePlay Game { get { return MainGamePlay.Instance; } }

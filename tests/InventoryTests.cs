@@ -112,4 +112,33 @@ public class InventoryTests
         Assert.Equal(1, ConfigGame.getCurrentHeroId());
         Assert.True(Data.isHeroIsBought(2));
     }
+
+    [Fact]
+    public void J12_aGemOnlyGunIsPaidInGemsAndEachUpgradeCostsMoreByLevel()
+    {
+        Fresh.Start();
+        ConfigGame.setDay(3);
+        ConfigGame.setGem(500);
+        ConfigGame.setCoin(1000000);
+        Inventory(1);
+        Assert.True(Host.Click("gunPopup/gun4"));
+        Assert.Equal("140", Text("btnBuy/txtGoldBuy"));
+        Assert.Equal("diamond", Host.Find("btnBuy/iconBuy").GetComponent<tk2dSprite>().spriteName);
+        Assert.True(Host.Click("gunPopup/buttons/buy/btnBuy"));
+        Assert.Equal(360, ConfigGame.getGem());
+        Assert.Equal(1000000, ConfigGame.getCoin());
+        foreach (int price in new[] { 50, 70, 150 })
+        {
+            Assert.True(Host.Click("gunPopup/buttons/btnUpgrade"));
+            Assert.Equal("" + price, Text("upgradePopup/cost"));
+            Assert.True(Host.Click("upgradePopup/btnUpgrade"));
+        }
+        Assert.Equal(90, ConfigGame.getGem());
+        Assert.Equal(3, Data.getLevelGun(4));
+        Assert.True(Host.Click("gunPopup/buttons/btnUpgrade"));
+        Assert.Equal("200", Text("upgradePopup/cost"));
+        Assert.True(Host.Click("upgradePopup/btnUpgrade"));
+        Assert.Equal("NOT ENOUGH GEMS", Text("notEnoughMoney/message"));
+        Assert.Equal(3, Data.getLevelGun(4));
+    }
 }

@@ -137,4 +137,39 @@ public class MapPopupTests
         Assert.Equal("GamePlay", SceneManager.current);
         Assert.True(Prefs.Instance().isHideEndlessmodeActiveIcon());
     }
+
+    [Fact]
+    public void J7_aSpinWithoutTheMoneyOrAFreeTurnIsRefused()
+    {
+        Fresh.Start();
+        Data.checkIn();
+        Data.freeXoayCoinToday = Data.freeXoayGemToday = false;
+        ConfigGame.setCoin(9000);
+        Map();
+        Open("btnQuaySo");
+        Assert.False(On("wheelCoin/btnXoay"));
+        Assert.False(On("wheelGem/btnXoay"));
+        Host.Find("QuaySoPopup(Clone)").SendMessage("quayCoin");
+        Host.Find("QuaySoPopup(Clone)").SendMessage("quayGem");
+        Assert.False(Host.Find("QuaySoPopup(Clone)").GetComponent<QuaySoPopupManager>().isAnyXoayActive());
+        Assert.Equal(9000, ConfigGame.getCoin());
+    }
+
+    [Fact]
+    public void J19_theFirstVisitCoversTheMapAndItsHandsLeadToTheFirstSignAndItsPlayButton()
+    {
+        Fresh.Start();
+        Map();
+        Assert.True(Host.Click("firstEnterMapOpacity/tutor1"));
+        Assert.Equal(-31f, Host.Find("MapScreen/campaign1").transform.position.z);
+        Open("campaign1");
+        Assert.NotNull(Host.Find("CampaignPopup(Clone)/parentTutor/pTut(Clone)"));
+        Host.Wait(3f);
+        Assert.Null(Host.Find("pTut(Clone)"));
+        Assert.Equal(-31f, Host.Find("CampaignPopup(Clone)/btnPlay").transform.position.z);
+        Assert.True(Host.Click("CampaignPopup(Clone)/btnClose"));
+        Host.Frames(1);
+        Assert.Null(Host.Find("MapScreen/firstEnterMapOpacity"));
+        Assert.True(Prefs.Instance().isHadFirstEnterMapScreen());
+    }
 }

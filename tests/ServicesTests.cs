@@ -58,6 +58,25 @@ public class ServicesTests
     }
 
     [Fact]
+    public void J21_theBoxClosesByItselfAfterFiveSecondsAndItsExitQuits()
+    {
+        Fresh.Start();
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        ThongBao.Instance.ShowInfoAutoClose("Saved");
+        Host.Frames(1);
+        Assert.Equal("Saved", Text("ThongBao/label"));
+        Assert.Null(Host.Find("ThongBao/button1"));
+        Host.Wait(5.5f);
+        Assert.Null(Host.Find("ThongBao"));
+        ThongBao.Instance.ShowExit("Bye");
+        Host.Frames(1);
+        Assert.True(Host.Click("ThongBao/button1"));
+        Assert.True(Application.quitRequested);
+        Application.quitRequested = false;
+    }
+
+    [Fact]
     public void J22_theShopPacksAreDownloadedFromTheServerThatTheSettingNames()
     {
         Fresh.Start();
@@ -94,8 +113,18 @@ public class ServicesTests
         }
         finally
         {
-            Environment.SetEnvironmentVariable("WWW_HOST_MAP", null);
             server.Stop();
+        }
+        try
+        {
+            Fresh.Start();
+            Host.Start("MapScreen");
+            for (int i = 0; i < 100 && GetDataFromDropbox.instance.jsonShopPack == ""; i++) { Thread.Sleep(20); Host.Frames(1); }
+            Assert.False(GetDataFromDropbox.instance.isLoaded);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("WWW_HOST_MAP", null);
         }
     }
 }

@@ -86,4 +86,24 @@ public class ShopTests
         Assert.Equal("NOT ENOUGH COINS", Text("notEnoughMoney/message"));
         Assert.Equal(1, ConfigGame.getSoLuongItemInGame().getItemNo(DataCurrentItemInGame.DATAITEMINGAME.HP));
     }
+
+    [Fact]
+    public void J15_threeItemsFillTheSlotsAndOnlyAMechTakesTheFourth()
+    {
+        Fresh.Start();
+        ConfigGame.setCoin(200000);
+        Shop(1);
+        for (int i = 1; i <= 5; i++)
+        {
+            Assert.True(Host.Click("itemPopup/item" + i));
+            Assert.True(Host.Click("itemPopup/btnBuy"));
+        }
+        Assert.Equal(new[] { 0, 1, 2, 4 }, Data.listItemSelectInGame);
+        Assert.True(Host.Click("itemPopup/item4"));
+        Assert.Null(Host.Find("itemPopup/btnEquip"));
+        Assert.Equal(1, ConfigGame.getSoLuongItemInGame().getItemNo(DataCurrentItemInGame.DATAITEMINGAME.SPEED));
+        Assert.True(Host.Click("itemPopup/item6"));
+        Assert.True(Host.Click("itemPopup/btnBuy"));
+        Assert.Equal(5, Data.listItemSelectInGame[3]);
+    }
 }

@@ -12,11 +12,13 @@ public static partial class Scenes
         map.dayT = Text("dayT", root.transform);
         map.dailyRewardAlert = Sprite("dailyRewardAlert", root.transform, "alert");
         map.dailyMissionReward = Sprite("dailyMissionReward", root.transform, "alert");
-        map.tutor1 = Obj("tutor1", root.transform);
-        map.tutor1.SetActive(false);
         map.endlessModeIcon = Button("endlessModeIcon", root.transform, root, "loadEndlessMode").gameObject;
         map.endlessModeActiveIcon = Sprite("endlessModeActiveIcon", map.endlessModeIcon.transform, "alert").gameObject;
-        map.firstEnterMapOpacity = Obj("firstEnterMapOpacity", root.transform);
+        // the first visit's cover: its message, the hand on the first sign and the one on the shop
+        map.firstEnterMapOpacity = Button("firstEnterMapOpacity", root.transform, root, "clickMessTuTor").gameObject;
+        map.tutor1 = Button("tutor1", map.firstEnterMapOpacity.transform, root, "clickTutor1").gameObject;
+        Sprite("hand", map.tutor1.transform, "hand");
+        Sprite("hand", Button("tutor3", map.firstEnterMapOpacity.transform, root, "clickTutor3").transform, "hand");
         map.achivementActiveIcon = Sprite("achivementActiveIcon", root.transform, "alert").gameObject;
         map.quaysoActiveIcon = Sprite("quaysoActiveIcon", root.transform, "alert").gameObject;
         map.shopBtn = Button("btnShop", root.transform, root, "loadShop").gameObject;
