@@ -69,5 +69,11 @@ public class MapScreenTests
         Fresh.Restart();
         Assert.False(ConfigGame.isSoundOn());
         Assert.False(ConfigGame.isMusicOn());
+        Host.Start("IntroScreen");
+        Host.Frames(2);
+        Assert.Equal("sound_off", Host.Find("settings/btnSound").GetComponent<tk2dSprite>().spriteName);
+        Assert.True(Host.Click("settings/btnMusic"));
+        Assert.Equal("music_on", Host.Find("settings/btnMusic").GetComponent<tk2dSprite>().spriteName);
+        Assert.True(ConfigGame.isMusicOn());
     }
 }

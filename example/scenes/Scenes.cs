@@ -60,10 +60,16 @@ public static partial class Scenes
         thongBao.close = Button("btnClose", info.transform, info, "Close");
     }
 
-    // IntroScreen: no script of its own; the services, and the quit confirmation that the back key leads to.
+    // IntroScreen: no script of its own; the services, its settings popup, and the quit confirmation that the
+    // back key leads to.
     static void IntroScreen()
     {
         Services();
+        GameObject settings = Obj("settings", null);
+        SettingManager setting = settings.AddComponent<SettingManager>();
+        setting.soundBtn = Button("btnSound", settings.transform, settings, "toggleSound").gameObject.AddComponent<tk2dSprite>();
+        setting.musicBtn = Button("btnMusic", settings.transform, settings, "toggleMusic").gameObject.AddComponent<tk2dSprite>();
+        Button("btnClose", settings.transform, settings, "Close");
         GameObject quit = Obj("quitPopup", null);
         quit.AddComponent<Quit>();
         Text("text", quit.transform).text = LanguageManager.GetText("textComfirmExit");
