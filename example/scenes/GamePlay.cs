@@ -96,7 +96,6 @@ public static partial class Scenes
         result.txtBonus = Text("txtBonus", r);
         result.txtGold = Text("txtGold", r);
         result.txtGem = Text("txtGem", r);
-        result.txtContinue = Text("txtContinue", r);
         result.btnX2Reward = Button("btnX2Reward", r, r.gameObject, "clickX2Reward").gameObject;
         result.btnsComp = Obj("btnsComp", r);
         Button("btnContinue", result.btnsComp.transform, root, "clickTapToContinues");

@@ -123,7 +123,6 @@ public static partial class Scenes
         shop.txtGoldBuy = Text("txtGoldBuy", shop.buybtn.transform);
         shop.iconBuy = Sprite("iconBuy", shop.buybtn.transform, "coin");
         shop.updateBtn = Button("btnUpgrade", buttons, go, "Upgrade").gameObject;
-        shop.typeIconUpgrade = Sprite("icon", shop.updateBtn.transform, "coin");
         shop.fullBtn = Text("full", buttons).gameObject;
         shop.fullBtn.GetComponent<tk2dTextMesh>().text = "MAX LEVEL";
         shop.fullBulletObject = Button("btnBuyBullet", buttons, go, "buyBullet").gameObject;
@@ -137,7 +136,6 @@ public static partial class Scenes
         shop.dayUnlockNormal = Text("dayUnlockNormal", t);
         shop.btnViewVideo = Button("btnViewVideo", t, go, "clickViewVideo").gameObject;
         shop.txtCountVideo = Text("txtCountVideo", shop.btnViewVideo.transform);
-        shop.parentTutor = Obj("parentTutor", t).transform;
 
         GameObject upgradeGo = Obj("upgradePopup", t);
         UpgradePopup upgrade = upgradeGo.AddComponent<UpgradePopup>();

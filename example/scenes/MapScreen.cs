@@ -28,7 +28,6 @@ public static partial class Scenes
         Button("btnBack", root.transform, root, "backToIntro");
         Button("btnSetting", root.transform, root, "clickSetting");
         Button("btnStart", root.transform, root, "clickStart");
-        map.parentTutor = Obj("parentTutor", root.transform).transform;
         map.FirstBuyAdModel = PlayerLoop.AsAsset(FirstBuyAd);
         map.btnHomPack = Button("btnHomPack", root.transform, root, "loadPack").gameObject;
         map.txtCountHom = Text("txtCountHom", map.btnHomPack.transform);
@@ -215,7 +214,6 @@ public static partial class Scenes
         wheel.posChangePositionSection = Obj("posChangePositionSection", go.transform).transform;
         wheel.posChangePositionSection.localPosition = new Vector3(0, 500, 0);
         wheel.speedMoveQuick = new Vector3(0, 20, 0);
-        wheel.speedMoveSlow = new Vector3(0, 5, 0);
         wheel.xoayBtn = Button("btnXoay", go.transform, wheels.gameObject, method).gameObject.AddComponent<tk2dSprite>();
         wheel.freexoay = Text("free", wheel.xoayBtn.transform).gameObject;
         wheel.freexoay.GetComponent<tk2dTextMesh>().text = "FREE";
