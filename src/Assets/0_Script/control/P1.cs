@@ -324,6 +324,7 @@ public class P1 : ControlPlayer {
 	}
 
 	public void playerDie(){
+		if(isActiveDie) return;
 		base.playerDie ();
 		if(isCamGay){
 			setSkeAnimPlayer(camVkDieAnimation,false,false,false,false,true,1);
