@@ -57,7 +57,7 @@ public static class Host
         GameObject go = Find(path);
         tk2dUIItem item = go == null ? null : go.GetComponent<tk2dUIItem>();
         Collider col = go == null ? null : go.GetComponent<Collider>();
-        if (item == null || col != null && !col.enabled) return false;
+        if (item == null || !item.enabled || col != null && !col.enabled) return false;
         item.SimulateClick();
         Frames(1);
         return true;
@@ -110,7 +110,8 @@ public static class Host
             Spine.Unity.SkeletonAnimation skeleton = go.GetComponent<Spine.Unity.SkeletonAnimation>();
             if (skeleton != null) parts.Add("{" + skeleton.state + "} at " + (int)go.transform.position.x + "," + (int)go.transform.position.y);
             Collider col = go.GetComponent<Collider>();
-            if (go.GetComponent<tk2dUIItem>() != null) parts.Add(col != null && !col.enabled ? "(button off)" : "(button)");
+            tk2dUIItem item = go.GetComponent<tk2dUIItem>();
+            if (item != null) parts.Add(!item.enabled || col != null && !col.enabled ? "(button off)" : "(button)");
             b.AppendLine(PathOf(go) + (parts.Count > 0 ? "  " + string.Join(" ", parts) : ""));
         }
         if (AudioSource.played.Count > 0) b.AppendLine("sound: " + string.Join(", ", AudioSource.played.Skip(Math.Max(0, AudioSource.played.Count - 10))));
@@ -120,7 +121,7 @@ public static class Host
     public static int Main(string[] args)
     {
         if (args.Length > 0 && args[0] == "createdata") { CreateData(); Console.WriteLine("config data written"); return 0; }
-        Start(args.Length > 0 ? args[0] : "MapScreen");
+        Start(args.Length > 0 ? args[0] : "IntroScreen");
         Frames(2);
         string line;
         while (!Application.quitRequested && (line = Console.ReadLine()) != null)

@@ -15,6 +15,9 @@ public static class Fresh
         PlayerLoop.Unload();
         foreach (GameObject go in PlayerLoop.AllObjects()) UnityEngine.Object.DestroyImmediate(go);
         Time.timeScale = 1f;
+        ConfigGame.isEndlessMode = false;
+        AudioSource.played.Clear();
+        Application.quitRequested = false;
         Config.isNewTut = false;
         Config.indexNewTut = 0;
         Config.countMapScreen = 0;

@@ -7,6 +7,35 @@ public class MapScreenTests
     static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
     static string SpriteName(string path) { return Host.Find(path).GetComponent<tk2dSprite>().spriteName; }
 
+    static void Key(KeyCode key)
+    {
+        Input.down.Add(key);
+        Host.Frames(1);
+        Input.down.Clear();
+    }
+
+    [Fact]
+    public void J3_theGameStartsAtIntroScreenWhosePlayOpensTheMapAndWhoseBackKeyOffersToQuit()
+    {
+        Fresh.Start();
+        Host.Start("IntroScreen");
+        Host.Frames(2);
+        Assert.Null(Host.Find("quitPopup"));
+        Assert.Contains("music 3", AudioSource.played);
+        Assert.True(Host.Click("IntroScreen/btnPlay"));
+        Assert.Equal("MapScreen", SceneManager.current);
+        Host.Frames(2);
+        Assert.True(Host.Click("MapScreen/btnBack"));
+        Assert.Equal("IntroScreen", SceneManager.current);
+        Host.Frames(2);
+        Key(KeyCode.Escape);
+        Assert.True(Host.Click("quitPopup/btnCancel"));
+        Assert.Null(Host.Find("quitPopup"));
+        Key(KeyCode.Escape);
+        Assert.True(Host.Click("quitPopup/btnQuit"));
+        Assert.True(Application.quitRequested);
+    }
+
     [Fact]
     public void J3_mapShowsTheDayAndSignsAndItsButtonsLeadToTheOtherScreens()
     {
@@ -30,9 +59,7 @@ public class MapScreenTests
         Assert.Equal(1, ConfigGame.index_vao_invent);
         SceneManager.LoadScene("MapScreen");
         Host.Frames(2);
-        Input.down.Add(KeyCode.Escape);
-        Host.Frames(1);
-        Input.down.Clear();
+        Key(KeyCode.Escape);
         Assert.Equal("IntroScreen", SceneManager.current);
     }
 
@@ -71,9 +98,13 @@ public class MapScreenTests
         Assert.False(ConfigGame.isMusicOn());
         Host.Start("IntroScreen");
         Host.Frames(2);
-        Assert.Equal("sound_off", Host.Find("settings/btnSound").GetComponent<tk2dSprite>().spriteName);
+        Assert.True(Host.Click("IntroScreen/btnSetting"));
+        Assert.Equal("sound_off", SpriteName("settings/btnSound"));
         Assert.True(Host.Click("settings/btnMusic"));
-        Assert.Equal("music_on", Host.Find("settings/btnMusic").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("music_on", SpriteName("settings/btnMusic"));
         Assert.True(ConfigGame.isMusicOn());
+        Assert.True(Host.Click("settings/btnClose"));
+        Assert.Null(Host.Find("settings"));
+        Assert.True(Host.Click("IntroScreen/btnSetting"));
     }
 }

@@ -28,7 +28,7 @@ public class ServicesTests
     }
 
     [Fact]
-    public void J21_theMessageBoxClosesByItselfNotAvailableWaitsForOkAndBackOffersToQuit()
+    public void J21_theMessageBoxClosesByItselfAndNotAvailableWaitsForOk()
     {
         Fresh.Start();
         Host.Start("MapScreen");
@@ -43,18 +43,6 @@ public class ServicesTests
         Assert.Equal("Not available yet!", Text("ThongBao/label"));
         Assert.True(Host.Click("ThongBao/button1"));
         Assert.Null(Host.Find("ThongBao"));
-        Input.down.Add(KeyCode.Escape);
-        Host.Frames(1);
-        Input.down.Clear();
-        Host.Frames(2);
-        Assert.True(Host.Click("quitPopup/btnCancel"));
-        Assert.Null(Host.Find("quitPopup"));
-        Application.quitRequested = false;
-        Host.Start("IntroScreen");
-        Host.Frames(2);
-        Assert.True(Host.Click("quitPopup/btnQuit"));
-        Assert.True(Application.quitRequested);
-        Application.quitRequested = false;
     }
 
     [Fact]

@@ -60,21 +60,27 @@ public static partial class Scenes
         thongBao.close = Button("btnClose", info.transform, info, "Close");
     }
 
-    // IntroScreen: no script of its own; the services, its settings popup, and the quit confirmation that the
-    // back key leads to.
+    // IntroScreen: the game's first scene: Play, the settings popup, and the quit confirmation that the back
+    // key opens.
     static void IntroScreen()
     {
         Services();
-        GameObject settings = Obj("settings", null);
+        GameObject root = Obj("IntroScreen", null);
+        IntroScreenControlScript intro = root.AddComponent<IntroScreenControlScript>();
+        Button("btnPlay", root.transform, root, "clickPlay");
+        Button("btnSetting", root.transform, root, "clickSetting");
+        GameObject settings = intro.popupSetting = Obj("settings", null);
         SettingManager setting = settings.AddComponent<SettingManager>();
         setting.soundBtn = Button("btnSound", settings.transform, settings, "toggleSound").gameObject.AddComponent<tk2dSprite>();
         setting.musicBtn = Button("btnMusic", settings.transform, settings, "toggleMusic").gameObject.AddComponent<tk2dSprite>();
         Button("btnClose", settings.transform, settings, "Close");
-        GameObject quit = Obj("quitPopup", null);
+        settings.SetActive(false);
+        GameObject quit = intro.quitPopup = Obj("quitPopup", null);
         quit.AddComponent<Quit>();
         Text("text", quit.transform).text = LanguageManager.GetText("textComfirmExit");
         Button("btnQuit", quit.transform, quit, "QuitNow");
         Button("btnCancel", quit.transform, quit, "Cancel");
+        quit.SetActive(false);
     }
 
     // helpers for the builders

@@ -100,7 +100,7 @@ namespace UnityEngine
                 {
                     BoxCollider a = all[i], b = all[j];
                     Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (a.gameObject == b.gameObject || ra == null && rb == null || ra == rb) continue;
+                    if (a.gameObject == b.gameObject || ra == null && rb == null || ra == rb || !On(a) || !On(b)) continue;
                     Vector3 amin, amax, bmin, bmax;
                     a.Bounds(out amin, out amax); b.Bounds(out bmin, out bmax);
                     if (amin.x > bmax.x || bmin.x > amax.x || amin.y > bmax.y || bmin.y > amax.y || amin.z > bmax.z || bmin.z > amax.z) continue;
@@ -123,9 +123,10 @@ namespace UnityEngine
             PlayerLoop.Touching.UnionWith(now);
         }
 
+        static bool On(Collider c) { return c && c.enabled && c.gameObject.activeInHierarchy; }
         static void Send(Collider c, string message, object other)
         {
-            if (!c) return;
+            if (!On(c)) return;
             c.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
             Rigidbody r = c.attachedRigidbody;
             if (r != null && r.gameObject != c.gameObject) r.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);

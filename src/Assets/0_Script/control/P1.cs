@@ -324,7 +324,6 @@ public class P1 : ControlPlayer {
 	}
 
 	public void playerDie(){
-		if(isActiveDie) return;
 		base.playerDie ();
 		if(isCamGay){
 			setSkeAnimPlayer(camVkDieAnimation,false,false,false,false,true,1);

@@ -13,9 +13,9 @@ public class AutoHideAnim : MonoBehaviour
     {
         transform.position = new Vector3(x, y, z);
         transform.localScale = new Vector3(isRight ? 1 : -1, 1, 1);
-        skeletonAnimation.state.SetAnimation(0, nameAnim, false);
+        float duration = skeletonAnimation.state.SetAnimation(0, nameAnim, false).Animation.Duration;
         CancelInvoke("hideAnim");
-        Invoke("hideAnim", SkeletonAnimation.AnimationDuration);
+        Invoke("hideAnim", duration);
     }
 
     void hideAnim()
