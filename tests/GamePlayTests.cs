@@ -35,6 +35,8 @@ public class GamePlayTests
         Assert.True(Host.Click("btnsComp/btnContinue"));
         Assert.Equal("MapScreen", SceneManager.current);
         Assert.Equal(1f, Time.timeScale);
+        Host.Frames(2);
+        Assert.False(Host.Click("MapScreen/campaign1/sign"));
     }
 
     [Fact]

@@ -37,6 +37,9 @@ public class MapPopupTests
         Assert.True(Host.Click("btnClose"));
         Host.Wait(1f);
         Assert.Null(Host.Find("MapScreen/dailyMissionReward"));
+        Data.timeSurvivalLiveInEndlessMode = 1;
+        Map();
+        Assert.NotNull(Host.Find("MapScreen/dailyMissionReward"));
     }
 
     [Fact]
@@ -80,6 +83,7 @@ public class MapPopupTests
     {
         Fresh.Start();
         Data.soZombieDaGiet = 1;
+        Data.soLanChet = 1;
         Config.currCountKillZombie = 1;
         Map();
         Assert.NotNull(Host.Find("MapScreen/achivementActiveIcon"));
@@ -89,7 +93,7 @@ public class MapPopupTests
         Assert.True(Host.Click("ItemAchivement(Clone)/btnReward"));
         Assert.Equal(5000, ConfigGame.getCoin());
         Assert.False(On("ItemAchivement(Clone)/btnReward"));
-        Assert.Null(Host.Find("MapScreen/achivementActiveIcon"));
+        Assert.NotNull(Host.Find("MapScreen/achivementActiveIcon"));
     }
 
     [Fact]
@@ -139,20 +143,20 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J7_aSpinWithoutTheMoneyOrAFreeTurnIsRefused()
+    public void J7_aPaidSpinNeedsItsPrice()
     {
         Fresh.Start();
         Data.checkIn();
         Data.freeXoayCoinToday = Data.freeXoayGemToday = false;
-        ConfigGame.setCoin(9000);
+        ConfigGame.setCoin(12000);
         Map();
         Open("btnQuaySo");
-        Assert.False(On("wheelCoin/btnXoay"));
         Assert.False(On("wheelGem/btnXoay"));
-        Host.Find("QuaySoPopup(Clone)").SendMessage("quayCoin");
         Host.Find("QuaySoPopup(Clone)").SendMessage("quayGem");
         Assert.False(Host.Find("QuaySoPopup(Clone)").GetComponent<QuaySoPopupManager>().isAnyXoayActive());
-        Assert.Equal(9000, ConfigGame.getCoin());
+        Assert.True(On("wheelCoin/btnXoay"));
+        Assert.True(Host.Click("wheelCoin/btnXoay"));
+        Assert.Equal(2000, ConfigGame.getCoin());
     }
 
     [Fact]
@@ -162,7 +166,7 @@ public class MapPopupTests
         Map();
         Assert.True(Host.Click("firstEnterMapOpacity/tutor1"));
         Assert.Equal(-31f, Host.Find("MapScreen/campaign1").transform.position.z);
-        Open("campaign1");
+        Open("campaign1/sign");
         Assert.NotNull(Host.Find("CampaignPopup(Clone)/parentTutor/pTut(Clone)"));
         Host.Wait(3f);
         Assert.Null(Host.Find("pTut(Clone)"));
@@ -171,5 +175,7 @@ public class MapPopupTests
         Host.Frames(1);
         Assert.Null(Host.Find("MapScreen/firstEnterMapOpacity"));
         Assert.True(Prefs.Instance().isHadFirstEnterMapScreen());
+        Map();
+        Assert.Null(Host.Find("MapScreen/firstEnterMapOpacity"));
     }
 }

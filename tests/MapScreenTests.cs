@@ -70,7 +70,7 @@ public class MapScreenTests
         SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 2, 1, 3, 4 };
         Host.Start("MapScreen");
         Host.Frames(2);
-        Assert.True(Host.Click("MapScreen/campaign1"));
+        Assert.True(Host.Click("MapScreen/campaign1/sign"));
         Host.Wait(1f);
         Assert.Equal("SURVIVAL", Text("CampaignPopup(Clone)/nameCampaign"));
         Assert.Equal("Survive for 20 Seconds!", Text("CampaignPopup(Clone)/contentCampaign"));
@@ -93,6 +93,8 @@ public class MapScreenTests
         Assert.True(Host.Click("MapScreen/popupSetting/btnMusic"));
         Assert.NotNull(Host.Find("MapScreen/popupSetting/soundOff"));
         Assert.True(SoundManager.Instance.audioSound.mute);
+        Assert.True(Host.Click("MapScreen/popupSetting/btnClose"));
+        Assert.Null(Host.Find("MapScreen/popupSetting"));
         Fresh.Restart();
         Assert.False(ConfigGame.isSoundOn());
         Assert.False(ConfigGame.isMusicOn());

@@ -23,7 +23,7 @@ public static class Play
         SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { type, 1, 2, 3 };
         Host.Start("MapScreen");
         Host.Frames(2);
-        Host.Click("MapScreen/campaign1");
+        Host.Click("MapScreen/campaign1/sign");
         Host.Wait(1f);
         Host.Click("CampaignPopup(Clone)/btnPlay");
         Host.Frames(2);

@@ -1,5 +1,5 @@
 // The MapScreen scene: MapSceenControlScript with its campaign signs, badges, buttons, settings and the
-// PopupManager with the popups it opens (the campaign popup in full; issue 5 fills the others).
+// PopupManager with the popups it opens.
 using UnityEngine;
 
 public static partial class Scenes
@@ -48,12 +48,12 @@ public static partial class Scenes
         map.arrTransform = new Transform[4];
         for (int i = 0; i < 4; i++)
         {
-            GameObject sign = Button("campaign" + (i + 1), root.transform, null, "click").gameObject;
+            GameObject sign = Obj("campaign" + (i + 1), root.transform);
             sign.transform.localPosition = new Vector3(200 + 250 * i, 300, -10);
             ItemCampaignMapScreen item = sign.AddComponent<ItemCampaignMapScreen>();
             item.levelMap = i + 1;
             item.mapScreenControlScript = map;
-            item.imageSignCampaignType = Sprite("sign", sign.transform, "");
+            item.imageSignCampaignType = Button("sign", sign.transform, sign, "click").gameObject.AddComponent<tk2dSprite>();
             item.imageSignCampainIsNotFinish = Sprite("notFinish", sign.transform, "not_finish");
             map.listItemCampaignMapScreen[i] = item;
             map.arrTransform[i] = sign.transform;
@@ -65,7 +65,7 @@ public static partial class Scenes
         setting.objMusicOff = Sprite("musicOff", map.popupSetting.transform, "music_off").gameObject;
         Button("btnSound", map.popupSetting.transform, map.popupSetting, "tickBtnSound");
         Button("btnMusic", map.popupSetting.transform, map.popupSetting, "tickBtnMusic");
-        Button("btnClose", map.popupSetting.transform, map.popupSetting, "Close");
+        Button("btnClose", map.popupSetting.transform, map.popupSetting, "clickResume");
 
         GameObject popups = Obj("PopupManager", root.transform);
         PopupManager popupManager = popups.AddComponent<PopupManager>();

@@ -65,6 +65,10 @@ public class MapSceenControlScript : MonoBehaviour
         }
 
         popupManager.gameObject.SetActive(false);
+        if (Prefs.Instance().isHadFirstEnterMapScreen())
+        {
+            Destroy(firstEnterMapOpacity);
+        }
         setupItemCampaign();
         dayT.text = "DAY " + ConfigGame.getDay();
 
@@ -221,8 +225,8 @@ public class MapSceenControlScript : MonoBehaviour
                 if(!SaveLoadStateGame.Instance().dataStateGame.isAchivementHadBeenReceive(i))
                 {
                     check = true;
+                    break;
                 }
-                break;
             }
         }
 
@@ -407,7 +411,7 @@ public class MapSceenControlScript : MonoBehaviour
                 }
                 else if (i == 5)
                 {
-                    if (SaveLoadStateGame.Instance().dataStateGame.missionDoneInday >= 5)
+                    if (SaveLoadStateGame.Instance().dataStateGame.missionDoneInday >= 7)
                     {
                         checkRewardDailyMission = true;
                     }
@@ -417,7 +421,7 @@ public class MapSceenControlScript : MonoBehaviour
                 }
                 else if (i == 6)
                 {
-                    if (SaveLoadStateGame.Instance().dataStateGame.timeSurvivalLiveInEndlessMode >= 3)
+                    if (SaveLoadStateGame.Instance().dataStateGame.timeSurvivalLiveInEndlessMode >= 1)
                     {
                         checkRewardDailyMission = true;
                     }

@@ -39,7 +39,7 @@ public class QuaySoPopupManager : MonoBehaviour
         }
         else
         {
-            if (ConfigGame.getCoin() >= 15000)
+            if (ConfigGame.getCoin() >= 10000)
 			{
 				controlQuayCoin.enableXoayBtn(false);
 				
