@@ -135,6 +135,9 @@ public class InventoryTests
         }
         Assert.Equal(90, ConfigGame.getGem());
         Assert.Equal(3, Data.getLevelGun(4));
+        Assert.True(Host.Click("gunPopup/gun2"));
+        Assert.True(Host.Click("gunPopup/gun4"));
+        Assert.Null(Host.Find("gunPopup/buttons/buy/btnBuy"));
         Assert.True(Host.Click("gunPopup/buttons/btnUpgrade"));
         Assert.Equal("200", Text("upgradePopup/cost"));
         Assert.True(Host.Click("upgradePopup/btnUpgrade"));

@@ -81,7 +81,7 @@ public class ServicesTests
                 {
                     HttpListenerContext c = server.GetContext();
                     string file = Path.Combine(folder, c.Request.Url.AbsolutePath.TrimStart('/'));
-                    byte[] body = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+                    byte[] body = File.Exists(file) ? System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(file).Replace("SOLDIER", "RANGER")) : new byte[0];
                     c.Response.StatusCode = File.Exists(file) ? 200 : 404;
                     c.Response.OutputStream.Write(body, 0, body.Length);
                     c.Response.Close();
@@ -95,9 +95,9 @@ public class ServicesTests
             Host.Start("MapScreen");
             for (int i = 0; i < 100 && !GetDataFromDropbox.instance.isLoaded; i++) { Thread.Sleep(20); Host.Frames(1); }
             Assert.True(GetDataFromDropbox.instance.isLoaded);
-            AllInfoPack packs = AllInfoPack.CreateFromJSONStrJson(GetDataFromDropbox.instance.jsonShopPack);
-            Assert.Equal("STARTER PACK", packs.getItemPack(1).title);
-            Assert.Equal(4, packs.AllInfoItemPack.Length);
+            Assert.True(Host.Click("MapScreen/btnShop"));
+            Host.Frames(2);
+            Assert.Equal("RANGER PACK", Text("packPopup/pack1/title"));
         }
         finally
         {

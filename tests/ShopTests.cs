@@ -18,10 +18,11 @@ public class ShopTests
     public void J14_packsAreListedAndAnUnpaidPurchaseFailsAndCreditsNothing()
     {
         Fresh.Start();
-        Shop(0);
+        Shop(1);
+        Assert.True(Host.Click("ShopNewScreen/tabPack"));
         Assert.Equal("SOLDIER PACK", Text("packPopup/pack1/title"));
         Assert.Equal("STARTER PACK", Text("ShopNewScreen/packDacbiet/title"));
-        Assert.Null(Host.Find("packPopup/pack3"));
+        Assert.Equal("120 HOURS PACK", Text("packPopup/pack3/title"));
         Assert.True(Host.Click("packPopup/pack1/btnBuy"));
         Assert.Equal("Fail", Text("Services/message/text"));
         Assert.Equal(0, ConfigGame.getCoin());
@@ -51,6 +52,22 @@ public class ShopTests
         Assert.True(Host.Click("packPopup/pack1/btnBuy"));
         Assert.Equal(300000, ConfigGame.getCoin());
         Assert.Contains(2, ConfigGame.getListIdUnlockPack());
+        InAppBilling.PayNextPurchaseForTest();
+        Assert.True(Host.Click("packPopup/pack3/btnBuy"));
+        Assert.True(Host.Click("ShopNewScreen/tabCash"));
+        InAppBilling.PayNextPurchaseForTest();
+        Assert.True(Host.Click("cashPopup/FirstBuyAd(Clone)"));
+        Assert.Equal(900000, ConfigGame.getCoin());
+        Assert.Equal(500 + 100 + 200 + 50, ConfigGame.getGem());
+        Assert.False(Host.Click("cashPopup/FirstBuyAd(Clone)"));
+        Shop(0);
+        Assert.Null(Host.Find("packPopup/pack3"));
+        Assert.Null(Host.Find("ShopNewScreen/packDacbiet/title"));
+        Prefs.Instance().setFirstEnterMapScreen();
+        Fresh.Restart();
+        Host.Start("MapScreen");
+        Host.Frames(2);
+        Assert.Null(Host.Find("FirstBuyAd(Clone)"));
     }
 
     [Fact]

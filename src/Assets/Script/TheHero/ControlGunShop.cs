@@ -319,7 +319,7 @@ public class ControlGunShop : MonoBehaviour
             levelGun = SaveLoadStateGame.Instance().dataStateGame.getLevelGun(item.id);
             item.upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, levelGun / 10f, 1);
             buybtn.gameObject.transform.parent.gameObject.SetActive(true);
-            if (levelGun < 3)
+            if (levelGun < ConfigGame.maxLvGun)
             {
 
                 buybtn.gameObject.SetActive(false);

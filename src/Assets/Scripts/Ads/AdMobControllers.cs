@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// AdMobControllers.cs
-/// Buys in-app items through the store and credits what each one gives; the buyer is told how it went.
+/// Buys in-app items through the store and credits what each one gives; the buyer is told how it went (a pack's
+/// buyer with OnSuccess()).
 /// </summary>
 public class AdMobControllers : MonoBehaviour
 {
@@ -28,8 +29,9 @@ public class AdMobControllers : MonoBehaviour
             isBuying = false;
             if (paid)
             {
-                credit(sku);
-                if (buyer != null) buyer.OnSuccess(sku);
+                bool pack = credit(sku);
+                if (buyer != null && pack) buyer.OnSuccess();
+                else if (buyer != null) buyer.OnSuccess(sku);
             }
             else if (buyer != null)
             {
@@ -38,13 +40,29 @@ public class AdMobControllers : MonoBehaviour
         });
     }
 
-    void credit(string sku)
+    // coins and gems by sku; a pack gives what the pack list holds for its inappID
+    bool credit(string sku)
     {
         for (int i = 0; i < skuCoin.Length; i++)
         {
             if (skuCoin[i] == sku) ConfigGame.tangCoin(coinOfSku[i]);
             if (skuGem[i] == sku) ConfigGame.tangGem(gemOfSku[i]);
         }
+        bool pack = false;
+        foreach (InfoItemPack info in AllInfoPack.CreateFromJSON("JSON/Shop/InfoItemPackShop").AllInfoItemPack)
+        {
+            if (info.inappID != sku) continue;
+            ConfigGame.tangCoin(info.goldThem);
+            ConfigGame.tangGem(info.cashThem);
+            ConfigGame.setUnlockPack(info.id);
+            pack = true;
+        }
+        if (sku == "pack1")
+        {
+            Prefs.Instance().setHadBuyFirstPack();
+            Prefs.Instance().setHadBuyFirstSpecialPack1();
+        }
         ConfigGame.Save();
+        return pack;
     }
 }

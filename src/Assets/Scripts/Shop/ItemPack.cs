@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// ItemPack.cs
-/// A pack card: its title, contents and price; buying it goes through the store and credits the contents.
+/// A pack card: its title, contents and price; buying it goes through the store, which credits the contents.
 /// </summary>
 public class ItemPack : MonoBehaviour, InAppPInterface
 {
@@ -34,10 +34,6 @@ public class ItemPack : MonoBehaviour, InAppPInterface
 
     public void OnSuccess(string mess)
     {
-        ConfigGame.tangCoin(info.goldThem);
-        ConfigGame.tangGem(info.cashThem);
-        ConfigGame.setUnlockPack(info.id);
-        ConfigGame.Save();
         MessagePopupManager.Instance.showMessage("Success", false);
     }
 

@@ -49,6 +49,9 @@ public class AllInfoPack {
 
 
     public static AllInfoPack CreateFromJSON(string jsonString) {
+        if (GetDataFromDropbox.instance != null && GetDataFromDropbox.instance.isLoaded) {
+            return CreateFromJSONStrJson(GetDataFromDropbox.instance.jsonShopPack);
+        }
         string str = (Resources.Load(jsonString) as TextAsset).text;
         return UnityEngine.JsonUtility.FromJson<AllInfoPack>(str);
     }

@@ -43,7 +43,9 @@ public class Prefs
     public bool isHadAppearBuyFirstPack() { return get("appearBuyFirstPack"); }
     public void setHadAppearBuyFirstPack() { set("appearBuyFirstPack"); }
     public bool isHadBuyFirstPack() { return get("buyFirstPack"); }
+    public void setHadBuyFirstPack() { set("buyFirstPack"); }
     public bool isHadBuyFirstSpecialPack1() { return get("buyFirstSpecialPack1"); }
+    public void setHadBuyFirstSpecialPack1() { set("buyFirstSpecialPack1"); }
     public bool isHideEndlessmodeActiveIcon() { return get("hideEndlessmodeActiveIcon"); }
     public void setHideEndlessmodeActiveIcon() { set("hideEndlessmodeActiveIcon"); }
     public void setHadFinishTutorInGame() { set("finishTutorInGame"); }
