@@ -4,7 +4,7 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts as a first launch: its own save folder, no objects, time running.
+// Each test starts as a first launch: its own save folder, no objects, the clock at zero and running.
 public static class Fresh
 {
     public static string Start()
@@ -15,13 +15,13 @@ public static class Fresh
         PlayerLoop.Unload();
         foreach (GameObject go in PlayerLoop.AllObjects()) UnityEngine.Object.DestroyImmediate(go);
         Time.timeScale = 1f;
+        Time.time = Time.unscaledTime = 0f;
         ConfigGame.isEndlessMode = false;
         AudioSource.played.Clear();
         Application.quitRequested = false;
         Config.isNewTut = false;
         Config.indexNewTut = 0;
         Config.countMapScreen = 0;
-        Debug.errors.Clear();
         Host.UseResources();
         return dir;
     }

@@ -1,12 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 public class GamePlayTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
     // the save-me popup: revive with an item while there is one, else give up
     static void SaveMe()
     {
@@ -74,9 +72,6 @@ public class GamePlayTests
 
 public class GamePlayPartsTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
     // a seed whose first draw of Random.Range(0, 10) is (or is not) under 3
     static int Seed(bool under3) { int s = 0; while (new System.Random(s).Next(0, 10) < 3 != under3) s++; return s; }
 
@@ -92,7 +87,7 @@ public class GamePlayPartsTests
         Assert.Equal("20", Text("items/gun2/count"));
         Assert.True(Host.Click("items/gun2"));
         Assert.Equal(2, Game.dataGun.id);
-        Assert.Equal("play_03", Host.Find("items/gun2").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("play_03", SpriteName("items/gun2"));
         Play.Fight(4f);
         int left = int.Parse(Text("items/gun2/count"));
         Assert.InRange(left, 1, 19);
@@ -123,19 +118,27 @@ public class GamePlayPartsTests
     }
 
     [Fact]
-    public void J17_aMechTakesOverForTwentySecondsThenTheHeroReturns()
+    public void J17_theEquippedItemsHaveButtonsAndAMechTakesOverForTwentySecondsThenTheHeroReturns()
     {
         Fresh.Start();
+        Data.listItemSelectInGame = new[] { (int)DataCurrentItemInGame.DATAITEMINGAME.POWER, -1, -1, (int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH };
+        Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.POWER] = 2;
         Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH] = 1;
         Play.StartDay(1);
-        ControlItemInGame.Instance.useItemInGame(DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH);
+        Assert.Equal("hand_box", SpriteName("items/itemSlot1/icon"));
+        Assert.True(Host.Click("items/itemSlot1"));
+        Assert.Equal("1", Text("items/itemSlot1/count"));
+        Assert.True(Host.Click("items/itemSlot4"));
         Assert.IsType<ControlRobot>(Game.controlPlayer);
         Assert.Null(Host.Find("GamePlay/P1(Clone)"));
+        Assert.Equal("0", Text("items/itemSlot4/count"));
         Assert.Equal(0, Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH]);
         Host.Wait(25f);
         Assert.IsType<P1>(Game.controlPlayer);
         Assert.NotNull(Host.Find("GamePlay/P1(Clone)"));
         Assert.Null(Host.Find("RobotMele(Clone)"));
+        Assert.True(Host.Click("items/itemSlot4"));
+        Assert.IsType<P1>(Game.controlPlayer);
     }
 
     [Fact]
@@ -158,9 +161,6 @@ public class GamePlayPartsTests
 
 public class FightRuleTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
 
     static AbstractEnemy Spawn(int id)
     {
@@ -258,8 +258,6 @@ public class FightRuleTests
 
 public class GamePlayPopupTests
 {
-    static MainGamePlay Game { get { return MainGamePlay.Instance; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
 
     [Fact]
     public void J18_pauseStopsTimeAndResumeOrRestartStartItAgain()
@@ -295,6 +293,7 @@ public class GamePlayPopupTests
         Host.Wait(3f);
         Assert.Equal("txtThua", Game.popupKetQua.titleSprite.spriteName);
         Assert.Equal("0", Text("popupKetQua/txtGold"));
+        Assert.Null(Host.Find("btnX2Reward"));
         Assert.False(SaveLoadStateGame.Instance().dataStateGame.isCampaignFinish(0));
         Assert.True(Host.Click("btnsFail/btnWeapons"));
         Assert.Equal("Inventory", UnityEngine.SceneManagement.SceneManager.current);
@@ -309,10 +308,11 @@ public class GamePlayPopupTests
         Play.StartDay(2);
         Play.Fight(60f);
         int reward = Game.popupKetQua.soTienHoanThanh, coin = ConfigGame.getCoin();
-        Assert.True(Host.Click("popupKetQua/btnX2Reward"));
+        Assert.True(Host.Click("btnsComp/btnX2Reward"));
+        Assert.Null(Host.Find("btnsComp/btnX2Reward"));
+        Fresh.Restart();
         Assert.Equal(coin + reward, ConfigGame.getCoin());
         Assert.Equal(2, ConfigGame.getGem());
-        Assert.Null(Host.Find("popupKetQua/btnX2Reward"));
     }
 
     [Fact]

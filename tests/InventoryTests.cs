@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 public class InventoryTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
 
     static void Inventory(int tab)
     {
@@ -27,7 +26,7 @@ public class InventoryTests
         Assert.True(Host.Click("Inventory/tabGun"));
         Host.Frames(2);
         Assert.Equal("Basic Gun LV.0", Text("Inventory/gunPopup/nameGun"));
-        Assert.Equal("Basic_gun", Host.Find("Inventory/gunPopup/box1/gun").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("Basic_gun", SpriteName("Inventory/gunPopup/box1/gun"));
         Assert.Null(Host.Find("Inventory/heroPopup"));
         Assert.True(Host.Click("Inventory/btnBack"));
         Assert.Equal("MapScreen", SceneManager.current);
@@ -46,7 +45,7 @@ public class InventoryTests
         Assert.True(Data.isGunIsBought(2));
         Assert.Equal(80000, ConfigGame.getCoin());
         Assert.Equal(2, ConfigGame.getCurrentGunIdOptionSecond());
-        Assert.Equal("Shotgun", Host.Find("gunPopup/box2/gun").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("Shotgun", SpriteName("gunPopup/box2/gun"));
         Assert.Equal("20", Text("btnBuyBullet/currentBulletNo"));
         Assert.True(Host.Click("gunPopup/buttons/btnUpgrade"));
         Assert.Equal("70000", Text("upgradePopup/cost"));
@@ -123,7 +122,7 @@ public class InventoryTests
         Inventory(1);
         Assert.True(Host.Click("gunPopup/gun4"));
         Assert.Equal("140", Text("btnBuy/txtGoldBuy"));
-        Assert.Equal("diamond", Host.Find("btnBuy/iconBuy").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("diamond", SpriteName("btnBuy/iconBuy"));
         Assert.True(Host.Click("gunPopup/buttons/buy/btnBuy"));
         Assert.Equal(360, ConfigGame.getGem());
         Assert.Equal(1000000, ConfigGame.getCoin());

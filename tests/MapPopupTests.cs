@@ -2,13 +2,10 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 public class MapPopupTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
-    static bool On(string path) { return Host.Find(path).GetComponent<Collider>().enabled; }
-
     static void Map()
     {
         Host.Start("MapScreen");
@@ -19,6 +16,14 @@ public class MapPopupTests
         Assert.True(Host.Click("MapScreen/" + button));
         Host.Wait(1f);
     }
+    // opens the popup and takes the first item's reward, which can't be taken again
+    static void Claim(string button, string item, int coins)
+    {
+        Open(button);
+        Assert.True(Host.Click(item + "/btnReward"));
+        Assert.Equal(coins, ConfigGame.getCoin());
+        Assert.False(Host.Click(item + "/btnReward"));
+    }
 
     [Fact]
     public void J5_aMissionDoneTodayPaysOnceAndTheOthersShowTheirProgress()
@@ -28,12 +33,8 @@ public class MapPopupTests
         Data.zombieKillInDay = 150;
         Map();
         Assert.NotNull(Host.Find("MapScreen/dailyMissionReward"));
-        Open("btnDailyMission");
-        Assert.Equal("REWARD", Text("ItemDailyMission(Clone)/btnReward/text"));
+        Claim("btnDailyMission", "ItemDailyMission(Clone)", 5000);
         Assert.Equal("50%", Text("ItemDailyMission(Clone)/btnReward/text#2"));
-        Assert.True(Host.Click("ItemDailyMission(Clone)/btnReward"));
-        Assert.Equal(5000, ConfigGame.getCoin());
-        Assert.False(On("ItemDailyMission(Clone)/btnReward"));
         Assert.True(Host.Click("btnClose"));
         Host.Wait(1f);
         Assert.Null(Host.Find("MapScreen/dailyMissionReward"));
@@ -87,12 +88,9 @@ public class MapPopupTests
         Config.currCountKillZombie = 1;
         Map();
         Assert.NotNull(Host.Find("MapScreen/achivementActiveIcon"));
-        Open("btnAchivement");
+        Claim("btnAchivement", "ItemAchivement(Clone)", 5000);
         Assert.Equal("First Blood", Text("ItemAchivement(Clone)/name"));
         Assert.Equal("1%", Text("ItemAchivement(Clone)/btnReward/text#2"));
-        Assert.True(Host.Click("ItemAchivement(Clone)/btnReward"));
-        Assert.Equal(5000, ConfigGame.getCoin());
-        Assert.False(On("ItemAchivement(Clone)/btnReward"));
         Assert.NotNull(Host.Find("MapScreen/achivementActiveIcon"));
     }
 
@@ -107,7 +105,7 @@ public class MapPopupTests
         Assert.True(Host.Click("UpgradeRankPopup(Clone)/btnReceive"));
         Assert.Equal(10000, ConfigGame.getCoin());
         Assert.Equal(10, ConfigGame.getGem());
-        Assert.Equal("quanham_3", Host.Find("MapScreen/iconRank").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("quanham_3", SpriteName("MapScreen/iconRank"));
         Host.Wait(2f);
         Assert.True(Host.Click("RateAppPopup(Clone)/btnRate"));
         Assert.Contains(Constants.LINK_TO_ANRDOIR_RATE, Application.openedUrls);

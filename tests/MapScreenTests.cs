@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 public class MapScreenTests
 {
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
-    static string SpriteName(string path) { return Host.Find(path).GetComponent<tk2dSprite>().spriteName; }
 
     static void Key(KeyCode key)
     {

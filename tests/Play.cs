@@ -2,9 +2,15 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-// Plays GamePlay the way a user does with the stick and the fire zone.
+// Plays GamePlay the way a user does with the stick and the fire zone; reads the screen and the saved game.
 public static class Play
 {
+    public static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
+    public static MainGamePlay Game { get { return MainGamePlay.Instance; } }
+    public static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
+    public static string SpriteName(string path) { return Host.Find(path).GetComponent<tk2dSprite>().spriteName; }
+    public static bool On(string path) { return Host.Find(path).GetComponent<Collider>().enabled; }
+
     public static void SeenTutorials()
     {
         foreach (string seen in new[] { "turtFirstPlay", "firstDeff", "firstTonTai", "firstRun", "firstEndless" }) PlayerPrefs.SetInt(seen, 1);

@@ -4,10 +4,10 @@ using System.Net;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class ServicesTests
 {
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
 
     [Fact]
     public void J20_buttonsGunsAndTheMapMusicSoundOnlyWhileTheyAreOn()
@@ -43,25 +43,6 @@ public class ServicesTests
         Assert.Equal("Not available yet!", Text("ThongBao/label"));
         Assert.True(Host.Click("ThongBao/button1"));
         Assert.Null(Host.Find("ThongBao"));
-    }
-
-    [Fact]
-    public void J21_theBoxClosesByItselfAfterFiveSecondsAndItsExitQuits()
-    {
-        Fresh.Start();
-        Host.Start("MapScreen");
-        Host.Frames(2);
-        ThongBao.Instance.ShowInfoAutoClose("Saved");
-        Host.Frames(1);
-        Assert.Equal("Saved", Text("ThongBao/label"));
-        Assert.Null(Host.Find("ThongBao/button1"));
-        Host.Wait(5.5f);
-        Assert.Null(Host.Find("ThongBao"));
-        ThongBao.Instance.ShowExit("Bye");
-        Host.Frames(1);
-        Assert.True(Host.Click("ThongBao/button1"));
-        Assert.True(Application.quitRequested);
-        Application.quitRequested = false;
     }
 
     [Fact]

@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 public class ShopTests
 {
-    static DataStateGame Data { get { return SaveLoadStateGame.Instance().dataStateGame; } }
-    static string Text(string path) { return Host.Find(path).GetComponent<tk2dTextMesh>().text; }
 
     static void Shop(int tab)
     {
@@ -90,7 +89,7 @@ public class ShopTests
         Assert.True(Host.Click("itemPopup/btnBuy"));
         Assert.Equal("HAVING: 1", Text("itemPopup/having"));
         Assert.Equal(0, Data.listItemSelectInGame[0]);
-        Assert.Equal("hp_potion", Host.Find("itemPopup/slot1/image").GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("hp_potion", SpriteName("itemPopup/slot1/image"));
         Assert.True(Host.Click("itemPopup/item5"));
         Assert.True(Host.Click("itemPopup/btnBuy"));
         Assert.Equal(4, Data.listItemSelectInGame[3]);

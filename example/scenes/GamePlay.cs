@@ -31,7 +31,6 @@ public static partial class Scenes
         game.iconDuongDi = Sprite("iconDuongDi", ui, "icon_road").gameObject;
         game.txtQDChay = Text("txtQDChay", game.iconDuongDi.transform);
         game.iconWave = Sprite("iconWave", ui, "icon_wave").gameObject;
-        game.txtWave = Text("txtWave", game.iconWave.transform);
         game.dauThanhMau = Sprite("hpStart", ui, "hp_start").transform;
         game.thanThanhMau = Obj("hpBar", ui).AddComponent<tk2dSlicedSprite>();
         game.thanThanhMau.spriteName = "hp_bar";
@@ -50,6 +49,16 @@ public static partial class Scenes
             GameObject b = Button(itemNames[i], items.transform, null, "btnClickItem").gameObject;
             InfoItemInGame item = b.AddComponent<InfoItemInGame>();
             item.id = i + 1;
+            item.iconBg = b.AddComponent<tk2dSprite>();
+            item.iconItem = Sprite("icon", b.transform, "");
+            item.txtSoLuong = Text("count", b.transform);
+            items.listInfoItem.Add(item);
+        }
+        // the buttons of the items equipped in the item shop (id 0)
+        for (int i = 1; i <= 4; i++)
+        {
+            GameObject b = Button("itemSlot" + i, items.transform, null, "btnClickItem").gameObject;
+            InfoItemInGame item = b.AddComponent<InfoItemInGame>();
             item.iconBg = b.AddComponent<tk2dSprite>();
             item.iconItem = Sprite("icon", b.transform, "");
             item.txtSoLuong = Text("count", b.transform);
@@ -96,8 +105,8 @@ public static partial class Scenes
         result.txtBonus = Text("txtBonus", r);
         result.txtGold = Text("txtGold", r);
         result.txtGem = Text("txtGem", r);
-        result.btnX2Reward = Button("btnX2Reward", r, r.gameObject, "clickX2Reward").gameObject;
         result.btnsComp = Obj("btnsComp", r);
+        result.btnX2Reward = Button("btnX2Reward", result.btnsComp.transform, r.gameObject, "clickX2Reward").gameObject;
         Button("btnContinue", result.btnsComp.transform, root, "clickTapToContinues");
         result.btnsFail = Obj("btnsFail", r);
         Button("btnContinue", result.btnsFail.transform, root, "clickTapToContinuesFail");

@@ -255,14 +255,12 @@ public static partial class Scenes
         go.AddComponent<Rigidbody>().mass = 10;
         ControlGiotMau drop = go.AddComponent<ControlGiotMau>();
         drop.spBullet = Sprite("drop", go.transform, "blood_drop").transform;
-        drop.spriMau1 = Sprite("mau1", go.transform, "blood1");
-        drop.spriMau2 = Sprite("mau2", go.transform, "blood2");
-        drop.mau1 = drop.spriMau1.gameObject;
-        drop.mau2 = drop.spriMau2.gameObject;
-        foreach (tk2dSprite stain in new[] { drop.spriMau1, drop.spriMau2 })
+        drop.mau1 = Sprite("mau1", go.transform, "blood1").gameObject;
+        drop.mau2 = Sprite("mau2", go.transform, "blood2").gameObject;
+        foreach (GameObject stain in new[] { drop.mau1, drop.mau2 })
         {
-            stain.gameObject.AddComponent<AutoDestroyTkSpire>().sprite = stain;
-            stain.gameObject.SetActive(false);
+            stain.AddComponent<AutoDestroyTkSpire>().sprite = stain.GetComponent<tk2dSprite>();
+            stain.SetActive(false);
         }
         return go;
     }

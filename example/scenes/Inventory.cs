@@ -6,13 +6,9 @@ public static partial class Scenes
 {
     static void Inventory()
     {
-        Services();
-        GameObject root = Obj("Inventory", null);
+        GameObject root = ShopScreen("Inventory");
         Transform t = root.transform;
         ControlInventory inventory = root.AddComponent<ControlInventory>();
-        Button("btnBack", t, root, "backToMapScreen");
-        Button("btnAddCoin", t, root, "testCoin");
-        Button("btnAddGem", t, root, "testGem");
         inventory.newtut_step_2 = Obj("newtut_step_2", t);
         inventory.newtut_step_2.SetActive(false);
         inventory.changeToCashShopPopup = NotEnoughMoney(t);
@@ -20,17 +16,6 @@ public static partial class Scenes
         foreach (ItemTabNew tab in inventory.arrTabBtn) tab.controlInventory = inventory;
         inventory.heroPopup = HeroShop(t, inventory.changeToCashShopPopup);
         inventory.gunPopup = GunShop(t, inventory.changeToCashShopPopup);
-    }
-
-    public static NotEnoughMoneyPopup NotEnoughMoney(Transform parent)
-    {
-        GameObject go = Obj("notEnoughMoney", parent);
-        NotEnoughMoneyPopup popup = go.AddComponent<NotEnoughMoneyPopup>();
-        popup.message = Text("message", go.transform);
-        Button("btnCashShop", go.transform, go, "goToCashShop");
-        Button("btnClose", go.transform, go, "close");
-        go.SetActive(false);
-        return popup;
     }
 
     static GameObject[] HeroBodies()

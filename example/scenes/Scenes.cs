@@ -84,6 +84,28 @@ public static partial class Scenes
     }
 
     // helpers for the builders
+    // the root of a shop screen (Inventory, ShopNewScreen) with its back, add-coin and add-gem buttons
+    static GameObject ShopScreen(string name)
+    {
+        Services();
+        GameObject root = Obj(name, null);
+        Button("btnBack", root.transform, root, "backToMapScreen");
+        Button("btnAddCoin", root.transform, root, "testCoin");
+        Button("btnAddGem", root.transform, root, "testGem");
+        return root;
+    }
+
+    static NotEnoughMoneyPopup NotEnoughMoney(Transform parent)
+    {
+        GameObject go = Obj("notEnoughMoney", parent);
+        NotEnoughMoneyPopup popup = go.AddComponent<NotEnoughMoneyPopup>();
+        popup.message = Text("message", go.transform);
+        Button("btnCashShop", go.transform, go, "goToCashShop");
+        Button("btnClose", go.transform, go, "close");
+        go.SetActive(false);
+        return popup;
+    }
+
     public static GameObject Obj(string name, Transform parent)
     {
         GameObject go = new GameObject(name);

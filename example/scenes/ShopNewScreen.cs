@@ -6,13 +6,9 @@ public static partial class Scenes
 {
     static void ShopNewScreen()
     {
-        Services();
-        GameObject root = Obj("ShopNewScreen", null);
+        GameObject root = ShopScreen("ShopNewScreen");
         Transform t = root.transform;
         ControlShop shop = root.AddComponent<ControlShop>();
-        Button("btnBack", t, root, "backToMapScreen");
-        Button("btnAddCoin", t, root, "testCoin");
-        Button("btnAddGem", t, root, "testGem");
         shop.changeToCashShopPopup = NotEnoughMoney(t);
         shop.arrTabBtn = Tabs(t, "tabPack", "tabItem", "tabCash");
         foreach (ItemTabNew tab in shop.arrTabBtn) tab.controlShopNew = shop;
@@ -83,7 +79,6 @@ public static partial class Scenes
         b.AddComponent<tk2dSprite>().spriteName = name;
         ItemCashShop item = b.AddComponent<ItemCashShop>();
         item.id = id;
-        item.name = name;
         return item;
     }
 

@@ -6,10 +6,9 @@ using System.Collections.Generic;
 
 public static class AdService
 {
-    public static List<string> shown = new List<string>();
     public static bool IsRewardedVideoReady() { return true; }
-    public static void ShowRewardedVideo(Action<bool> finished) { shown.Add("rewarded"); finished(true); }
-    public static void ShowInterstitial() { shown.Add("interstitial"); }
+    public static void ShowRewardedVideo(Action<bool> finished) { finished(true); }
+    public static void ShowInterstitial() { }
 }
 
 public static class InAppBilling
@@ -28,6 +27,5 @@ public static class InAppBilling
 
 public static class FacebookSignIn
 {
-    public static bool IsLoggedIn { get { return false; } }
     public static void LogIn(Action<bool> answer) { answer(false); }
 }

@@ -14,9 +14,8 @@ public class TouchStick
 }
 public class TouchZone
 {
-    public bool pressed, justPressed;
+    public bool pressed;
     public bool Pressed() { return pressed; }
-    public bool JustPressed() { return justPressed; }
     public bool UniPressed(bool a, bool b) { return pressed; }
 }
 public class TouchController : MonoBehaviour
@@ -32,5 +31,4 @@ public static class CFInput
     public static HashSet<string> buttonsDown = new HashSet<string>();
     public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
     public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
-    public static bool GetButton(string name) { return buttonsDown.Contains(name); }
 }

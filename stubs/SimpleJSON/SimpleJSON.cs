@@ -21,10 +21,8 @@ namespace SimpleJSON
         public IEnumerator GetEnumerator() { return Childs.GetEnumerator(); }
         public virtual int AsInt { get { int v; return int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : (int)AsFloat; } set { Value = value.ToString(CultureInfo.InvariantCulture); } }
         public virtual float AsFloat { get { float v; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f; } set { Value = value.ToString(CultureInfo.InvariantCulture); } }
-        public virtual double AsDouble { get { double v; return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0; } set { Value = value.ToString(CultureInfo.InvariantCulture); } }
         public virtual bool AsBool { get { bool v; return bool.TryParse(Value, out v) ? v : !string.IsNullOrEmpty(Value); } set { Value = value ? "true" : "false"; } }
         public virtual JSONArray AsArray { get { return this as JSONArray; } }
-        public virtual JSONClass AsObject { get { return this as JSONClass; } }
         public static implicit operator JSONNode(string s) { return new JSONData(s); }
         public static implicit operator string(JSONNode d) { return d == null ? null : d.Value; }
         public override string ToString() { return Write(); }

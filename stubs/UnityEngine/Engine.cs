@@ -66,7 +66,6 @@ namespace UnityEngine
         public int value;
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-        public static int NameToLayer(string n) { return 0; }
     }
 
     public static class Physics
@@ -172,21 +171,17 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static List<string> errors = new List<string>();
         // Debug.Log goes to the player's log, not the screen: shown only when GAME_LOG is set
         public static bool quiet = Environment.GetEnvironmentVariable("GAME_LOG") == null;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { errors.Add(message + ""); Console.Error.WriteLine("ERROR " + message); }
+        public static void LogError(object message) { Console.Error.WriteLine("ERROR " + message); }
         public static void LogException(Exception e) { LogError(e); }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, LinuxPlayer }
     public static class Application
     {
         public static List<string> openedUrls = new List<string>();
         public static bool quitRequested;
-        public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string persistentDataPath { get { return PlayerPrefs.Folder(); } }
         public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
         public static void Quit() { quitRequested = true; }
@@ -199,7 +194,6 @@ namespace UnityEngine
     {
         public static HashSet<KeyCode> down = new HashSet<KeyCode>();
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
-        public static bool GetKey(KeyCode k) { return down.Contains(k); }
     }
 
     public static class PlayerPrefs
@@ -224,17 +218,11 @@ namespace UnityEngine
         static void Set(string k, string v) { Values()[k] = v; Save(); }
         public static void Save() { File.WriteAllText(File_(), JsonSerializer.Serialize(Values())); }
         public static void SetInt(string k, int v) { Set(k, v.ToString()); }
-        public static void SetFloat(string k, float v) { Set(k, v.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string k, string v) { Set(k, v); }
         public static int GetInt(string k) { return GetInt(k, 0); }
         public static int GetInt(string k, int d) { string v; return Values().TryGetValue(k, out v) ? int.Parse(v) : d; }
-        public static float GetFloat(string k) { return GetFloat(k, 0f); }
-        public static float GetFloat(string k, float d) { string v; return Values().TryGetValue(k, out v) ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : d; }
         public static string GetString(string k) { return GetString(k, ""); }
         public static string GetString(string k, string d) { string v; return Values().TryGetValue(k, out v) ? v : d; }
-        public static bool HasKey(string k) { return Values().ContainsKey(k); }
-        public static void DeleteKey(string k) { Values().Remove(k); Save(); }
-        public static void DeleteAll() { Values().Clear(); Save(); }
     }
 
     public class TextAsset : Object
@@ -289,7 +277,6 @@ namespace UnityEngine
             }
             return dir;
         }
-        public static void UnloadUnusedAssets() { }
     }
 
     public class AudioClip : Object { }
@@ -307,12 +294,10 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float v) { PlayOneShot(c); }
     }
 
-    public class Renderer : Component { public bool enabled = true; public int sortingOrder; public string sortingLayerName; }
+    public class Renderer : Component { public bool enabled = true; }
     public class MeshRenderer : Renderer { }
     public class Camera : Behaviour
     {
-        public float orthographicSize = 1f;
-        public bool orthographic = true;
         public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
     }
 

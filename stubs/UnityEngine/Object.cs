@@ -10,20 +10,13 @@ namespace UnityEngine
 {
     public class SerializeField : Attribute { }
     public class HideInInspector : Attribute { }
-    public class Header : Attribute { public Header(string s) { } }
     public class Range : Attribute { public Range(float a, float b) { } }
-    public class Tooltip : Attribute { public Tooltip(string s) { } }
-    public class Space : Attribute { public Space() { } public Space(float f) { } }
-    public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    public class TextArea : Attribute { public TextArea() { } public TextArea(int a, int b) { } }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum HideFlags { None }
 
     public class Object
     {
         public string name;
         internal bool destroyed;
-        public HideFlags hideFlags;
 
         protected virtual bool IsAlive() { return !destroyed; }
         public static bool operator ==(Object a, Object b)
@@ -212,7 +205,6 @@ namespace UnityEngine
             PlayerLoop.ComponentAdded(c);
             return c;
         }
-        public bool CompareTag(string t) { return tag == t; }
         public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
@@ -224,19 +216,9 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + method + " has no receiver on " + name);
         }
-        public void BroadcastMessage(string method, object value, SendMessageOptions options)
-        {
-            SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(method, value, options);
-        }
         public static GameObject Find(string name)
         {
             foreach (GameObject go in PlayerLoop.AllObjects()) if (go.name == name && go.activeInHierarchy) return go;
-            return null;
-        }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in PlayerLoop.AllObjects()) if (go.tag == tag && go.activeInHierarchy) return go;
             return null;
         }
     }
@@ -256,12 +238,10 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-        public bool CompareTag(string t) { return owner.tag == t; }
         public void SendMessage(string method) { owner.SendMessage(method); }
         public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
         public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
         public void SendMessage(string method, SendMessageOptions options) { owner.SendMessage(method, options); }
-        public void BroadcastMessage(string method, object value, SendMessageOptions options) { owner.BroadcastMessage(method, value, options); }
         public override string ToString() { return owner.name + " (" + GetType().Name + ")"; }
     }
 
@@ -287,15 +267,11 @@ namespace UnityEngine
                 local = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
             }
         }
-        public Vector3 eulerAngles { get { return rotation.euler; } set { rotation.euler = value; } }
-        public Vector3 localEulerAngles { get { return rotation.euler; } set { rotation.euler = value; } }
-        public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return Vector3.forward; } }
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -328,14 +304,10 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
         // in the object's own axes (its rotation), not scaled
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(Vector3 v) { position = position + rotation * v; }
         public void Rotate(Vector3 e) { rotation.euler = rotation.euler + e; }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform t) { }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null, true); }
     }
 }

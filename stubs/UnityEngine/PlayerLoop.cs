@@ -171,10 +171,6 @@ namespace UnityEngine
         {
             invocations.RemoveAll(i => i.target == (object)b && (method == null || i.method == method));
         }
-        internal static bool IsInvoking(MonoBehaviour b, string method)
-        {
-            return invocations.Exists(i => i.target == (object)b && (method == null || i.method == method));
-        }
         static void RunInvocations()
         {
             foreach (Invocation i in invocations.ToArray())
@@ -225,7 +221,6 @@ namespace UnityEngine
             if (w is WaitForFixedUpdate) return phase == typeof(WaitForFixedUpdate);
             if (phase != null) return false;
             if (w is WaitForSeconds) return Time.time >= c.resumeAt;
-            if (w is WaitForSecondsRealtime) return Time.unscaledTime >= c.resumeAt;
             if (w is Coroutine) return ((Coroutine)w).done;
             if (w is CustomYieldInstruction) return !((CustomYieldInstruction)w).keepWaiting;
             return true;
@@ -244,7 +239,6 @@ namespace UnityEngine
                 if (w is IEnumerator) { c.stack.Push((IEnumerator)w); continue; }
                 c.waitFor = w;
                 if (w is WaitForSeconds) c.resumeAt = Time.time + ((WaitForSeconds)w).seconds;
-                if (w is WaitForSecondsRealtime) c.resumeAt = Time.unscaledTime + ((WaitForSecondsRealtime)w).seconds;
                 return;
             }
             c.done = true;
@@ -315,9 +309,7 @@ namespace UnityEngine
     }
     public class YieldInstruction { }
     public class WaitForSeconds : YieldInstruction { public float seconds; public WaitForSeconds(float s) { seconds = s; } }
-    public class WaitForSecondsRealtime : YieldInstruction { public float seconds; public WaitForSecondsRealtime(float s) { seconds = s; } }
     public class WaitForFixedUpdate : YieldInstruction { }
-    public class WaitForEndOfFrame : YieldInstruction { }
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -334,7 +326,6 @@ namespace UnityEngine
             get { return enabledValue; }
             set { if (enabledValue == value) return; enabledValue = value; if (this is MonoBehaviour) PlayerLoop.EnabledChanged((MonoBehaviour)this); }
         }
-        public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -344,8 +335,6 @@ namespace UnityEngine
         public void InvokeRepeating(string method, float time, float repeat) { PlayerLoop.Invoke(this, method, time, repeat); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string method) { PlayerLoop.CancelInvoke(this, method); }
-        public bool IsInvoking(string method) { return PlayerLoop.IsInvoking(this, method); }
-        public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.Start(this, routine); }
         public Coroutine StartCoroutine(string method)
         {
@@ -358,8 +347,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopRoutine(this, routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) PlayerLoop.Stop(routine); }
         public void StopCoroutine(string method) { PlayerLoop.StopRoutine(this, method); }
-        public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public static class Time
@@ -367,7 +354,5 @@ namespace UnityEngine
         public static float deltaTime = 1f / 30f, unscaledDeltaTime = 1f / 30f, fixedDeltaTime = 1f / 30f;
         public static float time, unscaledTime;
         public static float timeScale = 1f;
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for iTween: MoveTo/MoveBy/ScaleTo move or scale an object over frames (position,
+// Stand-in for iTween: MoveTo/ScaleTo move or scale an object over frames (position,
 // x/y/z, scale, time, delay, islocal, ignoretimescale) and send oncomplete by name to
 // oncompletetarget (or the moved object) with oncompleteparams.
 using System.Collections;
@@ -7,7 +7,6 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuart, easeOutQuart, easeInOutQuart, easeInQuint, easeOutQuint, easeInOutQuint, easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo, easeInCirc, easeOutCirc, easeInOutCirc, spring, easeInBounce, easeOutBounce, easeInOutBounce, easeInBack, easeOutBack, easeInOutBack, easeInElastic, easeOutElastic, easeInOutElastic, punch }
-    public enum LoopType { none, loop, pingPong }
 
     Hashtable args;
     bool scale, local, by;
@@ -20,7 +19,6 @@ public class iTween : MonoBehaviour
     }
     public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, false, false); }
     public static void MoveTo(GameObject target, Vector3 position, float time) { MoveTo(target, Hash("position", position, "time", time)); }
-    public static void MoveBy(GameObject target, Hashtable args) { Launch(target, args, false, true); }
     public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, true, false); }
     public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
     public static void Stop(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) Destroy(t); }

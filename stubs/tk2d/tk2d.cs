@@ -19,22 +19,18 @@ public class tk2dBaseSprite : MonoBehaviour
         if (!collection.Contains(name)) collection.Add(name);
         return collection.IndexOf(name);
     }
-    public void ForceBuild() { }
 }
 public class tk2dSprite : tk2dBaseSprite { }
 public class tk2dSlicedSprite : tk2dBaseSprite { public Vector2 dimensions; }
 public class tk2dClippedSprite : tk2dBaseSprite
 {
     public Rect ClipRect = new Rect(0, 0, 1, 1);
-    public Vector2 clipBottomLeft = Vector2.zero, clipTopRight = Vector2.one;
 }
 public class tk2dTextMesh : MonoBehaviour
 {
     public string text = "";
     public Color color = Color.white;
     public Vector3 scale = Vector3.one;
-    public void Commit() { }
-    public void ForceBuild() { }
 }
 public class tk2dSpriteAnimator : MonoBehaviour
 {
@@ -78,4 +74,4 @@ public class tk2dUIScrollableArea : MonoBehaviour
     public tk2dUILayoutContainer ContentLayoutContainer;
     public float Value, ContentLength, VisibleAreaLength;
 }
-public class tk2dCamera : MonoBehaviour { public float ZoomFactor = 1f; public Vector2 TargetResolution = new Vector2(1280, 720); }
+public class tk2dCamera : MonoBehaviour { public Vector2 TargetResolution = new Vector2(1280, 720); }

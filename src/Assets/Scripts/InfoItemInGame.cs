@@ -148,6 +148,9 @@ public class InfoItemInGame : MonoBehaviour
                         
                         break;
                     default:
+                        ControlItemInGame.Instance.useItemInGame(typeItem);
+                        soLuongItem--;
+                        setInfoBtnItem();
                         break;
                 }
             }

@@ -22,6 +22,7 @@ public class AdsCtr : MonoBehaviour
             if (typeReward == 1) MainGamePlay.Instance.rewardX2Succ();
             else if (typeReward == 2) ControlInventory.instance.sussecfullViewBuyGun();
             else if (typeReward == 3) ControlInventory.instance.sussecfullViewBuyHero();
+            ConfigGame.Save();
         });
     }
 

@@ -6,18 +6,18 @@ using UnityEngine;
 /// </summary>
 public class AutoDestroyTkSpire : MonoBehaviour
 {
-    public tk2dSprite sprite;
-    public float timeShow = 3f;
+	public tk2dSprite sprite;
+	public float timeShow = 3f;
 
-    public void resetDestroy()
-    {
-        sprite.color = Color.white;
-        CancelInvoke("hideSprite");
-        Invoke("hideSprite", timeShow);
-    }
+	public void resetDestroy()
+	{
+		sprite.color = Color.white;
+		CancelInvoke("hideSprite");
+		Invoke("hideSprite", timeShow);
+	}
 
-    void hideSprite()
-    {
-        sprite.color = Color.clear;
-    }
+	void hideSprite()
+	{
+		sprite.color = Color.clear;
+	}
 }

@@ -7,20 +7,20 @@ using UnityEngine;
 /// </summary>
 public class AutoHideAnim : MonoBehaviour
 {
-    public SkeletonAnimation skeletonAnimation;
+	public SkeletonAnimation skeletonAnimation;
 
-    public void startAnim(string nameAnim, float x, float y, float z, bool isRight)
-    {
-        transform.position = new Vector3(x, y, z);
-        transform.localScale = new Vector3(isRight ? 1 : -1, 1, 1);
-        float duration = skeletonAnimation.state.SetAnimation(0, nameAnim, false).Animation.Duration;
-        CancelInvoke("hideAnim");
-        Invoke("hideAnim", duration);
-    }
+	public void startAnim(string nameAnim, float x, float y, float z, bool isRight)
+	{
+		transform.position = new Vector3(x, y, z);
+		transform.localScale = new Vector3(isRight ? 1 : -1, 1, 1);
+		float duration = skeletonAnimation.state.SetAnimation(0, nameAnim, false).Animation.Duration;
+		CancelInvoke("hideAnim");
+		Invoke("hideAnim", duration);
+	}
 
-    void hideAnim()
-    {
-        gameObject.SetActive(false);
-        MainGamePlay.Instance.listEffectGunT.Add(gameObject);
-    }
+	void hideAnim()
+	{
+		gameObject.SetActive(false);
+		MainGamePlay.Instance.listEffectGunT.Add(gameObject);
+	}
 }

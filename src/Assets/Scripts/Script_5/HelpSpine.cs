@@ -7,34 +7,34 @@ using UnityEngine;
 /// </summary>
 public class HelpSpine : MonoBehaviour
 {
-    [System.Serializable]
-    public class SlotAttachment
-    {
-        public string slot;
-        public string attachment;
-    }
+	[System.Serializable]
+	public class SlotAttachment
+	{
+		public string slot;
+		public string attachment;
+	}
 
-    public SkeletonAnimation skeletonAnimation;
-    public SlotAttachment[] attachments = { new SlotAttachment { slot = "sung" } };
+	public SkeletonAnimation skeletonAnimation;
+	public SlotAttachment[] attachments = { new SlotAttachment { slot = "sung" } };
 
-    public void changeSung(int idGun)
-    {
-        setImageSung(ConfigGame.arrNameGun[idGun - 1]);
-    }
+	public void changeSung(int idGun)
+	{
+		setImageSung(ConfigGame.arrNameGun[idGun - 1]);
+	}
 
-    public void setImageSung(string nameSung)
-    {
-        attachments[0].attachment = nameSung;
-        showSung();
-    }
+	public void setImageSung(string nameSung)
+	{
+		attachments[0].attachment = nameSung;
+		showSung();
+	}
 
-    public void showSung()
-    {
-        skeletonAnimation.skeleton.SetAttachment(attachments[0].slot, attachments[0].attachment);
-    }
+	public void showSung()
+	{
+		skeletonAnimation.skeleton.SetAttachment(attachments[0].slot, attachments[0].attachment);
+	}
 
-    public void hideSung()
-    {
-        skeletonAnimation.skeleton.SetAttachment(attachments[0].slot, null);
-    }
+	public void hideSung()
+	{
+		skeletonAnimation.skeleton.SetAttachment(attachments[0].slot, null);
+	}
 }

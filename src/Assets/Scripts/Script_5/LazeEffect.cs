@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class LazeEffect : MonoBehaviour
 {
-    public bool isActive;
-    public bool isChangeLaze;
-    public bool isRight;
-    public GameObject colliderAttack;
+	public bool isActive;
+	public bool isChangeLaze;
+	public bool isRight;
+	public GameObject colliderAttack;
 
-    void Update()
-    {
-        colliderAttack.SetActive(isActive);
-    }
+	void Update()
+	{
+		colliderAttack.SetActive(isActive);
+	}
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 /// RegisControlShopScriptComponent.cs
 /// Hands the shop screen's controller to the shop parts on the same object.
 /// </summary>
-public class RegisControlShopScriptComponent : MonoBehaviour
-{
+public class RegisControlShopScriptComponent : MonoBehaviour {
     public ControlShop shopControl;
 }

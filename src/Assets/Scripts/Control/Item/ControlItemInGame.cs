@@ -100,6 +100,15 @@ public class ControlItemInGame : MonoBehaviour
     private void setupItemInGame()
     {
         dataItem = ConfigGame.getSoLuongItemInGame();
+        int slot = 0;
+        foreach (InfoItemInGame infoItem in listInfoItem)
+        {
+            if (infoItem.id == 0 && slot < dataItem.listActive.Length)
+            {
+                DataCurrentItemInGame.DATAITEMINGAME typeItem = dataItem.listActive[slot++];
+                infoItem.setupBtnItem(typeItem, typeItem == DataCurrentItemInGame.DATAITEMINGAME.NONE ? 0 : dataItem.getItemNo(typeItem));
+            }
+        }
     }
 
     public void useItemInGame(DataCurrentItemInGame.DATAITEMINGAME typeItem)

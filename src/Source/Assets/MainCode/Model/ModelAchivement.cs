@@ -5,6 +5,11 @@ public class ModelAchivement
 
     public ModelAchivement(int id, string name, string decsEn, string decsVi, int coinReward, int goldReward)
     {
-        this.id = id; this.name = name; this.decsEn = decsEn; this.decsVi = decsVi; this.coinReward = coinReward; this.gemReward = goldReward;
+        this.id = id;
+        this.name = name;
+        this.decsEn = decsEn;
+        this.decsVi = decsVi;
+        this.coinReward = coinReward;
+        this.gemReward = goldReward;
     }
 }

@@ -10,7 +10,13 @@ public class ModelConfigCampaign
     public ModelConfigCampaign(int day, int timeSurvival, int killExtermenate, int waveInDefense, int timeFinishMap,
         int coinReward, int gemReward, List<int> idZombie)
     {
-        this.day = day; this.timeSurvival = timeSurvival; this.killExtermenate = killExtermenate; this.waveInDefense = waveInDefense;
-        this.timeFinishMap = timeFinishMap; this.coinReward = coinReward; this.gemReward = gemReward; this.idZombie = idZombie;
+        this.day = day;
+        this.timeSurvival = timeSurvival;
+        this.killExtermenate = killExtermenate;
+        this.waveInDefense = waveInDefense;
+        this.timeFinishMap = timeFinishMap;
+        this.coinReward = coinReward;
+        this.gemReward = gemReward;
+        this.idZombie = idZombie;
     }
 }

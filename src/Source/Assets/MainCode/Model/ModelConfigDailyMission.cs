@@ -5,6 +5,9 @@ public class ModelConfigDailyMission
 
     public ModelConfigDailyMission(int id, string decs, int rewardG, int rewardC)
     {
-        this.id = id; this.decs = decs; this.rewardG = rewardG; this.rewardC = rewardC;
+        this.id = id;
+        this.decs = decs;
+        this.rewardG = rewardG;
+        this.rewardC = rewardC;
     }
 }

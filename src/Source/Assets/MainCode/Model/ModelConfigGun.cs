@@ -14,14 +14,29 @@ public class ModelConfigGun
         float weightIncreasePerleve, int priceUpgradeLevel1, int priceUpgradeLevel2, int priceUpgradeLevel3, int rangeShooting,
         int dateUnlockCoin, int dateUnlockCash, bool isOnlyBuyCash, int priceGUpgradeLevel1, int priceGUpgradeLevel2, int priceGUpgradeLevel3)
     {
-        this.id = id; this.type = type; this.name = name; this.costCoin = costCoin; this.costCash = costCash;
-        this.pricePackBullet = pricePackBullet; this.numberBulletPerPackage = numberBulletPerPackage;
-        this.damage = damage; this.speedShooting = speedShooting; this.weightBullet = weightBullet;
-        this.damageIncreasePerLevel = damageIncreasePerLevel; this.speedShootingIncreasePerlevel = speedShootingIncreasePerlevel;
-        this.weightIncreasePerleve = weightIncreasePerleve; this.priceUpgradeLevel1 = priceUpgradeLevel1;
-        this.priceUpgradeLevel2 = priceUpgradeLevel2; this.priceUpgradeLevel3 = priceUpgradeLevel3; this.rangeShooting = rangeShooting;
-        this.dateUnlockCoin = dateUnlockCoin; this.dateUnlockCash = dateUnlockCash; this.isOnlyBuyCash = isOnlyBuyCash;
-        this.priceGUpgradeLevel1 = priceGUpgradeLevel1; this.priceGUpgradeLevel2 = priceGUpgradeLevel2; this.priceGUpgradeLevel3 = priceGUpgradeLevel3;
+        this.id = id;
+        this.type = type;
+        this.name = name;
+        this.costCoin = costCoin;
+        this.costCash = costCash;
+        this.pricePackBullet = pricePackBullet;
+        this.numberBulletPerPackage = numberBulletPerPackage;
+        this.damage = damage;
+        this.speedShooting = speedShooting;
+        this.weightBullet = weightBullet;
+        this.damageIncreasePerLevel = damageIncreasePerLevel;
+        this.speedShootingIncreasePerlevel = speedShootingIncreasePerlevel;
+        this.weightIncreasePerleve = weightIncreasePerleve;
+        this.priceUpgradeLevel1 = priceUpgradeLevel1;
+        this.priceUpgradeLevel2 = priceUpgradeLevel2;
+        this.priceUpgradeLevel3 = priceUpgradeLevel3;
+        this.rangeShooting = rangeShooting;
+        this.dateUnlockCoin = dateUnlockCoin;
+        this.dateUnlockCash = dateUnlockCash;
+        this.isOnlyBuyCash = isOnlyBuyCash;
+        this.priceGUpgradeLevel1 = priceGUpgradeLevel1;
+        this.priceGUpgradeLevel2 = priceGUpgradeLevel2;
+        this.priceGUpgradeLevel3 = priceGUpgradeLevel3;
     }
 
     public int getId() { return id; }

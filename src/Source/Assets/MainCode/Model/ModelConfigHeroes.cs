@@ -8,9 +8,17 @@ public class ModelConfigHeroes
     public ModelConfigHeroes(int id, string name, string description, int dateUnLock, int priceUnLockCoin, int priceUnLockCash,
         int hp, int meleeAttackDamage, float speed, string ability, bool onlyBuyByGem)
     {
-        this.id = id; this.name = name; this.description = description; this.dateUnLock = dateUnLock;
-        this.priceUnLockCoin = priceUnLockCoin; this.priceUnLockCash = priceUnLockCash; this.hp = hp;
-        this.meleeAttackDamage = meleeAttackDamage; this.speed = speed; this.ability = ability; this.onlyBuyByGem = onlyBuyByGem;
+        this.id = id;
+        this.name = name;
+        this.description = description;
+        this.dateUnLock = dateUnLock;
+        this.priceUnLockCoin = priceUnLockCoin;
+        this.priceUnLockCash = priceUnLockCash;
+        this.hp = hp;
+        this.meleeAttackDamage = meleeAttackDamage;
+        this.speed = speed;
+        this.ability = ability;
+        this.onlyBuyByGem = onlyBuyByGem;
     }
 
     public int getId() { return id; }

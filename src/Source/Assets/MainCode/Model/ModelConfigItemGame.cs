@@ -5,6 +5,10 @@ public class ModelConfigItemGame
 
     public ModelConfigItemGame(int id, string name, int price, string decsEn, string decsVi)
     {
-        this.id = id; this.name = name; this.price = price; this.decsEn = decsEn; this.decsVi = decsVi;
+        this.id = id;
+        this.name = name;
+        this.price = price;
+        this.decsEn = decsEn;
+        this.decsVi = decsVi;
     }
 }

@@ -6,7 +6,13 @@ public class ModelConfigMecha
 
     public ModelConfigMecha(int id, string name, int costRent, int expireDate, int damage, int speedAttack, float speedMoving, int maxHp)
     {
-        this.id = id; this.name = name; this.costRent = costRent; this.expireDate = expireDate; this.damage = damage;
-        this.speedAttack = speedAttack; this.speedMoving = speedMoving; this.maxHp = maxHp;
+        this.id = id;
+        this.name = name;
+        this.costRent = costRent;
+        this.expireDate = expireDate;
+        this.damage = damage;
+        this.speedAttack = speedAttack;
+        this.speedMoving = speedMoving;
+        this.maxHp = maxHp;
     }
 }
