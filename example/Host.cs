@@ -56,11 +56,16 @@ public static class Host
     {
         GameObject go = Find(path);
         tk2dUIItem item = go == null ? null : go.GetComponent<tk2dUIItem>();
-        Collider col = go == null ? null : go.GetComponent<Collider>();
-        if (item == null || !item.enabled || col != null && !col.enabled) return false;
+        if (item == null || !Clickable(go)) return false;
         item.SimulateClick();
         Frames(1);
         return true;
+    }
+    // a button takes clicks while its tk2dUIItem and its collider are on
+    static bool Clickable(GameObject go)
+    {
+        Collider col = go.GetComponent<Collider>();
+        return go.GetComponent<tk2dUIItem>().enabled && (col == null || col.enabled);
     }
 
     // The on-screen controls: the stick (also read as the Horizontal and Vertical axes) and the two
@@ -109,9 +114,7 @@ public static class Host
             if (s != null && s.spriteName != null) parts.Add("[" + s.spriteName + (s is tk2dSlicedSprite ? " " + ((tk2dSlicedSprite)s).dimensions.x : "") + "]");
             Spine.Unity.SkeletonAnimation skeleton = go.GetComponent<Spine.Unity.SkeletonAnimation>();
             if (skeleton != null) parts.Add("{" + skeleton.state + "} at " + (int)go.transform.position.x + "," + (int)go.transform.position.y);
-            Collider col = go.GetComponent<Collider>();
-            tk2dUIItem item = go.GetComponent<tk2dUIItem>();
-            if (item != null) parts.Add(!item.enabled || col != null && !col.enabled ? "(button off)" : "(button)");
+            if (go.GetComponent<tk2dUIItem>() != null) parts.Add(Clickable(go) ? "(button)" : "(button off)");
             b.AppendLine(PathOf(go) + (parts.Count > 0 ? "  " + string.Join(" ", parts) : ""));
         }
         if (AudioSource.played.Count > 0) b.AppendLine("sound: " + string.Join(", ", AudioSource.played.Skip(Math.Max(0, AudioSource.played.Count - 10))));

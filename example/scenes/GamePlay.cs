@@ -43,22 +43,13 @@ public static partial class Scenes
 
         ControlItemInGame items = Obj("items", ui).AddComponent<ControlItemInGame>();
         items.listInfoItem = new System.Collections.Generic.List<InfoItemInGame>();
-        string[] itemNames = { "itemBullet", "itemHp", "itemCall", "itemRevive" };
-        for (int i = 0; i < 4; i++)
+        // ids 1-4, then the buttons of the items equipped in the item shop (id 0)
+        string[] itemNames = { "itemBullet", "itemHp", "itemCall", "itemRevive", "itemSlot1", "itemSlot2", "itemSlot3", "itemSlot4" };
+        for (int i = 0; i < itemNames.Length; i++)
         {
             GameObject b = Button(itemNames[i], items.transform, null, "btnClickItem").gameObject;
             InfoItemInGame item = b.AddComponent<InfoItemInGame>();
-            item.id = i + 1;
-            item.iconBg = b.AddComponent<tk2dSprite>();
-            item.iconItem = Sprite("icon", b.transform, "");
-            item.txtSoLuong = Text("count", b.transform);
-            items.listInfoItem.Add(item);
-        }
-        // the buttons of the items equipped in the item shop (id 0)
-        for (int i = 1; i <= 4; i++)
-        {
-            GameObject b = Button("itemSlot" + i, items.transform, null, "btnClickItem").gameObject;
-            InfoItemInGame item = b.AddComponent<InfoItemInGame>();
+            item.id = i < 4 ? i + 1 : 0;
             item.iconBg = b.AddComponent<tk2dSprite>();
             item.iconItem = Sprite("icon", b.transform, "");
             item.txtSoLuong = Text("count", b.transform);
