@@ -133,6 +133,7 @@ public class GamePlayPartsTests
         Assert.Null(Host.Find("GamePlay/P1(Clone)"));
         Assert.Equal("0", Text("items/itemSlot4/count"));
         Assert.Equal(0, Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH]);
+        Assert.True(Data.isAchivementFinish(9));
         Host.Wait(25f);
         Assert.IsType<P1>(Game.controlPlayer);
         Assert.NotNull(Host.Find("GamePlay/P1(Clone)"));

@@ -116,6 +116,7 @@ public class ControlItemInGame : MonoBehaviour
         if (typeItem != DataCurrentItemInGame.DATAITEMINGAME.NONE)
         {
             dataItem.subItemNo(typeItem);
+            SaveLoadStateGame.Instance().dataStateGame.itemInGameUsed[(int)typeItem] = true;
             switch (typeItem)
             {
                 case DataCurrentItemInGame.DATAITEMINGAME.HP:

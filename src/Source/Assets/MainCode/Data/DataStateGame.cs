@@ -33,6 +33,7 @@ public class DataStateGame
     // lifetime records
     public int soZombieDaGiet, soLanChet, soLanKillBoss, soLanKillJason, soPhutChoiDuocTrongEndlessMode;
     public bool biGietBoiJason, biGietBoiBoss, songLaiMotLan;
+    public bool[] itemInGameUsed = new bool[6];
     public bool[] achivementReceived = new bool[ControlConfigAchivement.numb];
 
     // heroes, guns and items
@@ -118,6 +119,8 @@ public class DataStateGame
         int[] killGoal = { 1, 100, 500, 1000, 5000, 10000, 50000 };
         float value = 0f, goal = 1f;
         if (id >= 1 && id <= 7) { value = soZombieDaGiet; goal = killGoal[id - 1]; }
+        else if (id == 8) { value = countTrue(new[] { itemInGameUsed[0], itemInGameUsed[1], itemInGameUsed[2], itemInGameUsed[3] }); goal = 4; }
+        else if (id == 9) { value = itemInGameUsed[4] || itemInGameUsed[5] ? 1 : 0; }
         else if (id == 10) { value = soLanChet; goal = 1; }
         else if (id == 11) { value = soLanChet; goal = 10; }
         else if (id == 12) { value = soLanChet; goal = 30; }
