@@ -131,6 +131,17 @@ public class GamePlayPartsTests
         Assert.True(Host.Click("items/itemSlot4"));
         Assert.IsType<ControlRobot>(Game.controlPlayer);
         Assert.Null(Host.Find("GamePlay/P1(Clone)"));
+        // its steps are heard each time it walks again after a stop
+        Host.Wait(2f);
+        for (int walk = 0; walk < 2; walk++)
+        {
+            AudioSource.played.Clear();
+            Host.Stick(1f, 0f);
+            Host.Wait(1f);
+            Host.Stick(0f, 0f);
+            Host.Wait(0.5f);
+            Assert.Contains(AudioSource.played, sound => sound.StartsWith("Moving"));
+        }
         Assert.Equal("0", Text("items/itemSlot4/count"));
         Assert.Equal(0, Data.itemInGameNo[(int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH]);
         Assert.True(Data.isAchivementFinish(9));
@@ -299,6 +310,19 @@ public class GamePlayPopupTests
         Assert.True(Host.Click("btnsFail/btnWeapons"));
         Assert.Equal("Inventory", UnityEngine.SceneManagement.SceneManager.current);
         Assert.Equal(1, ConfigGame.index_vao_invent);
+    }
+
+    [Fact]
+    public void J18_aHeroWhoGivesUpBeforeTheFirstWaveSeesNoZombieCome()
+    {
+        Fresh.Start();
+        Play.StartDay(1);
+        Host.Wait(1f);
+        Game.controlPlayer.SendMessage("playerDie");
+        Assert.True(Host.Click("popupSaveMe/btnBack"));
+        Host.Wait(3f);
+        Assert.True(Game.popupKetQua.gameObject.activeSelf);
+        Assert.Empty(Game.listEnemyInMap);
     }
 
     [Fact]

@@ -139,6 +139,7 @@ public class AbstractEnemy : MonoBehaviour
 	// Bat dau khi bi tao ra
 	public void startCreateEnemy(Transform targetFollow, float xStart, float yStart) {
 
+		this.targetFollow = targetFollow;
 		transform.localPosition = new Vector3(xStart, yStart, yStart);
 
 		SendMessage("setStartEnemy");

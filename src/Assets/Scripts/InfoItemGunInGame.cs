@@ -83,7 +83,7 @@ public class InfoItemGunInGame : MonoBehaviour
                 else
                 {
                     MainGamePlay.Instance.createThieuTien();
-                    return false;
+                    return true;
                 }
                 
             }

@@ -32,7 +32,7 @@ public class ItemCallHelp : MonoBehaviour {
 
   void OnTriggerEnter(Collider col) {
     MotaVatThe mota = col.gameObject.GetComponent<MotaVatThe>();
-    if (mota == null) {
+    if (mota == null && col.transform.parent != null) {
       mota = col.transform.parent.gameObject.GetComponent<MotaVatThe>();
     }
     if (mota != null) {

@@ -138,6 +138,7 @@ public class ControlRobot : ControlPlayer
 	void stopSoundMove(){
 		if(isStopSwich){
 			isStopSwich =false;
+			isSoundMove = false;
 			CancelInvoke ("swichSoundMove");
 		}
 	}

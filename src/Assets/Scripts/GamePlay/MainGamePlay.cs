@@ -270,7 +270,7 @@ public class MainGamePlay : MonoBehaviour
         }
         else
         {
-            txtCountCoin.text = (coinOldTrcRefres - countCoinRefresh) + "";
+            txtCountCoin.text = (coinOldTrcRefres + countCoinRefresh) + "";
         }
     }
     // Update is called once per frame
@@ -1196,6 +1196,13 @@ public class MainGamePlay : MonoBehaviour
             {
                 AbstractEnemy enemyGc = enemyT.GetComponent<AbstractEnemy>();
                 enemyGc.setTargetAttack(controlPlayer.transform);
+            }
+        }
+        else
+        {
+            foreach (Transform enemyT in listEnemyInMap)
+            {
+                enemyT.GetComponent<AbstractEnemy>().setTargetAttack(null);
             }
         }
 

@@ -20,7 +20,7 @@ public class MoveScript : MonoBehaviour
 
 	private void Start()
 	{
-		countTimeDestroy = 3f;
+		countTimeDestroy = timeDestroyObject;
 		Invoke("destroyOb", countTimeDestroy);
 	}
 
@@ -40,11 +40,11 @@ public class MoveScript : MonoBehaviour
 			}
 			else if (moveKoThuongY)
 			{
-				base.transform.position += base.transform.up * (0f - speed.y);
+				base.transform.position += base.transform.up * (0f - speed.y) * Time.deltaTime;
 			}
 			else
 			{
-				base.transform.position += base.transform.right * speed.x;
+				base.transform.position += base.transform.right * speed.x * Time.deltaTime;
 			}
 		}
 	}

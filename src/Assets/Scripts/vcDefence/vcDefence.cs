@@ -18,7 +18,7 @@ public class vcDefence : MonoBehaviour {
 
   void OnTriggerEnter(Collider col) {
     MotaVatThe mota = col.gameObject.GetComponent<MotaVatThe>();
-    if (mota != null) {
+    if (mota != null && motaChinhMinh.hp > 0) {
       switch (mota.scrollTypeVatThe) {
         case MotaVatThe.TYPE_VATTHE.AttackEnemy:
         case MotaVatThe.TYPE_VATTHE.AttackAll:

@@ -838,6 +838,7 @@ public class ControlModeGame : MonoBehaviour
 	{
 		Debug.Log ("------------playerDieStopCreate");
 		CancelInvoke ("createEnemyExterminate");
+		CancelInvoke ("createEnemyForListXH");
 	}
 
 }

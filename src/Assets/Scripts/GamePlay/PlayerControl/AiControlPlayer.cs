@@ -131,6 +131,7 @@ public class AiControlPlayer : ControlPlayer
             if (MainGamePlay.Instance.listEnemyInMap.Count > 0)
             {
                 float xGanNhat = 1300;
+                enemyGanMucTieuNhat = null;
                 foreach (Transform t in MainGamePlay.Instance.listEnemyInMap)
                 {
                     float kc = Mathf.Abs(targetFollwer.position.x - t.position.x);
@@ -491,6 +492,18 @@ public class AiControlPlayer : ControlPlayer
             isSetupPose = true;
         }
         trangThaiTruoc = nameAnime;
+        if (isSetupPose)
+        {
+            skeletonAnimation.skeleton.SetToSetupPose();
+        }
+        if (isShowSung)
+        {
+            helpSpine.showSung();
+        }
+        else if (isHideSung)
+        {
+            helpSpine.hideSung();
+        }
         if (isUpdate)
         {
             skeletonAnimation.Update(0f);

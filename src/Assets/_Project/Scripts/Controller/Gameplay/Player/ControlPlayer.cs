@@ -476,6 +476,7 @@ public class ControlPlayer : MonoBehaviour
                     break;
                 case 1:
                     playerDapVuKhi();
+                    StartCoroutine("actionDelayActtack");
                     break;
             }
         }
