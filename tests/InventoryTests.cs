@@ -41,8 +41,10 @@ public class InventoryTests
         Inventory(1);
         Assert.True(Host.Click("gunPopup/gun2"));
         Assert.Equal("120000", Text("gunPopup/buttons/buy/btnBuy/txtGoldBuy"));
+        Assert.Null(Host.Find("gunPopup/gun2/level"));
         Assert.True(Host.Click("gunPopup/buttons/buy/btnBuy"));
         Assert.True(Data.isGunIsBought(2));
+        Assert.NotNull(Host.Find("gunPopup/gun2/level"));
         Assert.Equal(80000, ConfigGame.getCoin());
         Assert.Equal(2, ConfigGame.getCurrentGunIdOptionSecond());
         Assert.Equal("Shotgun", SpriteName("gunPopup/box2/gun"));

@@ -60,23 +60,39 @@ public class MapPopupTests
         Assert.NotNull(Host.Find("MapScreen/dailyRewardAlert"));
     }
 
+    // the coins and gems of the prize that the stopped coin wheel shows in its window
+    static int[] Prize()
+    {
+        QuaySoItem won = Host.Find("wheelCoin").GetComponentsInChildren<QuaySoItem>().Single(i => i.transform.position.y >= 424f && i.transform.position.y < 441f);
+        int[] coins = { 5000, 6000, 8000, 12000, 15000, 20000, 50000, 200000, 1000000 };
+        return won.id <= 9 ? new[] { coins[won.id - 1], 0 } : new[] { 0, new[] { 1, 2, 5 }[won.id - 10] };
+    }
+
     [Fact]
     public void J7_theFreeSpinPaysThePrizeThatStopsInTheWindowAndTheNextCostsCoins()
     {
         Fresh.Start();
+        Random.InitState(3);
         ConfigGame.setCoin(20000);
         Map();
         Open("btnQuaySo");
         Assert.True(Host.Click("wheelCoin/btnXoay"));
         Assert.False(Data.freeXoayCoinToday);
         Host.Wait(12f);
-        QuaySoItem won = Host.Find("wheelCoin").GetComponentsInChildren<QuaySoItem>().Single(i => i.transform.position.y >= 424f && i.transform.position.y < 441f);
-        int[] coins = { 5000, 6000, 8000, 12000, 15000, 20000, 50000, 200000, 1000000 };
-        int coin = 20000 + (won.id <= 9 ? coins[won.id - 1] : 0);
+        int[] prize = Prize();
+        int coin = 20000 + prize[0], gem = prize[1];
         Assert.Equal(coin, ConfigGame.getCoin());
-        Assert.Equal(won.id <= 9 ? 0 : new[] { 1, 2, 5 }[won.id - 10], ConfigGame.getGem());
+        Assert.Equal(gem, ConfigGame.getGem());
         Assert.True(Host.Click("wheelCoin/btnXoay"));
         Assert.Equal(coin - 10000, ConfigGame.getCoin());
+        // the back key pressed as the next prize starts counting up: it is paid in full and kept
+        for (int i = 0; i < 600 && ConfigGame.getCoin() == coin - 10000; i++) Host.Frames(1);
+        prize = Prize();
+        Assert.NotEqual(coin - 10000 + prize[0], ConfigGame.getCoin());
+        Input.down.Add(KeyCode.Escape); Host.Frames(1); Input.down.Clear();
+        Assert.Equal("IntroScreen", SceneManager.current);
+        Fresh.Restart();
+        Assert.Equal(coin - 10000 + prize[0], ConfigGame.getCoin());
     }
 
     [Fact]

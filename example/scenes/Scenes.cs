@@ -29,7 +29,7 @@ public static partial class Scenes
     }
 
     // What the Unity game makes once and keeps across scenes: the loading cover, sound, ads, billing,
-    // the message box and Facebook sharing.
+    // the message box, the main-thread queue and Facebook sharing.
     public static void Services()
     {
         if (LockScene.Instance != null) return;
@@ -46,6 +46,7 @@ public static partial class Scenes
         services.AddComponent<AdMobControllers>();
         services.AddComponent<pShareFacebook>();
         services.AddComponent<GetDataFromDropbox>();
+        services.AddComponent<ThreadControl>();
         MessagePopupManager messages = services.AddComponent<MessagePopupManager>();
         messages.popup = Obj("message", services.transform);
         messages.messageText = Text("text", messages.popup.transform);

@@ -76,6 +76,7 @@ public class PopupManager : MonoBehaviour
 
     public void openPopup(int id)
     {
+        StopAllCoroutines();
 
         foreach (Transform child in coreTransform)
         {
@@ -158,6 +159,7 @@ public class PopupManager : MonoBehaviour
         {
             mapScreenControlSript.checkDailyReward();
         }
+        StopAllCoroutines();
         StartCoroutine(goOut(currentPopup));
     }
 }

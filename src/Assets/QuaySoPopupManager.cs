@@ -13,6 +13,9 @@ public class QuaySoPopupManager : MonoBehaviour
     public bool isXoayGem = false;
     public bool isXoayItem = false;
 
+    int coinEnd = -1;
+    int gemEnd = -1;
+
     // Use this for initialization
     void Start()
     {
@@ -22,6 +25,18 @@ public class QuaySoPopupManager : MonoBehaviour
     void OnEnable()
     {
         checkBtnXoay();
+    }
+
+    // closed while a reward counts up: the balance gets the whole reward
+    void OnDisable()
+    {
+        if (coinEnd >= 0 || gemEnd >= 0)
+        {
+            if (coinEnd >= 0) SaveLoadStateGame.Instance().dataStateGame.coinNo = coinEnd;
+            if (gemEnd >= 0) SaveLoadStateGame.Instance().dataStateGame.gemNo = gemEnd;
+            SaveLoadStateGame.Instance().Save();
+            coinEnd = gemEnd = -1;
+        }
     }
 
     // Update is called once per frame
@@ -323,6 +338,7 @@ public class QuaySoPopupManager : MonoBehaviour
 
         float begin = SaveLoadStateGame.Instance().dataStateGame.coinNo;
         float end = SaveLoadStateGame.Instance().dataStateGame.coinNo + x;
+        coinEnd = (int)end;
 
         while (t <= timeRun)
         {
@@ -332,6 +348,7 @@ public class QuaySoPopupManager : MonoBehaviour
         }
 
         SaveLoadStateGame.Instance().dataStateGame.coinNo = (int)end;
+        coinEnd = -1;
 
         SaveLoadStateGame.Instance().Save();
 
@@ -347,6 +364,7 @@ public class QuaySoPopupManager : MonoBehaviour
 
         float begin = SaveLoadStateGame.Instance().dataStateGame.gemNo;
         float end = SaveLoadStateGame.Instance().dataStateGame.gemNo + x;
+        gemEnd = (int)end;
 
         while (t <= timeRun)
         {
@@ -356,6 +374,7 @@ public class QuaySoPopupManager : MonoBehaviour
         }
 
         SaveLoadStateGame.Instance().dataStateGame.gemNo = (int)end;
+        gemEnd = -1;
 
         SaveLoadStateGame.Instance().Save();
         checkBtnXoay();

@@ -303,7 +303,7 @@ namespace UnityEngine
 
     // WWW: a real HTTP GET. WWW_HOST_MAP ("host=127.0.0.1:8000") points a host that the code
     // names at a local server.
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         public string url, error, text;
         public byte[] bytes;
@@ -340,6 +340,7 @@ namespace UnityEngine
             return url;
         }
         public override bool keepWaiting { get { return !isDone; } }
+        public void Dispose() { bytes = null; text = null; }
     }
 
     public static class JsonUtility

@@ -347,6 +347,7 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopRoutine(this, routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) PlayerLoop.Stop(routine); }
         public void StopCoroutine(string method) { PlayerLoop.StopRoutine(this, method); }
+        public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
     }
 
     public static class Time

@@ -48,6 +48,7 @@ public class GetDataFromDropbox : MonoBehaviour {
           Debug.Log("WWW Error: " + www.error);
         }
         Debug.Log(jsonData);
+        www.Dispose();
       }
     }
   }
@@ -73,6 +74,7 @@ public class GetDataFromDropbox : MonoBehaviour {
       Debug.Log("WWW Error: " + www.error);
     }
     Debug.Log(jsonData);
+    www.Dispose();
     jsonShopPack = jsonData;
   }
 }

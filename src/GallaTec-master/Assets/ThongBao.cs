@@ -462,6 +462,7 @@ public class ThongBao : MonoBehaviour {
 
             }
             gameObject.SetActive(true);
+            StopCoroutine("autoHide");
             StartCoroutine("autoHide");
         });
     }

@@ -4,24 +4,18 @@ using UnityEngine;
 
 /// <summary>
 /// ThreadControl.cs
-/// Runs actions queued from any thread on the main thread, in the next frame.
+/// Runs actions queued from any thread on the main thread, in the next frame. It sits with the services
+/// that the first scene keeps across scenes, so that no thread but the main one makes it.
 /// </summary>
 public class ThreadControl : MonoBehaviour
 {
     static readonly List<Action> queue = new List<Action>();
-    static ThreadControl instance;
 
     public static void QueueOnMainThread(Action action)
     {
         lock (queue)
         {
             queue.Add(action);
-        }
-        if (instance == null)
-        {
-            GameObject go = new GameObject("ThreadControl");
-            instance = go.AddComponent<ThreadControl>();
-            DontDestroyOnLoad(go);
         }
     }
 

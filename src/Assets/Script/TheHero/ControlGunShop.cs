@@ -284,7 +284,7 @@ public class ControlGunShop : MonoBehaviour
             }
             selectId = item.id;
             levelGun = 0;
-            StopCoroutine("changeDataBar");
+            if (reLoadPresentIndex) StopAllCoroutines();
             activeItemGun.setDeActiveGun();
             item.setActiveGun();
             updateMainViewGun(item, reLoadPresentIndex);

@@ -58,6 +58,7 @@ public class ItemGun : MonoBehaviour
             int level = SaveLoadStateGame.Instance().dataStateGame.getLevelGun(id);
             levelGun = level;
             upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, level / 10f, 1);
+            upgradeGunLevelDisplay.gameObject.SetActive(true);
             priceBuy.gameObject.SetActive(false);
             iconBuy.gameObject.SetActive(false);
             gunLock.gameObject.SetActive(false);

@@ -383,10 +383,6 @@ public class MoveScreenEffect : MonoBehaviour
                     iTween.MoveTo(ListObjectMoveDown[i], iTween.Hash("y", rangeMoveY, "time",timeRun, "delay", (max-i + 1) * delay, "islocal", true, "oncomplete", "setFinish", "oncompletetarget", gameObject, "easeType", iTween.EaseType.easeOutCubic));                    
                 }
                 else {
-                    if (!ListObjectMoveDown[i].activeSelf)
-                    {
-                        StartCoroutine(callSetfinish(timeRun + (max - i + 1) * delay));
-                    }
                     iTween.MoveTo(ListObjectMoveDown[i], iTween.Hash("y", rangeMoveY, "time",timeRun, "delay", (max-i + 1) * delay, "islocal", true, "easeType", iTween.EaseType.easeOutCubic));
                 }
             }

@@ -93,8 +93,7 @@ public class ControlHeroShopScript : MonoBehaviour {
         }
     }
     void changeView() {
-        StopCoroutine("changeDataBar");
-        StopCoroutine("moveContentHero");
+        StopAllCoroutines();
         for (int i = 0; i < iconHeroShops.GetLength(0); i++) {
             if (i == selectId - 1)//selected hero
             {

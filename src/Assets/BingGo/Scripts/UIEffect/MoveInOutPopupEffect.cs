@@ -488,10 +488,6 @@ public class MoveInOutPopupEffect : MonoBehaviour {
 								"delay", (count - i + 1) * delay, "islocal", true, 
 								"easeType", iTween.EaseType.easeOutCubic));
 					}
-					else
-					{
-						StartCoroutine(callSetfinish (timeRun + (count - i + 1) * delay));
-					}
 				}
 			}
 		}
@@ -773,5 +769,6 @@ public class MoveInOutPopupEffect : MonoBehaviour {
 	void OnDisable ()
 	{
 		moveback ();
+		setFinish ();
 	}
 }

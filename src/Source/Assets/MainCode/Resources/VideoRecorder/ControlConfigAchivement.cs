@@ -28,8 +28,8 @@ public class ControlConfigAchivement
             writeData(8, "Power Up!", "Use all powerup types", "Sử dụng tất cả các loại power up 1 lần", 30000, 0);
             writeData(9, "Rise of the machines", "Use your first Mech", "Sử dụng mech 1 lần", 0, 20);
             writeData(10, "Once is enough", "Die once", "Chết 1 lần", 10000, 0);
-            writeData(11, "Really?", "Die 10 times", "Chết 1 lần", 15000, 0);
-            writeData(12, "Pain or pleasure?", "Die 30 times", "Chết 1 lần", 25000, 0);
+            writeData(11, "Really?", "Die 10 times", "Chết 10 lần", 15000, 0);
+            writeData(12, "Pain or pleasure?", "Die 30 times", "Chết 30 lần", 25000, 0);
             writeData(13, "I will be back!", "Kill Jason", "Giết Jason lần đầu", 5000, 0);
             writeData(14, "Big bad boss!", "Kill The Boss", "Giết The Boss lần đầu", 15000, 0);
             writeData(15, "Stop the stalker!", "Kill Jason 10 times", "Giết Jason 10 lần", 0, 20);
