@@ -136,12 +136,17 @@ public static class Host
                 case "click": if (!Click(arg)) Console.WriteLine("no button " + arg); break;
                 case "stick":
                     string[] xy = arg.Split(' ');
+                    if (xy.Length < 2) { Console.WriteLine("stick takes x and y"); break; }
                     Stick(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 case "fire": Zone(0, arg == "on"); break;
                 case "melee": Zone(1, arg == "on"); break;
                 case "button": CFInput.buttonsDown.Add(arg); Frames(1); CFInput.buttonsDown.Clear(); break;
-                case "key": Input.down.Add((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Frames(1); Input.down.Clear(); break;
+                case "key":
+                    KeyCode key;
+                    if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("no key " + arg); break; }
+                    Input.down.Add(key); Frames(1); Input.down.Clear();
+                    break;
                 case "wait": Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "load": LockScene.currentScreen = arg; SceneManager.LoadScene(arg); Frames(2); break;
                 case "show": Console.Write(Show()); break;
