@@ -35,6 +35,8 @@ public static class Host
     }
 
     public static void Frames(int n) { for (int i = 0; i < n; i++) PlayerLoop.Frame(FrameTime); }
+    // a key held down for one frame
+    public static void Key(KeyCode key) { Input.down.Add(key); Frames(1); Input.down.Clear(); }
     public static void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Ceiling(seconds / FrameTime))); }
 
     // The object at a path of names ("MapScreen/btnShop"), or the first active one with that name;
@@ -145,7 +147,7 @@ public static class Host
                 case "key":
                     KeyCode key;
                     if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("no key " + arg); break; }
-                    Input.down.Add(key); Frames(1); Input.down.Clear();
+                    Key(key);
                     break;
                 case "wait": Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "load": LockScene.currentScreen = arg; SceneManager.LoadScene(arg); Frames(2); break;

@@ -89,7 +89,7 @@ public class MapPopupTests
         for (int i = 0; i < 600 && ConfigGame.getCoin() == coin - 10000; i++) Host.Frames(1);
         prize = Prize();
         Assert.NotEqual(coin - 10000 + prize[0], ConfigGame.getCoin());
-        Input.down.Add(KeyCode.Escape); Host.Frames(1); Input.down.Clear();
+        Host.Key(KeyCode.Escape);
         Assert.Equal("IntroScreen", SceneManager.current);
         Fresh.Restart();
         Assert.Equal(coin - 10000 + prize[0], ConfigGame.getCoin());

@@ -6,13 +6,6 @@ using static Play;
 public class MapScreenTests
 {
 
-    static void Key(KeyCode key)
-    {
-        Input.down.Add(key);
-        Host.Frames(1);
-        Input.down.Clear();
-    }
-
     [Fact]
     public void J3_theGameStartsAtIntroScreenWhosePlayOpensTheMapAndWhoseBackKeyOffersToQuit()
     {
@@ -27,10 +20,10 @@ public class MapScreenTests
         Assert.True(Host.Click("MapScreen/btnBack"));
         Assert.Equal("IntroScreen", SceneManager.current);
         Host.Frames(2);
-        Key(KeyCode.Escape);
+        Host.Key(KeyCode.Escape);
         Assert.True(Host.Click("quitPopup/btnCancel"));
         Assert.Null(Host.Find("quitPopup"));
-        Key(KeyCode.Escape);
+        Host.Key(KeyCode.Escape);
         Assert.True(Host.Click("quitPopup/btnQuit"));
         Assert.True(Application.quitRequested);
     }
@@ -58,7 +51,7 @@ public class MapScreenTests
         Assert.Equal(1, ConfigGame.index_vao_invent);
         SceneManager.LoadScene("MapScreen");
         Host.Frames(2);
-        Key(KeyCode.Escape);
+        Host.Key(KeyCode.Escape);
         Assert.Equal("IntroScreen", SceneManager.current);
     }
 
