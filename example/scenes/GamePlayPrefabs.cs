@@ -48,7 +48,7 @@ public static partial class Scenes
         Resources.prefabs["ItemEnemy/bulletE6"] = delegate
         {
             MotaVatThe m = Shot("bulletE6", new Vector3(30, 30, 40));
-            m.scrollTypeVatThe = MotaVatThe.TYPE_VATTHE.AttackEnemy;
+            m.typeVatThe = MotaVatThe.TYPE_VATTHE.AttackEnemy;
             m.isRangeDam = true;
             m.gameObject.AddComponent<MoveScript>();
             return m.gameObject;
@@ -89,7 +89,7 @@ public static partial class Scenes
     static MotaVatThe Hit(string name, Transform parent, MotaVatThe.TYPE_VATTHE type, Vector3 center, Vector3 size)
     {
         MotaVatThe mota = Box(name, parent, center, size, true).gameObject.AddComponent<MotaVatThe>();
-        mota.scrollTypeVatThe = type;
+        mota.typeVatThe = type;
         mota.isDestroy = false;
         return mota;
     }
@@ -98,7 +98,7 @@ public static partial class Scenes
         go.AddComponent<Rigidbody>().isKinematic = true;
         go.AddComponent<SkeletonAnimation>();
         MotaVatThe mota = go.AddComponent<MotaVatThe>();
-        mota.scrollTypeVatThe = type;
+        mota.typeVatThe = type;
         mota.widthVatThe = 40;
         mota.heightVatThe = 150;
         return mota;
@@ -216,7 +216,7 @@ public static partial class Scenes
         box.size = size;
         box.isTrigger = true;
         MotaVatThe mota = go.AddComponent<MotaVatThe>();
-        mota.scrollTypeVatThe = MotaVatThe.TYPE_VATTHE.AttackPlayer;
+        mota.typeVatThe = MotaVatThe.TYPE_VATTHE.AttackPlayer;
         return mota;
     }
     static GameObject Grenade()
@@ -280,7 +280,7 @@ public static partial class Scenes
         box.size = new Vector3(200, 120, 80);
         box.isTrigger = true;
         MotaVatThe mota = go.AddComponent<MotaVatThe>();
-        mota.scrollTypeVatThe = MotaVatThe.TYPE_VATTHE.AttackAll;
+        mota.typeVatThe = MotaVatThe.TYPE_VATTHE.AttackAll;
         mota.isSpecial = true;
         mota.isDestroy = false;
         mota.indexDam = 20;

@@ -41,33 +41,33 @@ public class InfoGunEquip : MonoBehaviour
 	private void setupInfoGuns()
 	{
 		string text = (Resources.Load("data/infoGuns") as TextAsset).text;
-		JSONNode jSONNode = JSON.Parse(text);
-		JSONArray asArray = jSONNode["elementGuns"].AsArray;
-		for (int i = 0; i < asArray.Count; i++)
+		JSONNode jsonInfoGuns = JSON.Parse(text);
+		JSONArray elementGuns = jsonInfoGuns["elementGuns"].AsArray;
+		for (int i = 0; i < elementGuns.Count; i++)
 		{
 			InfoItemGun infoItemGun = new InfoItemGun();
-			infoItemGun.name = asArray[i]["name"];
-			infoItemGun.effect = asArray[i]["effect"];
-			infoItemGun.speedBullet = asArray[i]["speedBullet"].AsFloat;
-			infoItemGun.tocDoBan1S = asArray[i]["tocDoBan"].AsFloat;
-			infoItemGun.tamBan = asArray[i]["tamBan"].AsInt;
-			infoItemGun.timeWaitFire = asArray[i]["timeWaitFire"].AsFloat;
-			infoItemGun.xStartBullet = asArray[i]["xStartBullet"].AsFloat;
-			infoItemGun.yStartBullet = asArray[i]["yStartBullet"].AsFloat;
-			infoItemGun.xStartEffect = asArray[i]["xStartEffect"].AsFloat;
-			infoItemGun.yStartEffect = asArray[i]["yStartEffect"].AsFloat;
-			infoItemGun.nameSourceBullet = asArray[i]["nameSourceBullet"];
-			infoItemGun.isSungManh = asArray[i]["isSungManh"].AsBool;
-			infoItemGun.isHaveBullet = asArray[i]["isHaveBullet"].AsBool;
-			JSONNode jSONNode2 = JSON.Parse(asArray[i]["centerBodyCollider"].ToString());
-			if (jSONNode2 != null)
+			infoItemGun.name = elementGuns[i]["name"];
+			infoItemGun.effect = elementGuns[i]["effect"];
+			infoItemGun.speedBullet = elementGuns[i]["speedBullet"].AsFloat;
+			infoItemGun.tocDoBan1S = elementGuns[i]["tocDoBan"].AsFloat;
+			infoItemGun.tamBan = elementGuns[i]["tamBan"].AsInt;
+			infoItemGun.timeWaitFire = elementGuns[i]["timeWaitFire"].AsFloat;
+			infoItemGun.xStartBullet = elementGuns[i]["xStartBullet"].AsFloat;
+			infoItemGun.yStartBullet = elementGuns[i]["yStartBullet"].AsFloat;
+			infoItemGun.xStartEffect = elementGuns[i]["xStartEffect"].AsFloat;
+			infoItemGun.yStartEffect = elementGuns[i]["yStartEffect"].AsFloat;
+			infoItemGun.nameSourceBullet = elementGuns[i]["nameSourceBullet"];
+			infoItemGun.isSungManh = elementGuns[i]["isSungManh"].AsBool;
+			infoItemGun.isHaveBullet = elementGuns[i]["isHaveBullet"].AsBool;
+			JSONNode jsonCenter = JSON.Parse(elementGuns[i]["centerBodyCollider"].ToString());
+			if (jsonCenter != null)
 			{
-				infoItemGun.centerBodyCollider = new Vector3(jSONNode2["x"].AsFloat, jSONNode2["y"].AsFloat, jSONNode2["z"].AsFloat);
+				infoItemGun.centerBodyCollider = new Vector3(jsonCenter["x"].AsFloat, jsonCenter["y"].AsFloat, jsonCenter["z"].AsFloat);
 			}
-			JSONNode jSONNode3 = JSON.Parse(asArray[i]["sizeBodyCollider"].ToString());
-			if (jSONNode3 != null)
+			JSONNode jsonSize = JSON.Parse(elementGuns[i]["sizeBodyCollider"].ToString());
+			if (jsonSize != null)
 			{
-				infoItemGun.sizeBodyCollider = new Vector3(jSONNode3["x"].AsFloat, jSONNode3["y"].AsFloat, jSONNode3["z"].AsFloat);
+				infoItemGun.sizeBodyCollider = new Vector3(jsonSize["x"].AsFloat, jsonSize["y"].AsFloat, jsonSize["z"].AsFloat);
 			}
 			if (infoItemGun.name.Equals("AK-47"))
 			{

@@ -36,7 +36,7 @@ public class ItemCallHelp : MonoBehaviour {
       mota = col.transform.parent.gameObject.GetComponent<MotaVatThe>();
     }
     if (mota != null) {
-      if (mota.scrollTypeVatThe == MotaVatThe.TYPE_VATTHE.AttackPlayer) {
+      if (mota.typeVatThe == MotaVatThe.TYPE_VATTHE.AttackPlayer) {
         switch (idItem) {
           case 1: MainGamePlay.Instance.setupAiHelper(); break;
           case 2: MainGamePlay.Instance.useVehicle(2); break;

@@ -173,38 +173,38 @@ public class AbstractEnemy : MonoBehaviour
 			
 
 			if (MainGamePlay.Instance.indexTypeCamp == 3) {
-				Ray x2;
-				RaycastHit y2;
+				Ray ray;
+				RaycastHit hit;
 				if (isRight) {
-					x2 = new Ray(transform.position, transform.right);
+					ray = new Ray(transform.position, transform.right);
 
-					if (Physics.Raycast(x2, out y2, motaChinhMinh.widthVatThe/2f, layerMask)) {
+					if (Physics.Raycast(ray, out hit, motaChinhMinh.widthVatThe/2f, layerMask)) {
 						SendMessage("enemyActtack");
 					}
 
 				} else {
-					x2 = new Ray(transform.position, transform.right * -1);
-					if (Physics.Raycast(x2, out y2, motaChinhMinh.widthVatThe/2f, layerMask)) {
+					ray = new Ray(transform.position, transform.right * -1);
+					if (Physics.Raycast(ray, out hit, motaChinhMinh.widthVatThe/2f, layerMask)) {
 						SendMessage("enemyActtack");
 					}
 				}
 
-				Ray x1;
-				RaycastHit y1;
+				Ray ray2;
+				RaycastHit hit2;
 				if (yOld > transform.position.y) {
-					x2 = new Ray(new Vector3(transform.position.x - 20, transform.position.y, transform.position.z), transform.forward * -1);
-					x1 = new Ray(new Vector3(transform.position.x + 20, transform.position.y, transform.position.z), transform.forward * -1);
+					ray = new Ray(new Vector3(transform.position.x - 20, transform.position.y, transform.position.z), transform.forward * -1);
+					ray2 = new Ray(new Vector3(transform.position.x + 20, transform.position.y, transform.position.z), transform.forward * -1);
 
-					if (Physics.Raycast(x1, out y1, 60, layerMask) || 
-						Physics.Raycast(x2, out y2, 60, layerMask)) {
+					if (Physics.Raycast(ray2, out hit2, 60, layerMask) || 
+						Physics.Raycast(ray, out hit, 60, layerMask)) {
 						SendMessage("enemyActtack");
 					}
 				} else if (yOld < transform.position.y) {
-					x2 = new Ray(new Vector3(transform.position.x - 20, transform.position.y, transform.position.z), transform.forward);
-					x1 = new Ray(new Vector3(transform.position.x + 20, transform.position.y, transform.position.z), transform.forward);
+					ray = new Ray(new Vector3(transform.position.x - 20, transform.position.y, transform.position.z), transform.forward);
+					ray2 = new Ray(new Vector3(transform.position.x + 20, transform.position.y, transform.position.z), transform.forward);
 
-					if (Physics.Raycast(x1, out y1, 60, layerMask) || 
-						Physics.Raycast(x2, out y2, 60, layerMask)) {
+					if (Physics.Raycast(ray2, out hit2, 60, layerMask) || 
+						Physics.Raycast(ray, out hit, 60, layerMask)) {
 						SendMessage("enemyActtack");
 					}
 				}
@@ -440,7 +440,7 @@ public class AbstractEnemy : MonoBehaviour
 				motaVatThe.listObjectBoQua.Add(gameObject);
 			}
 			
-			switch (motaVatThe.scrollTypeVatThe)
+			switch (motaVatThe.typeVatThe)
 			{
 				case MotaVatThe.TYPE_VATTHE.AttackPlayer:
 				case MotaVatThe.TYPE_VATTHE.AttackAll:
@@ -472,7 +472,7 @@ public class AbstractEnemy : MonoBehaviour
 			}
 
 			
-			switch (motaVatThe.scrollTypeVatThe)
+			switch (motaVatThe.typeVatThe)
 			{
 				case MotaVatThe.TYPE_VATTHE.AttackPlayer:
 				case MotaVatThe.TYPE_VATTHE.AttackAll:

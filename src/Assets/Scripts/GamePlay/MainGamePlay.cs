@@ -286,14 +286,14 @@ public class MainGamePlay : MonoBehaviour
                 {
                     float minKC = 1300f;
 
-                    foreach (Transform traqn in listEnemyInMap)
+                    foreach (Transform enemyT in listEnemyInMap)
                     {
-                        float kc = Mathf.Abs(targetEndDeffect.position.x - traqn.position.x);
+                        float kc = Mathf.Abs(targetEndDeffect.position.x - enemyT.position.x);
 
                         if (kc < minKC)
                         {
                             minKC = kc;
-                            enemyGanMucTieuNhat = traqn;
+                            enemyGanMucTieuNhat = enemyT;
                         }
                     }
                 }

@@ -19,7 +19,7 @@ public class vcDefence : MonoBehaviour {
   void OnTriggerEnter(Collider col) {
     MotaVatThe mota = col.gameObject.GetComponent<MotaVatThe>();
     if (mota != null && motaChinhMinh.hp > 0) {
-      switch (mota.scrollTypeVatThe) {
+      switch (mota.typeVatThe) {
         case MotaVatThe.TYPE_VATTHE.AttackEnemy:
         case MotaVatThe.TYPE_VATTHE.AttackAll:
           if (mota.isGayDam) {
@@ -72,9 +72,9 @@ public class vcDefence : MonoBehaviour {
         } else {
           objGunHit = (GameObject)Instantiate(Resources.Load("Effect/EffectGunHit"));
         }
-        AutoHideAnim ahea = objGunHit.GetComponent<AutoHideAnim>();
-        ahea.transform.parent = MainGamePlay.Instance.parentGamePlay;
-        ahea.startAnim("rocketno", transform.position.x, transform.position.y, transform.position.z, true);
+        AutoHideAnim autoHideAnim = objGunHit.GetComponent<AutoHideAnim>();
+        autoHideAnim.transform.parent = MainGamePlay.Instance.parentGamePlay;
+        autoHideAnim.startAnim("rocketno", transform.position.x, transform.position.y, transform.position.z, true);
         CameraShake.Instance.shakeCamera(.5f);
 
         MainGamePlay.Instance.listVcDefence.Remove(this.gameObject.transform);

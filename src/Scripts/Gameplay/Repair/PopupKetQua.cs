@@ -59,15 +59,15 @@ public class PopupKetQua : MonoBehaviour
 		ConfigGame.addSoZombieDaGietTrongGame(kill);
 		this.isWin = isWin;
 		MainGamePlay.Instance.btnControlPlayer.SetActive(false);
-		float num = 0f;
+		float tileMau = 0f;
 		if (isWin)
 		{
 			SoundManager.Instance.resultWin();
 			btnsComp.SetActive(true);
 			btnsFail.SetActive(false);
 			showThang();
-			num = (float)hp / (float)maxHp;
-			if ((double)num >= 1.0)
+			tileMau = (float)hp / (float)maxHp;
+			if ((double)tileMau >= 1.0)
 			{
 				sprieRank.SetSprite("iconS");
 				txtBonus.text = "100%";
@@ -75,7 +75,7 @@ public class PopupKetQua : MonoBehaviour
 				txtGold.text = string.Empty + soTienHoanThanh;
 				txtGem.text = string.Empty + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
 			}
-			else if ((double)num >= 0.6)
+			else if ((double)tileMau >= 0.6)
 			{
 				sprieRank.SetSprite("iconA");
 				txtBonus.text = "50%";
@@ -103,7 +103,7 @@ public class PopupKetQua : MonoBehaviour
 			txtGold.text = "0";
 			txtGem.text = "0";
 		}
-		txtHealth.text = (int)(num * 100f) + "%";
+		txtHealth.text = (int)(tileMau * 100f) + "%";
 		txtKills.text = kill + string.Empty;
 		setupXh();
 	}

@@ -152,11 +152,11 @@ public class ControlItemInGame : MonoBehaviour
 
     public void saveDataGun()
     {
-        foreach (InfoItemGunInGame ii in listInfoGun)
+        foreach (InfoItemGunInGame infoGun in listInfoGun)
         {
-            if (ii.idGun != 0)
+            if (infoGun.idGun != 0)
             {
-                ii.dataGun.SaveBulletNo();
+                infoGun.dataGun.SaveBulletNo();
             }
         }
     }

@@ -19,7 +19,7 @@ public class MotaVatThe : MonoBehaviour
         Unknown
     }
 
-    public TYPE_VATTHE scrollTypeVatThe = TYPE_VATTHE.Unknown; //Loại vật thể
+    public TYPE_VATTHE typeVatThe = TYPE_VATTHE.Unknown; //Loại vật thể
     public bool isVkPlayer; //Có phải vũ khí player hay ko
     public bool isSoundVkTrung; //Check sound vũ khí có trúng enemy hay kp
     public bool isDestroy = true; //Có cho hủy hay ko

@@ -101,7 +101,7 @@ public class ControlGirlDeffect : MonoBehaviour
             {
                 motaVatThe.listObjectBoQua.Add(gameObject);
             }
-            switch (motaVatThe.scrollTypeVatThe)
+            switch (motaVatThe.typeVatThe)
             {
                 case MotaVatThe.TYPE_VATTHE.AttackEnemy:
                 case MotaVatThe.TYPE_VATTHE.AttackAll:

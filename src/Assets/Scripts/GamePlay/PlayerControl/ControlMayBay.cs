@@ -105,8 +105,8 @@ public class ControlMayBay : MonoBehaviour
         }
         if (motaVatThe != null)
         {
-            MotaVatThe.TYPE_VATTHE scrollTypeVatThe = motaVatThe.scrollTypeVatThe;
-            switch (scrollTypeVatThe)
+            MotaVatThe.TYPE_VATTHE typeVatThe = motaVatThe.typeVatThe;
+            switch (typeVatThe)
             {
                 case MotaVatThe.TYPE_VATTHE.Player:
                     bodyLeo.SetActive(false);

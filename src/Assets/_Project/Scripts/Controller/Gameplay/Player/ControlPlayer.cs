@@ -934,7 +934,7 @@ public class ControlPlayer : MonoBehaviour
                 return;
             if (motaVatThe.isSpecial)
                 motaVatThe.listObjectBoQua.Add(gameObject);
-            switch (motaVatThe.scrollTypeVatThe)
+            switch (motaVatThe.typeVatThe)
             {
                 case MotaVatThe.TYPE_VATTHE.AttackEnemy:
                 case MotaVatThe.TYPE_VATTHE.AttackAll:
@@ -1015,12 +1015,12 @@ public class ControlPlayer : MonoBehaviour
         if (motaChinhMinh.hp <= 0)
         {
 			
-            var _level = motaVatThe.transform.parent.GetComponent<AbstractEnemy>() as AbstractEnemy;
-            if (_level != null)
+            var enemy = motaVatThe.transform.parent.GetComponent<AbstractEnemy>() as AbstractEnemy;
+            if (enemy != null)
             {
-                if (_level.idEnemy == 8)
+                if (enemy.idEnemy == 8)
                     ConfigGame.setBiGietBoiJason();
-                else if (_level.idEnemy == 9)
+                else if (enemy.idEnemy == 9)
                     ConfigGame.setBiGietBoiBoss();
 
             }
