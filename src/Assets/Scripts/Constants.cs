@@ -8,9 +8,9 @@ public class Constants
 
 	public static int RESOLUTION = 72;
 
-	public static float SCREEN_UNIT_WIDTH = (float)SCREEN_WIDTH / (float)RESOLUTION;
+	public static float SCREEN_UNIT_WIDTH = (float)SCREEN_WIDTH / RESOLUTION;
 
-	public static float SCREEN_UNIT_HEIGHT = (float)SCREEN_HEIGHT / (float)RESOLUTION;
+	public static float SCREEN_UNIT_HEIGHT = (float)SCREEN_HEIGHT / RESOLUTION;
 
 	public static float HALF_SCREEN_UNIT_WIDTH = SCREEN_UNIT_WIDTH / 2f;
 

@@ -74,7 +74,6 @@ public class ControlGiotMau : MonoBehaviour {
   }
 
   private float changeGocBan(float kc2Object, float kcDoCao2Object) {
-    float gocQuay = Mathf.Atan2(kcDoCao2Object, kc2Object) * Mathf.Rad2Deg;
-    return gocQuay;
+    return Mathf.Atan2(kcDoCao2Object, kc2Object) * Mathf.Rad2Deg;
   }
 }

@@ -24,7 +24,7 @@ public class InfoGunEquip : MonoBehaviour
 	{
 		if (instance != null)
 		{
-			UnityEngine.Object.Destroy(instance.gameObject);
+			Destroy(instance.gameObject);
 		}
 		instance = this;
 		setupInfoGuns();

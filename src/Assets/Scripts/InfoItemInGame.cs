@@ -125,8 +125,7 @@ public class InfoItemInGame : MonoBehaviour
                         }
                         else
                         {
-                            GameObject tempAI = null;
-                            tempAI = Instantiate(Resources.Load("Ai/AI1")) as GameObject;
+                            GameObject tempAI = Instantiate(Resources.Load("Ai/AI1")) as GameObject;
                             AiControlPlayer tempCtrAi = tempAI.GetComponent<AiControlPlayer>();
                             tempCtrAi.isTargetPlayer=true;
                             tempCtrAi.transform.parent = MainGamePlay.Instance.transform;

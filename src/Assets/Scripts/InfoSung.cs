@@ -33,20 +33,19 @@ public class InfoSung
 
 	static InfoSung()
 	{
-		List<string> list = new List<string>();
-		list.Add("Basic_gun");
-		list.Add("Shotgun");
-		list.Add("P90");
-		list.Add("PPsh_41");
-		list.Add("AK-47");
-		list.Add("M4A1");
-		list.Add("Desert_Scout");
-		list.Add("Sniper_rifle");
-		list.Add("Lasergun");
-		list.Add("M249");
-		list.Add("Grenade_launcher");
-		list.Add("Flamethrower");
-		list.Add("Rocket");
-		listSung = list;
+		listSung = new List<string>();
+		listSung.Add("Basic_gun");
+		listSung.Add("Shotgun");
+		listSung.Add("P90");
+		listSung.Add("PPsh_41");
+		listSung.Add("AK-47");
+		listSung.Add("M4A1");
+		listSung.Add("Desert_Scout");
+		listSung.Add("Sniper_rifle");
+		listSung.Add("Lasergun");
+		listSung.Add("M249");
+		listSung.Add("Grenade_launcher");
+		listSung.Add("Flamethrower");
+		listSung.Add("Rocket");
 	}
 }

@@ -32,16 +32,16 @@ public class MoveBullet : MonoBehaviour
 	{
 		if (moveRight)
 		{
-			base.transform.Translate(speedMove * Time.deltaTime, 0f, 0f);
+			transform.Translate(speedMove * Time.deltaTime, 0f, 0f);
 		}
 		else
 		{
-			base.transform.Translate(-1f * speedMove * Time.deltaTime, 0f, 0f);
+			transform.Translate(-1f * speedMove * Time.deltaTime, 0f, 0f);
 		}
 	}
 
 	private void destroyBullet()
 	{
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

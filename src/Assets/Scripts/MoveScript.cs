@@ -33,18 +33,18 @@ public class MoveScript : MonoBehaviour
 			{
 				if (Time.deltaTime > 0f)
 				{
-					float y = base.transform.position.y;
-					base.transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
-					base.transform.Translate(0f, 0f, base.transform.position.y - y);
+					float y = transform.position.y;
+					transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
+					transform.Translate(0f, 0f, transform.position.y - y);
 				}
 			}
 			else if (moveKoThuongY)
 			{
-				base.transform.position += base.transform.up * (0f - speed.y) * Time.deltaTime;
+				transform.position += transform.up * -speed.y * Time.deltaTime;
 			}
 			else
 			{
-				base.transform.position += base.transform.right * speed.x * Time.deltaTime;
+				transform.position += transform.right * speed.x * Time.deltaTime;
 			}
 		}
 	}
@@ -52,14 +52,14 @@ public class MoveScript : MonoBehaviour
 	private void destroyObject()
 	{
 		countTimeDestroy += Time.deltaTime;
-		if (base.transform.position.z < ConfigGameplayer.endMoveBot)
+		if (transform.position.z < ConfigGameplayer.endMoveBot)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void destroyOb()
 	{
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -3,17 +3,17 @@ using Spine.Unity;
 public class ControlRobot : ControlPlayer
 {
 
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string idleAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string attackThuongAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string moveAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string dieAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string xhAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string dungDayAnimation;
 	public tk2dTextMesh txtCountTime;
 	private int countTimeRobot = 0;

@@ -4,30 +4,30 @@ using Spine;
 
 public class P1 : ControlPlayer {
 
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string idleAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string attackThuongAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string attackManhAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string moveAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string hitAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string dieAnimation;
 
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string camVkMoveAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string camVkDieAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string camVkHitAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string camVkIdelAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string camVkAttackAnimation;
-	[SpineAnimation("", "",  true,  false)]
+	[SpineAnimation]
 	public string attackSungMoveAnimation;
 
 	private bool isCamGayCu = false;

@@ -5,34 +5,34 @@ using UnityEngine;
 
 public class E5 : AbstractEnemy
 {
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string idleAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string attackAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string moveAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string hit1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die2Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die3Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string banLuoiAnimation;
 
-    [SpineSlot("", "", false, true, false)]
+    [SpineSlot]
     public string heatSlot;
 
-    [SpineAttachment(true, false, false, "", "", "", true, false)]
+    [SpineAttachment]
     public string heatAttachment;
 
     private bool isBanLuoi;
@@ -78,14 +78,14 @@ public class E5 : AbstractEnemy
     public void resetEnemy()
     {
         base.resetEnemy();
-        skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: false);
+        skeletonAnimation.state.SetAnimation(0, moveAnimation, false);
         skeletonAnimation.skeleton.SetToSetupPose();
     }
 
     public void enemyBanLuoi()
     {
         base.enemyActtack();
-        skeletonAnimation.state.SetAnimation(0, banLuoiAnimation, loop: false);
+        skeletonAnimation.state.SetAnimation(0, banLuoiAnimation, false);
         skeletonAnimation.skeleton.SetToSetupPose();
         SendMessage("checkChangeHpLess");
         StopCoroutine("banLuoi");
@@ -105,7 +105,7 @@ public class E5 : AbstractEnemy
         if (isActiveAttack)
         {
             base.enemyActtack();
-            skeletonAnimation.state.SetAnimation(0, attackAnimation, loop: false);
+            skeletonAnimation.state.SetAnimation(0, attackAnimation, false);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
             StopCoroutine("activeAttack");
@@ -141,18 +141,18 @@ public class E5 : AbstractEnemy
     public void enemyFollowTarget()
     {
         base.enemyFollowTarget();
-        if (!(targetFollow != null))
+        if (targetFollow == null)
         {
             return;
         }
         if (!nameStageAnimation.Equals(moveAnimation))
         {
-            skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: true);
+            skeletonAnimation.state.SetAnimation(0, moveAnimation, true);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
         }
-        tXFollow = targetFollow.position.x - base.transform.position.x;
-        tYFollow = targetFollow.position.y - base.transform.position.y;
+        tXFollow = targetFollow.position.x - transform.position.x;
+        tYFollow = targetFollow.position.y - transform.position.y;
         if (Mathf.Abs(tXFollow) > kcLaoVao)
         {
             tYFollow = 0f;
@@ -161,13 +161,13 @@ public class E5 : AbstractEnemy
         vFollow = tYFollow / (Mathf.Abs(tXFollow) + Mathf.Abs(tYFollow));
         if (hFollow > 0f)
         {
-            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
         }
         else if (hFollow < 0f)
         {
-            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = new Vector3(1f, 1f, 1f);
         }
-        base.transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
+        transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
     }
 
     public void enemyHit()
@@ -175,7 +175,7 @@ public class E5 : AbstractEnemy
         base.enemyHit();
         if (!isBanLuoi)
         {
-            skeletonAnimation.state.SetAnimation(0, hit1Animation, loop: false);
+            skeletonAnimation.state.SetAnimation(0, hit1Animation, false);
             if (boneLuoi != null)
             {
                 boneLuoi.X = 0f;
@@ -196,16 +196,16 @@ public class E5 : AbstractEnemy
         switch (Random.Range(1, 4))
         {
             case 1:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
             case 2:
-                skeletonAnimation.state.SetAnimation(0, Die2Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die2Animation, false);
                 break;
             case 3:
-                skeletonAnimation.state.SetAnimation(0, Die3Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die3Animation, false);
                 break;
             default:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
         }
         if (boneLuoi != null)
@@ -226,7 +226,7 @@ public class E5 : AbstractEnemy
     private IEnumerator activeAttack()
     {
         yield return new WaitForSeconds(0.1f);
-        colliderAttack.SetActive(value: true);
+        colliderAttack.SetActive(true);
         isHitWaitRemove = true;
         SoundManager.Instance.e5attack();
         while (isHitWaitRemove)
@@ -238,7 +238,7 @@ public class E5 : AbstractEnemy
 
     private void removeColliderAttack()
     {
-        colliderAttack.SetActive(value: false);
+        colliderAttack.SetActive(false);
     }
 
     public void checkChangeHpLess()
@@ -252,8 +252,8 @@ public class E5 : AbstractEnemy
 
     private void tinhTocDoLuoi()
     {
-        wKcLuoi = Mathf.Abs(targetFollow.position.x - base.transform.position.x) - motaChinhMinh.widthVatThe;
-        hKcLuoi = targetFollow.position.y - base.transform.position.y;
+        wKcLuoi = Mathf.Abs(targetFollow.position.x - transform.position.x) - motaChinhMinh.widthVatThe;
+        hKcLuoi = targetFollow.position.y - transform.position.y;
     }
 
     private IEnumerator banLuoi()
@@ -285,8 +285,8 @@ public class E5 : AbstractEnemy
             boneLuoi.Y = yBeginLuoi - hKcLuoi;
             timeMoveDen = 1f;
             isUpdateThuLuoi = true;
-            xEnemyStartThuVe = base.transform.position.x;
-            yEnemyStartThuVe = base.transform.position.y;
+            xEnemyStartThuVe = transform.position.x;
+            yEnemyStartThuVe = transform.position.y;
         }
     }
 
@@ -301,13 +301,13 @@ public class E5 : AbstractEnemy
         }
         boneLuoi.X = xBeginLuoi + wKcLuoi * timeMoveDen;
         boneLuoi.Y = yBeginLuoi - hKcLuoi * timeMoveDen;
-        if (base.transform.localScale.x > 0f)
+        if (transform.localScale.x > 0f)
         {
-            base.transform.Translate((0f - wKcLuoi) * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f));
+            transform.Translate(-wKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f));
         }
         else
         {
-            base.transform.Translate(wKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f));
+            transform.Translate(wKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f), hKcLuoi * (Time.deltaTime * 5f));
         }
     }
 }

@@ -4,34 +4,34 @@ using UnityEngine;
 
 public class E6 : AbstractEnemy
 {
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string idleAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string attackAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string moveAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string hit1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die2Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die3Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die4Animation;
 
-    [SpineSlot("", "", false, true, false)]
+    [SpineSlot]
     public string heatSlot;
 
-    [SpineAttachment(true, false, false, "", "", "", true, false)]
+    [SpineAttachment]
     public string heatAttachment;
 
     public Transform toaDoStartBan;
@@ -51,7 +51,7 @@ public class E6 : AbstractEnemy
     public void resetEnemy()
     {
         base.resetEnemy();
-        skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: false);
+        skeletonAnimation.state.SetAnimation(0, moveAnimation, false);
         skeletonAnimation.skeleton.SetToSetupPose();
     }
 
@@ -60,7 +60,7 @@ public class E6 : AbstractEnemy
         if (isActiveAttack)
         {
             base.enemyActtack();
-            skeletonAnimation.state.SetAnimation(0, attackAnimation, loop: false);
+            skeletonAnimation.state.SetAnimation(0, attackAnimation, false);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
             StopCoroutine("activeAttack");
@@ -91,19 +91,19 @@ public class E6 : AbstractEnemy
 
     public void enemyFollowTarget()
     {
-        if (!(targetFollow != null))
+        if (targetFollow == null)
         {
             return;
         }
         base.enemyFollowTarget();
         if (!nameStageAnimation.Equals(moveAnimation))
         {
-            skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: true);
+            skeletonAnimation.state.SetAnimation(0, moveAnimation, true);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
         }
-        tXFollow = targetFollow.position.x - base.transform.position.x;
-        tYFollow = targetFollow.position.y - base.transform.position.y;
+        tXFollow = targetFollow.position.x - transform.position.x;
+        tYFollow = targetFollow.position.y - transform.position.y;
         if (Mathf.Abs(tXFollow) > kcLaoVao)
         {
             tYFollow = 0f;
@@ -112,19 +112,19 @@ public class E6 : AbstractEnemy
         vFollow = tYFollow / (Mathf.Abs(tXFollow) + Mathf.Abs(tYFollow));
         if (hFollow > 0f)
         {
-            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
         }
         else if (hFollow < 0f)
         {
-            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = new Vector3(1f, 1f, 1f);
         }
-        base.transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
+        transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
     }
 
     public void enemyHit()
     {
         base.enemyHit();
-        skeletonAnimation.state.SetAnimation(0, hit1Animation, loop: false);
+        skeletonAnimation.state.SetAnimation(0, hit1Animation, false);
         skeletonAnimation.skeleton.SetToSetupPose();
         SendMessage("checkChangeHpLess");
     }
@@ -135,19 +135,19 @@ public class E6 : AbstractEnemy
         switch (Random.Range(1, 5))
         {
             case 1:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
             case 2:
-                skeletonAnimation.state.SetAnimation(0, Die2Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die2Animation, false);
                 break;
             case 3:
-                skeletonAnimation.state.SetAnimation(0, Die3Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die3Animation, false);
                 break;
             case 4:
-                skeletonAnimation.state.SetAnimation(0, Die4Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die4Animation, false);
                 break;
             default:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
         }
         skeletonAnimation.skeleton.SetToSetupPose();
@@ -158,24 +158,24 @@ public class E6 : AbstractEnemy
 
     private IEnumerator activeAttack()
     {
-        tXFollow = targetFollow.position.x - base.transform.position.x;
-        tYFollow = targetFollow.position.y - base.transform.position.y;
+        tXFollow = targetFollow.position.x - transform.position.x;
+        tYFollow = targetFollow.position.y - transform.position.y;
         hFollow = tXFollow / (Mathf.Abs(tXFollow) + Mathf.Abs(tYFollow));
         vFollow = tYFollow / (Mathf.Abs(tXFollow) + Mathf.Abs(tYFollow));
         if (hFollow > 0f)
         {
-            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
         }
         else if (hFollow < 0f)
         {
-            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = new Vector3(1f, 1f, 1f);
         }
         SendMessage("actionAttack");
         yield return new WaitForSeconds(0.38f);
         SoundManager.Instance.e6attack();
-        GameObject bulletOb = Object.Instantiate(Resources.Load("ItemEnemy/bulletE6")) as GameObject;
+        GameObject bulletOb = Instantiate(Resources.Load("ItemEnemy/bulletE6")) as GameObject;
         bulletOb.transform.parent = MainGamePlay.Instance.parentGamePlay;
-        bulletOb.transform.position = new Vector3(toaDoStartBan.position.x, toaDoStartBan.position.y + 10f, base.transform.position.z);
+        bulletOb.transform.position = new Vector3(toaDoStartBan.position.x, toaDoStartBan.position.y + 10f, transform.position.z);
         if (targetFollow != null)
         {
             float angle2Target = changeGocBan(toaDoStartBan.position.x - targetFollow.position.x, toaDoStartBan.position.y - 65f - targetFollow.position.y);
@@ -189,8 +189,7 @@ public class E6 : AbstractEnemy
 
     private float changeGocBan(float kc2Object, float kcDoCao2Object)
     {
-        float goc = Mathf.Atan2(kcDoCao2Object, kc2Object) * 57.29578f;
-        return goc;
+        return Mathf.Atan2(kcDoCao2Object, kc2Object) * Mathf.Rad2Deg;
     }
 
     private void AttackWeapon(float goc, float xTile, float yTile)
@@ -199,7 +198,7 @@ public class E6 : AbstractEnemy
 
     private void removeColliderAttack()
     {
-        colliderAttack.SetActive(value: false);
+        colliderAttack.SetActive(false);
     }
 
     public void checkChangeHpLess()

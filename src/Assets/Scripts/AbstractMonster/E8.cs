@@ -4,34 +4,34 @@ using UnityEngine;
 
 public class E8 : AbstractEnemy
 {
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string idleAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string attackAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string moveAnimation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string hit1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die1Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die2Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die3Animation;
 
-    [SpineAnimation("", "", true, false)]
+    [SpineAnimation]
     public string Die4Animation;
 
-    [SpineSlot("", "", false, true, false)]
+    [SpineSlot]
     public string heatSlot;
 
-    [SpineAttachment(true, false, false, "", "", "", true, false)]
+    [SpineAttachment]
     public string heatAttachment;
 
     private float hFollow;
@@ -49,7 +49,7 @@ public class E8 : AbstractEnemy
     public void resetEnemy()
     {
         base.resetEnemy();
-        skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: false);
+        skeletonAnimation.state.SetAnimation(0, moveAnimation, false);
         skeletonAnimation.skeleton.SetToSetupPose();
     }
 
@@ -58,7 +58,7 @@ public class E8 : AbstractEnemy
         if (isActiveAttack)
         {
             base.enemyActtack();
-            skeletonAnimation.state.SetAnimation(0, attackAnimation, loop: false);
+            skeletonAnimation.state.SetAnimation(0, attackAnimation, false);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
             StopCoroutine("activeAttack");
@@ -90,18 +90,18 @@ public class E8 : AbstractEnemy
     public void enemyFollowTarget()
     {
         base.enemyFollowTarget();
-        if (!(targetFollow != null))
+        if (targetFollow == null)
         {
             return;
         }
         if (!nameStageAnimation.Equals(moveAnimation))
         {
-            skeletonAnimation.state.SetAnimation(0, moveAnimation, loop: true);
+            skeletonAnimation.state.SetAnimation(0, moveAnimation, true);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
         }
-        tXFollow = targetFollow.position.x - base.transform.position.x;
-        tYFollow = targetFollow.position.y - base.transform.position.y;
+        tXFollow = targetFollow.position.x - transform.position.x;
+        tYFollow = targetFollow.position.y - transform.position.y;
         if (Mathf.Abs(tXFollow) > kcLaoVao)
         {
             tYFollow = 0f;
@@ -110,13 +110,13 @@ public class E8 : AbstractEnemy
         vFollow = tYFollow / (Mathf.Abs(tXFollow) + Mathf.Abs(tYFollow));
         if (hFollow > 0f)
         {
-            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
         }
         else if (hFollow < 0f)
         {
-            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = new Vector3(1f, 1f, 1f);
         }
-        base.transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
+        transform.Translate(hFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime, vFollow * moveSpeed * Time.deltaTime);
     }
 
     public void enemyHit()
@@ -124,7 +124,7 @@ public class E8 : AbstractEnemy
         base.enemyHit();
         if (isActiveAttack)
         {
-            skeletonAnimation.state.SetAnimation(0, hit1Animation, loop: false);
+            skeletonAnimation.state.SetAnimation(0, hit1Animation, false);
             skeletonAnimation.skeleton.SetToSetupPose();
             SendMessage("checkChangeHpLess");
         }
@@ -136,19 +136,19 @@ public class E8 : AbstractEnemy
         switch (Random.Range(1, 5))
         {
             case 1:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
             case 2:
-                skeletonAnimation.state.SetAnimation(0, Die2Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die2Animation, false);
                 break;
             case 3:
-                skeletonAnimation.state.SetAnimation(0, Die3Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die3Animation, false);
                 break;
             case 4:
-                skeletonAnimation.state.SetAnimation(0, Die4Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die4Animation, false);
                 break;
             default:
-                skeletonAnimation.state.SetAnimation(0, Die1Animation, loop: false);
+                skeletonAnimation.state.SetAnimation(0, Die1Animation, false);
                 break;
         }
         skeletonAnimation.skeleton.SetToSetupPose();
@@ -163,7 +163,7 @@ public class E8 : AbstractEnemy
         SendMessage("actionAttack");
         yield return new WaitForSeconds(0.1f);
         SoundManager.Instance.e8attack();
-        colliderAttack.SetActive(value: true);
+        colliderAttack.SetActive(true);
         isHitWaitRemove = true;
         while (isHitWaitRemove)
         {
@@ -174,7 +174,7 @@ public class E8 : AbstractEnemy
 
     private void removeColliderAttack()
     {
-        colliderAttack.SetActive(value: false);
+        colliderAttack.SetActive(false);
     }
 
     public void checkChangeHpLess()

@@ -412,9 +412,7 @@ public class MainGamePlay : MonoBehaviour
 
     public void setupAiHelper()
     {
-        GameObject player = null;
-
-        player = Instantiate(Resources.Load("Ai/AI1")) as GameObject;
+        GameObject player = Instantiate(Resources.Load("Ai/AI1")) as GameObject;
 
         AiControlPlayer ctr = player.GetComponent<AiControlPlayer>();
         ctr.transform.parent = this.transform;
@@ -983,7 +981,7 @@ public class MainGamePlay : MonoBehaviour
             thanThanhMau.gameObject.SetActive(false);
         }
 
-        int wThanhMau = (int)((float)maxWThanhMau * (float)mau / maxMau);
+        int wThanhMau = (int)((float)maxWThanhMau * mau / maxMau);
 
         thanThanhMau.dimensions = new Vector2(wThanhMau, thanThanhMau.dimensions.y);
 
@@ -1004,7 +1002,7 @@ public class MainGamePlay : MonoBehaviour
     {
         SoundManager.Instance.audioMusic.Stop();
 
-        popupKetQua.setKq(hp, (int)maxHp, soLuongKill, isWin);
+        popupKetQua.setKq(hp, maxHp, soLuongKill, isWin);
         popupKetQua.gameObject.SetActive(true);
 
         if (isWin)

@@ -66,30 +66,30 @@ public class PopupKetQua : MonoBehaviour
 			btnsComp.SetActive(true);
 			btnsFail.SetActive(false);
 			showThang();
-			tileMau = (float)hp / (float)maxHp;
-			if ((double)tileMau >= 1.0)
+			tileMau = (float)hp / maxHp;
+			if (tileMau >= 1f)
 			{
 				sprieRank.SetSprite("iconS");
 				txtBonus.text = "100%";
 				soTienHoanThanh = ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward + ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward;
-				txtGold.text = string.Empty + soTienHoanThanh;
-				txtGem.text = string.Empty + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
+				txtGold.text = "" + soTienHoanThanh;
+				txtGem.text = "" + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
 			}
-			else if ((double)tileMau >= 0.6)
+			else if (tileMau >= 0.6f)
 			{
 				sprieRank.SetSprite("iconA");
 				txtBonus.text = "50%";
-				soTienHoanThanh = ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward + (int)((float)ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward * 0.5f);
-				txtGold.text = string.Empty + soTienHoanThanh;
-				txtGem.text = string.Empty + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
+				soTienHoanThanh = ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward + (int)(ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward * 0.5f);
+				txtGold.text = "" + soTienHoanThanh;
+				txtGem.text = "" + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
 			}
 			else
 			{
 				sprieRank.SetSprite("iconB");
 				txtBonus.text = "0%";
 				soTienHoanThanh = ConfigGame.getDataCampaignUtils().infoDetailCampaign.coinReward;
-				txtGold.text = string.Empty + soTienHoanThanh;
-				txtGem.text = string.Empty + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
+				txtGold.text = "" + soTienHoanThanh;
+				txtGem.text = "" + ConfigGame.getDataCampaignUtils().infoDetailCampaign.gemReward;
 			}
 		}
 		else
@@ -104,14 +104,14 @@ public class PopupKetQua : MonoBehaviour
 			txtGem.text = "0";
 		}
 		txtHealth.text = (int)(tileMau * 100f) + "%";
-		txtKills.text = kill + string.Empty;
+		txtKills.text = kill + "";
 		setupXh();
 	}
 
 	private void setupXh()
 	{
-		base.transform.localPosition = new Vector3(base.transform.localPosition.x, ConfigGameplayer.hCamera * 3f / 2f, base.transform.localPosition.z);
-		iTween.MoveTo(base.gameObject, iTween.Hash("y", 407f, "time", 1f, "islocal", true, "oncompletetarget", base.gameObject, "onComplete", "completeMove", "easeType", iTween.EaseType.easeOutBack));
+		transform.localPosition = new Vector3(transform.localPosition.x, ConfigGameplayer.hCamera * 3f / 2f, transform.localPosition.z);
+		iTween.MoveTo(gameObject, iTween.Hash("y", 407f, "time", 1f, "islocal", true, "oncompletetarget", gameObject, "onComplete", "completeMove", "easeType", iTween.EaseType.easeOutBack));
 	}
 
 	private void completeMove()

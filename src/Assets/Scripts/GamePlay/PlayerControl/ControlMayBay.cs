@@ -105,8 +105,7 @@ public class ControlMayBay : MonoBehaviour
         }
         if (motaVatThe != null)
         {
-            MotaVatThe.TYPE_VATTHE typeVatThe = motaVatThe.typeVatThe;
-            switch (typeVatThe)
+            switch (motaVatThe.typeVatThe)
             {
                 case MotaVatThe.TYPE_VATTHE.Player:
                     bodyLeo.SetActive(false);

@@ -108,7 +108,7 @@ public class ControlPlayer : MonoBehaviour
             motaChinhMinh.hp = motaChinhMinh.maxHp;
         }
         if (isRobotControler)
-            helpSpine.setImageSung(string.Empty + ConfigGame.getCurrentHeroId());
+            helpSpine.setImageSung("" + ConfigGame.getCurrentHeroId());
         if (motaChinhMinh.regenAShield > 0)
             InvokeRepeating("checkRegenAshield", 1f, 1f);
         if (motaChinhMinh.regenAmmo > 0)
@@ -369,7 +369,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffectN = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnim = bjEffectN.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnim = bjEffectN.GetComponent<AutoHideAnim>();
         autoHideAnim.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnim.startAnim("rocketno", transform.position.x, transform.position.y + 20,
             transform.position.z - 0.1f, true);
@@ -485,7 +485,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDanSungAk()
     {
         var bulletGun = Instantiate(Resources.Load(infoGun.nameSourceBullet)) as GameObject;
-        var moveBullet = bulletGun.GetComponent<MoveBullet>() as MoveBullet;
+        var moveBullet = bulletGun.GetComponent<MoveBullet>();
         moveBullet.transform.parent = MainGamePlay.Instance.parentGamePlay;
         moveBullet.transform.position = new Vector3(boneBullet.position.x + infoGun.xStartBullet * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartBullet, transform.position.z);
@@ -506,7 +506,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect =  Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -523,7 +523,6 @@ public class ControlPlayer : MonoBehaviour
         colliderBulletGun.size = new Vector3(infoGun.sizeBodyCollider.x, infoGun.sizeBodyCollider.y,
             infoGun.sizeBodyCollider.z);
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().indexDam = (int) (indexDamSung + indexDamSung * tileTangDam);
-        ;
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().isRight = isRight;
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().tileCrit = motaChinhMinh.tileCrit;
         SendMessage("attackColliderBullet");
@@ -540,7 +539,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -550,7 +549,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDanAkAi()
     {
         var bulletGun = Instantiate(Resources.Load("Bullets/BulletMachine")) as GameObject;
-        var moveBullet = bulletGun.GetComponent<MoveBullet>() as MoveBullet;
+        var moveBullet = bulletGun.GetComponent<MoveBullet>();
         moveBullet.transform.parent = MainGamePlay.Instance.parentGamePlay;
         moveBullet.transform.position =
             new Vector3(transform.position.x + 10 * (isRight ? 1 : -1), transform.position.y + 80, transform.position.z);
@@ -571,7 +570,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim("ak", transform.position.x + 80 * (isRight ? 1 : -1), transform.position.y + 80,
             transform.position.z, isRight);
@@ -581,7 +580,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDanRoboRanger(int indexSung)
     {
         var bulletGun = Instantiate(Resources.Load("Bullets/BulletMachine")) as GameObject;
-        var moveBullet = bulletGun.GetComponent<MoveBullet>() as MoveBullet;
+        var moveBullet = bulletGun.GetComponent<MoveBullet>();
         moveBullet.transform.parent = MainGamePlay.Instance.parentGamePlay;
         if (indexSung == 1)
             moveBullet.transform.position =
@@ -609,7 +608,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         if (indexSung == 1)
             autoHideAnimN.startAnim("ak", transform.position.x + 160 * (isRight ? 1 : -1), transform.position.y + 80,
@@ -666,7 +665,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -676,7 +675,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDanSungGrenade()
     {
         var bulletGun = Instantiate(Resources.Load(infoGun.nameSourceBullet)) as GameObject;
-        var bulletGrenade = bulletGun.GetComponent<BulletGrenade>() as BulletGrenade;
+        var bulletGrenade = bulletGun.GetComponent<BulletGrenade>();
         bulletGrenade.transform.parent = MainGamePlay.Instance.parentGamePlay;
         bulletGun.GetComponent<MotaVatThe>().isRight = isRight;
         bulletGun.GetComponent<MotaVatThe>().tileCrit = motaChinhMinh.tileCrit;
@@ -701,7 +700,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -711,7 +710,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDanSungRocket()
     {
         var bulletGun = Instantiate(Resources.Load(infoGun.nameSourceBullet)) as GameObject;
-        var bulletRocket = bulletGun.GetComponent<BulletRocket>() as BulletRocket;
+        var bulletRocket = bulletGun.GetComponent<BulletRocket>();
         bulletRocket.transform.parent = MainGamePlay.Instance.parentGamePlay;
         bulletGun.GetComponent<MotaVatThe>().isRight = isRight;
         bulletGun.GetComponent<MotaVatThe>().tileCrit = motaChinhMinh.tileCrit;
@@ -731,7 +730,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -748,7 +747,6 @@ public class ControlPlayer : MonoBehaviour
         colliderBulletGun.size = new Vector3(infoGun.sizeBodyCollider.x, infoGun.sizeBodyCollider.y,
             infoGun.sizeBodyCollider.z);
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().indexDam = (int) (indexDamSung + indexDamSung * tileTangDam);
-        ;
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().isRight = isRight;
         colliderBulletGun.gameObject.GetComponent<MotaVatThe>().tileCrit = motaChinhMinh.tileCrit;
         SendMessage("attackColliderBullet");
@@ -765,7 +763,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -775,7 +773,7 @@ public class ControlPlayer : MonoBehaviour
     private void banDesertScout()
     {
         var bulletGun = Instantiate(Resources.Load(infoGun.nameSourceBullet)) as GameObject;
-        var moveBullet = bulletGun.GetComponent<MoveBullet>() as MoveBullet;
+        var moveBullet = bulletGun.GetComponent<MoveBullet>();
         moveBullet.transform.parent = MainGamePlay.Instance.parentGamePlay;
         moveBullet.transform.position = new Vector3(boneBullet.position.x + infoGun.xStartBullet * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartBullet, transform.position.z);
@@ -796,7 +794,7 @@ public class ControlPlayer : MonoBehaviour
             bjEffect = Instantiate(Resources.Load("Effect/EffectGunHit")) as GameObject;
         }
 
-        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>() as AutoHideAnim;
+        var autoHideAnimN = bjEffect.GetComponent<AutoHideAnim>();
         autoHideAnimN.transform.parent = MainGamePlay.Instance.parentGamePlay;
         autoHideAnimN.startAnim(infoGun.effect, boneBullet.position.x + infoGun.xStartEffect * (isRight ? 1 : -1),
             boneBullet.position.y + infoGun.yStartEffect, transform.position.z, isRight);
@@ -927,7 +925,7 @@ public class ControlPlayer : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        var motaVatThe = col.gameObject.GetComponent<MotaVatThe>() as MotaVatThe;
+        var motaVatThe = col.gameObject.GetComponent<MotaVatThe>();
         if (motaVatThe != null)
         {
             if (motaVatThe.listObjectBoQua.Count > 0 && motaVatThe.listObjectBoQua.Contains(gameObject))
@@ -1015,7 +1013,7 @@ public class ControlPlayer : MonoBehaviour
         if (motaChinhMinh.hp <= 0)
         {
 			
-            var enemy = motaVatThe.transform.parent.GetComponent<AbstractEnemy>() as AbstractEnemy;
+            var enemy = motaVatThe.transform.parent.GetComponent<AbstractEnemy>();
             if (enemy != null)
             {
                 if (enemy.idEnemy == 8)
