@@ -154,7 +154,7 @@ public class AbstractEnemy : MonoBehaviour
 		// Kiem tra target
 		if (!isEnemyDie) {
 			
-			if (MainGamePlay.Instance.indexTypeCamp == 3) {
+			if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense) {
 				xOld = transform.position.x;
 				yOld = transform.position.y;
 				zOld = transform.position.z;
@@ -172,7 +172,7 @@ public class AbstractEnemy : MonoBehaviour
 			}
 			
 
-			if (MainGamePlay.Instance.indexTypeCamp == 3) {
+			if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense) {
 				Ray ray;
 				RaycastHit hit;
 				if (isRight) {
@@ -230,7 +230,7 @@ public class AbstractEnemy : MonoBehaviour
 				if (motaTarget == null) {
 					motaTarget = targetFollow.GetChild(0).GetComponent<MotaVatThe>();
 				}
-			} else if (MainGamePlay.Instance.indexTypeCamp == 3) {
+			} else if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense) {
 				
 				if (MainGamePlay.Instance.listVcDefence.Count > 0) {
 					targetFollow = MainGamePlay.Instance.listVcDefence[UnityEngine.Random.Range(0, MainGamePlay.Instance.listVcDefence.Count)];
@@ -245,7 +245,7 @@ public class AbstractEnemy : MonoBehaviour
 				if (motaTarget == null) {
 					motaTarget = targetFollow.GetChild(0).GetComponent<MotaVatThe>();
 				}
-			}  else if (MainGamePlay.Instance.indexTypeCamp == 4) {
+			}  else if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Battlefield) {
 
 				targetFollow = MainGamePlay.Instance.targetEndDeffect;
 
@@ -327,7 +327,7 @@ public class AbstractEnemy : MonoBehaviour
 			}
 		}
 
-		if (MainGamePlay.Instance.indexTypeCamp == 1) {
+		if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Exterminate) {
 			MainGamePlay.Instance.checkEndExterminate();
 		}
 		MainGamePlay.Instance.countKillEnemyGame();

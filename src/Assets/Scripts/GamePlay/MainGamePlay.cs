@@ -149,7 +149,7 @@ public class MainGamePlay : MonoBehaviour
 
         createMap();
 
-        if (indexTypeCamp != 3)
+        if (indexTypeCamp != ControlModeGame.Mode_Defense)
         {
             InvokeRepeating("xhSpecialInMap", timeXHSpecial, timeXHSpecial);
         }
@@ -171,7 +171,7 @@ public class MainGamePlay : MonoBehaviour
             popupTurto.GetComponent<ControlTurtoGamePlay>().setupViTriSang(6);
         }
 
-        if (indexTypeCamp == 3)
+        if (indexTypeCamp == ControlModeGame.Mode_Defense)
         {
             if (PlayerPrefs.GetInt("firstDeff") == 0)
             {
@@ -182,7 +182,7 @@ public class MainGamePlay : MonoBehaviour
             }
         }
 
-        if (indexTypeCamp == 2)
+        if (indexTypeCamp == ControlModeGame.Mode_Survival)
         {
             if (PlayerPrefs.GetInt("firstTonTai") == 0)
             {
@@ -193,7 +193,7 @@ public class MainGamePlay : MonoBehaviour
             }
         }
 
-        if (indexTypeCamp == 4)
+        if (indexTypeCamp == ControlModeGame.Mode_Battlefield)
         {
             if (PlayerPrefs.GetInt("firstRun") == 0)
             {
@@ -204,7 +204,7 @@ public class MainGamePlay : MonoBehaviour
             }
         }
 
-        if (indexTypeCamp == 5)
+        if (indexTypeCamp == ControlModeGame.Mode_EndLess)
         {
             if (PlayerPrefs.GetInt("firstEndless") == 0)
             {
@@ -278,7 +278,7 @@ public class MainGamePlay : MonoBehaviour
     {
         if (controlPlayer != null)
         {
-            if (indexTypeCamp == 4)
+            if (indexTypeCamp == ControlModeGame.Mode_Battlefield)
             {
                 updateCheDSoChay();
 
@@ -554,7 +554,7 @@ public class MainGamePlay : MonoBehaviour
 
         if (ConfigGame.isEndlessMode)
         {
-            indexTypeCamp = 5;
+            indexTypeCamp = ControlModeGame.Mode_EndLess;
         }
         else
         {
@@ -636,7 +636,7 @@ public class MainGamePlay : MonoBehaviour
     {
         switch (indexTypeCamp)
         {
-            case 1:
+            case ControlModeGame.Mode_Exterminate:
                 iconCountE.SetActive(true);
                 iconCountTime.SetActive(false);
                 iconDuongDi.SetActive(false);
@@ -654,7 +654,7 @@ public class MainGamePlay : MonoBehaviour
 
                 break;
 
-            case 2:
+            case ControlModeGame.Mode_Survival:
                 iconCountE.SetActive(false);
                 iconCountTime.SetActive(true);
                 iconDuongDi.SetActive(false);
@@ -672,7 +672,7 @@ public class MainGamePlay : MonoBehaviour
                 ConfigGameplayer.endMoveLeft = 0;
                 break;
 
-            case 3:
+            case ControlModeGame.Mode_Defense:
                 {
                     iconCountE.SetActive(false);
                     iconCountTime.SetActive(true);
@@ -705,7 +705,7 @@ public class MainGamePlay : MonoBehaviour
                 }
                 break;
 
-            case 4:
+            case ControlModeGame.Mode_Battlefield:
                 {
                     iconCountE.SetActive(false);
                     iconCountTime.SetActive(false);
@@ -733,7 +733,7 @@ public class MainGamePlay : MonoBehaviour
                 }
                 break;
 
-            case 5:
+            case ControlModeGame.Mode_EndLess:
                 {
                     iconCountE.SetActive(false);
                     iconCountTime.SetActive(true);
@@ -937,7 +937,7 @@ public class MainGamePlay : MonoBehaviour
         {
             if (!isPlayerDie)
             {
-                if (indexTypeCamp == 4)
+                if (indexTypeCamp == ControlModeGame.Mode_Battlefield)
                 {
                     int bd = (int)targetEndDeffect.transform.position.x / 100;
 
@@ -1015,7 +1015,7 @@ public class MainGamePlay : MonoBehaviour
 
         ControlItemInGame.Instance.saveDataItemInMap();
 
-        if (indexTypeCamp == 5)
+        if (indexTypeCamp == ControlModeGame.Mode_EndLess)
         {
             int mTimeEnd = countTimeEndles / 60;
             ConfigGame.setSoPhutChoiDuocTrongEndLessMode(mTimeEnd);
@@ -1188,7 +1188,7 @@ public class MainGamePlay : MonoBehaviour
         controlPlayer.gameObject.SetActive(true);
         controlPlayer.isActiveHit = true;
 
-        if (indexTypeCamp != 4 && indexTypeCamp != 3)
+        if (indexTypeCamp != ControlModeGame.Mode_Battlefield && indexTypeCamp != ControlModeGame.Mode_Defense)
         {
             foreach (Transform enemyT in listEnemyInMap)
             {
@@ -1220,25 +1220,25 @@ public class MainGamePlay : MonoBehaviour
 
         switch (MainGamePlay.Instance.indexTypeCamp)
         {
-            case 1:
+            case ControlModeGame.Mode_Exterminate:
                 ctr.setupToaDoMayBay(controlPlayer.transform.position.x, controlPlayer.transform.position.y);
                 ConfigGameplayer.endMoveRight = CameraShake.Instance.transform.position.x + ConfigGameplayer.wCamera;
                 ConfigGameplayer.endMoveLeft = CameraShake.Instance.transform.position.x;
                 break;
 
-            case 2:
+            case ControlModeGame.Mode_Survival:
                 ctr.setupToaDoMayBay(controlPlayer.transform.position.x, controlPlayer.transform.position.y);
                 ConfigGameplayer.endMoveRight = CameraShake.Instance.transform.position.x + ConfigGameplayer.wCamera;
                 ConfigGameplayer.endMoveLeft = CameraShake.Instance.transform.position.x;
                 break;
 
-            case 3:
+            case ControlModeGame.Mode_Defense:
                 ctr.setupToaDoMayBay(targetEndDeffect.position.x, targetEndDeffect.position.y);
                 ConfigGameplayer.endMoveRight = CameraShake.Instance.transform.position.x + ConfigGameplayer.wCamera;
                 ConfigGameplayer.endMoveLeft = CameraShake.Instance.transform.position.x;
                 break;
 
-            case 4:
+            case ControlModeGame.Mode_Battlefield:
                 ctr.setupToaDoMayBay(targetEndDeffect.position.x, targetEndDeffect.position.y);
                 ConfigGameplayer.endMoveRight = targetEndDeffect.position.x + ConfigGameplayer.wCamera + 100;
                 ConfigGameplayer.endMoveLeft = targetEndDeffect.position.x - ConfigGameplayer.wCamera - 100;
@@ -1356,7 +1356,7 @@ public class MainGamePlay : MonoBehaviour
 
     public void pLeoLenMB()
     {
-        if (indexTypeCamp == 4 || indexTypeCamp == 3)
+        if (indexTypeCamp == ControlModeGame.Mode_Battlefield || indexTypeCamp == ControlModeGame.Mode_Defense)
         {
             targetEndDeffect.GetComponent<ControlGirlDeffect>().leoDayLenMayBay(controlPlayer.trMayBay);
         }

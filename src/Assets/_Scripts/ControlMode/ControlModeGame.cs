@@ -4,11 +4,11 @@ using UnityEngine;
 
 public class ControlModeGame : MonoBehaviour
 {
-	public static int Mode_Exterminate = 1;
-	public static int Mode_Survival = 2;
-	public static int Mode_Defense = 3;
-	public static int Mode_Battlefield = 4;
-	public static int Mode_EndLess = 5;
+	public const int Mode_Exterminate = 1;
+	public const int Mode_Survival = 2;
+	public const int Mode_Defense = 3;
+	public const int Mode_Battlefield = 4;
+	public const int Mode_EndLess = 5;
 	public List<int> listIdEnemyTrongMap;
 	public float timeKcWave = 2f;
 	public float timeSpawmE = 0.3f;
@@ -120,11 +120,11 @@ public class ControlModeGame : MonoBehaviour
 		}
 
 		switch (MainGamePlay.Instance.indexTypeCamp) {
-		case 3:
+		case Mode_Defense:
 			createEnemy (listIdEnemyXh [0], true);
 			break;
 
-		case 4:
+		case Mode_Battlefield:
 			if (Random.Range (0, 100) < 40) {
 				createEnemy (listIdEnemyXh [0], false);
 			} else {
@@ -160,10 +160,10 @@ public class ControlModeGame : MonoBehaviour
 			kc2Wave = 2 - indexWave * 0.05f;
 			timeSpawmE = 1.5f - indexWave * 0.05f;
 
-			if (ConfigGame.getDay () == 1 && MainGamePlay.Instance.indexTypeCamp != 5) {
+			if (ConfigGame.getDay () == 1 && MainGamePlay.Instance.indexTypeCamp != Mode_EndLess) {
 				timeSpawmE = 1f;
 				kc2Wave = 5 - indexWave * 0.3f;
-			} else if (ConfigGame.getDay () == 2 && MainGamePlay.Instance.indexTypeCamp != 5) {
+			} else if (ConfigGame.getDay () == 2 && MainGamePlay.Instance.indexTypeCamp != Mode_EndLess) {
 				kc2Wave = 4 - indexWave * 0.3f;
 				timeSpawmE = 1f;
 			} else {
@@ -264,7 +264,7 @@ public class ControlModeGame : MonoBehaviour
 			enemyCompoen.startCreateEnemy (MainGamePlay.Instance.controlPlayer.transform, CameraShake.Instance.camTransform.position.x + ConfigGameplayer.wCamera - xCreate, Random.Range ((int)ConfigGameplayer.endMoveBot, (int)ConfigGameplayer.yMaxCamera));
 
 		}
-		if (MainGamePlay.Instance.indexTypeCamp == 3) {
+		if (MainGamePlay.Instance.indexTypeCamp == Mode_Defense) {
 
 			if (MainGamePlay.Instance.listVcDefence.Count > 0) {
 				int indexVc = Random.Range (0, MainGamePlay.Instance.listVcDefence.Count);
@@ -272,7 +272,7 @@ public class ControlModeGame : MonoBehaviour
 			} else {
 				enemyCompoen.setTargetAttack (MainGamePlay.Instance.targetEndDeffect);
 			}
-		} else if (MainGamePlay.Instance.indexTypeCamp == 4) {
+		} else if (MainGamePlay.Instance.indexTypeCamp == Mode_Battlefield) {
 			enemyCompoen.setTargetAttack (MainGamePlay.Instance.targetEndDeffect);
 		} else {
 			enemyCompoen.setTargetAttack (MainGamePlay.Instance.controlPlayer.transform);

@@ -58,7 +58,7 @@ public class ControlGirlDeffect : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        if (MainGamePlay.Instance.indexTypeCamp == 4)
+        if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Battlefield)
         {
             motaChinhMinh.hp = 50 + 5 * ConfigGame.getDay();
             motaChinhMinh.maxHp = 50 + 5 * ConfigGame.getDay();

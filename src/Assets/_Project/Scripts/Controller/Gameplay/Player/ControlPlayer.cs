@@ -149,7 +149,7 @@ public class ControlPlayer : MonoBehaviour
 
                 if (!isAiControler)
                 {
-                    if (MainGamePlay.Instance.indexTypeCamp == 3)
+                    if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense)
                     {
                         xOld = transform.position.x;
                         yOld = transform.position.y;
@@ -192,7 +192,7 @@ public class ControlPlayer : MonoBehaviour
 
                         SendMessage("updateMovePlayer");
                     }
-                    if (MainGamePlay.Instance.indexTypeCamp == 3)
+                    if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense)
                     {
                         Ray ray;
                         RaycastHit hit;
@@ -344,9 +344,9 @@ public class ControlPlayer : MonoBehaviour
         Invoke("activePopupKQ", 1.5f);
         CameraShake.Instance.turnOnGrayEffect();
         ControlModeGame.Instance.playerDieStopCreate();
-        if (MainGamePlay.Instance.indexTypeCamp == 2)
+        if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Survival)
             MainGamePlay.Instance.modeDeffenceSurvival();
-        else if (MainGamePlay.Instance.indexTypeCamp == 5)
+        else if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_EndLess)
 			MainGamePlay.Instance.setEndEndLesMode();
     }
 
@@ -1102,7 +1102,7 @@ public class ControlPlayer : MonoBehaviour
         this.trMayBay = trMayBay;
         MainGamePlay.Instance.pLeoLenMB();
         MainGamePlay.Instance.touchCtr.gameObject.SetActive(false);
-        if (MainGamePlay.Instance.indexTypeCamp == 3)
+        if (MainGamePlay.Instance.indexTypeCamp == ControlModeGame.Mode_Defense)
         {
             MainGamePlay.Instance.targetEndDeffect.GetComponent<ControlGirlDeffect>().bodyCollider.SetActive(false);
         }
