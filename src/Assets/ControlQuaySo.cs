@@ -56,137 +56,137 @@ public class ControlQuaySo : MonoBehaviour
             }
         }
     }
-    int randomt()
+    int randomIndexItem()
     {
-        int a = Random.Range(0, 1000);
-        int t = 1;
+        int randomValue = Random.Range(0, 1000);
+        int indexItem = 1;
         if(sectionA.items[0].GetComponent<QuaySoItem>().cot == 2)
         {
-            if(a < 400)
+            if(randomValue < 400)
             {
-                t = 0;
+                indexItem = 0;
             }
-            else if(a < 600)
+            else if(randomValue < 600)
             {
-                t = 1;
+                indexItem = 1;
             }
-            else if(a < 900)
+            else if(randomValue < 900)
             {
-                t = 2;
+                indexItem = 2;
             }
-            else if(a < 950)
+            else if(randomValue < 950)
             {
-                t = 3;
+                indexItem = 3;
             }
-            else if(a < 970)
+            else if(randomValue < 970)
             {
-                t = 4;
+                indexItem = 4;
             }
-            else if(a < 990)
+            else if(randomValue < 990)
             {
-                t = 5;
+                indexItem = 5;
             }
-            else if(a < 1000)
+            else if(randomValue < 1000)
             {
-                t = 6;
+                indexItem = 6;
             }
             else 
             {
-                t = 2;
+                indexItem = 2;
             }
         }
         else if(sectionA.items[0].GetComponent<QuaySoItem>().cot == 1)
         {
-            if(a < 200)
+            if(randomValue < 200)
             {
-                t = 0;
+                indexItem = 0;
             }
-            else if(a < 400)
+            else if(randomValue < 400)
             {
-                t = 1;
+                indexItem = 1;
             }
-            else if(a < 500)
+            else if(randomValue < 500)
             {
-                t = 2;
+                indexItem = 2;
             }
-            else if(a < 600)
+            else if(randomValue < 600)
             {
-                t = 3;
+                indexItem = 3;
             }
-            else if(a < 700)
+            else if(randomValue < 700)
             {
-                t = 4;
+                indexItem = 4;
             }
-            else if(a < 750)
+            else if(randomValue < 750)
             {
-                t = 5;
+                indexItem = 5;
             }
-            else if(a < 800)
+            else if(randomValue < 800)
             {
-                t = 10;
+                indexItem = 10;
             }
             else 
             {
-                t = 9;
+                indexItem = 9;
             }
         }
         else if(sectionA.items[0].GetComponent<QuaySoItem>().cot == 3)
         {
-            if(a < 118)
+            if(randomValue < 118)
             {
-                t = 0;
+                indexItem = 0;
             }
-            else if(a < 168)
+            else if(randomValue < 168)
             {
-                t = 1;
+                indexItem = 1;
             }
-            else if(a < 286)
+            else if(randomValue < 286)
             {
-                t = 2;
+                indexItem = 2;
             }
-            else if(a < 336)
+            else if(randomValue < 336)
             {
-                t = 3;
+                indexItem = 3;
             }
-            else if(a < 454)
+            else if(randomValue < 454)
             {
-                t = 4;
+                indexItem = 4;
             }
-            else if(a < 504)
+            else if(randomValue < 504)
             {
-                t = 5;
+                indexItem = 5;
             }
-            else if(a < 622)
+            else if(randomValue < 622)
             {
-                t = 6;
+                indexItem = 6;
             }
-            else if(a < 672)
+            else if(randomValue < 672)
             {
-                t = 7;
+                indexItem = 7;
             }
-            else if(a < 790)
+            else if(randomValue < 790)
             {
-                t = 8;
+                indexItem = 8;
             }
-            else if(a < 840)
+            else if(randomValue < 840)
             {
-                t = 9;
+                indexItem = 9;
             }
-            else if(a < 940)
+            else if(randomValue < 940)
             {
-                t = 10;
+                indexItem = 10;
             }
             else 
             {
-                t = 11;
+                indexItem = 11;
             }
         }
-        return t;
+        return indexItem;
     }
     IEnumerator phaze2()
     {
         yield return null;
-        int doituongChinh = randomt();
+        int doituongChinh = randomIndexItem();
         int doituongPhu = doituongChinh;
         isChangeingToPhaze2 = true;
         float quangduong = 0f;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class NhapNhayalpha : MonoBehaviour
+public class NhapNhayAlpha : MonoBehaviour
 {
     public tk2dSprite sprite;
     public tk2dSlicedSprite slicedSprite;

@@ -41,17 +41,17 @@ public class ControlItemShop : MonoBehaviour {
                 item.setActive();
                 if (dataItemInGame.getItemNo(item.id) > 0) {
                     if (item.id < DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH) {
-                        bool flag = true;
+                        bool isAllSlotUsed = true;
                         bool isCheckEquipOfItem = false;
                         for (int j = 0; j < 3; j++) {
                             if (itemSelectList[j].type == DataCurrentItemInGame.DATAITEMINGAME.NONE)
-                                flag = false;
+                                isAllSlotUsed = false;
                             if (itemSelectList[j].type == item.id) {
                                 isCheckEquipOfItem = true;
                             }
                         }
 
-                        if (flag) {
+                        if (isAllSlotUsed) {
                             if (isCheckEquipOfItem) {
                                 displayUnEquipBtn();
                             }

@@ -30,13 +30,13 @@ public class ItemItemGame : MonoBehaviour {
 
     public void setSelect() {
         DataCurrentItemInGame dataItemInGame = ConfigGame.getSoLuongItemInGame();
-        bool flag = false;
+        bool isSelect = false;
         for (int i = 0; i < dataItemInGame.arrayActive.GetLength(0); i++) {
             if (id == dataItemInGame.listActive[i]) {
-                flag = true;
+                isSelect = true;
             }
         }
-        if (flag) {
+        if (isSelect) {
             iconSelect.gameObject.SetActive(true);
         }
         else {
