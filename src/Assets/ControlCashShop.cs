@@ -18,7 +18,7 @@ public class ControlCashShop : MonoBehaviour {
         {
             Debug.Log("Cash shop: appert buy first back ");
 
-            GameObject obj = (GameObject)Instantiate(FirstBuyAdModel, new Vector3(640, 360, -31), Quaternion.identity);
+            GameObject obj = Instantiate(FirstBuyAdModel, new Vector3(640, 360, -31), Quaternion.identity);
             obj.transform.parent = transform;
 
             Prefs.Instance().setHadAppearBuyFirstPack();

@@ -237,7 +237,7 @@ public class ControlInventory : MonoBehaviour {
 			Destroy (currentHeroBody.gameObject);
 
 		GameObject temp = Instantiate (heroBodyListVK [ConfigGame.getCurrentHeroId () - 1],
-			                            heroBodyPos.transform.position, Quaternion.identity) as GameObject;
+			                            heroBodyPos.transform.position, Quaternion.identity);
 		temp.transform.parent = heroBodyPos.transform.parent;
 		currentHeroBody = temp.GetComponent<HelpSpine>();
 
@@ -763,7 +763,7 @@ public class ListGunPopup : MonoBehaviour{
 			ModelConfigGun model = ControlConfigGun.getDataGun(i+1);
 			if(indexPopupGun == 1 && model.getType () == ModelConfigGun.GUNTYPE.NORMAL_GUN
 			   || (indexPopupGun == 2 && model.getType () == ModelConfigGun.GUNTYPE.SPECIAL_GUN)){
-				tk2dUILayout itemper = Instantiate(item)as tk2dUILayout;
+				tk2dUILayout itemper = Instantiate(item);
 				ItemGunInventory itemGunMapScript = itemper.gameObject.GetComponent<ItemGunInventory>();
 				itemGunMapScript.setupInfoItem(model);
 				scrollAreaGun.ContentLayoutContainer.AddLayoutAtIndex
@@ -809,7 +809,7 @@ public class ListGunPopup : MonoBehaviour{
 		itemHero.gameObject.transform.position = vt;
 		for (int i = 0; i < ControlConfigHeroes.numbHeroes; i++) {
 			ModelConfigHeroes model = ControlConfigHeroes.getData(i+1);
-			tk2dUILayout itemper = Instantiate(itemHero)as tk2dUILayout;
+			tk2dUILayout itemper = Instantiate(itemHero);
 			ItemHeroInventory itemGunMapScript = itemper.gameObject.GetComponent<ItemHeroInventory>();
 			itemGunMapScript.setupItemHero(model);
 			scrollAreaGun.ContentLayoutContainer.AddLayoutAtIndex
@@ -833,7 +833,7 @@ public class AchivementPopupManager : MonoBehaviour{
 		CloseBtnMapScreen closeBtn =  GetComponent<CloseBtnMapScreen>();
 		for (int i = 1; i <= 29; i++) {//hard-code
 			GameObject model = Instantiate(modelItemAchivement, new Vector3(beginPoint.position.x,
-				beginPoint.position.y - distanceBetweenTwoItemAchivement * (i - 1), beginPoint.position.z),Quaternion.identity)as GameObject;
+				beginPoint.position.y - distanceBetweenTwoItemAchivement * (i - 1), beginPoint.position.z),Quaternion.identity);
 			model.transform.parent = beginPoint.transform.parent;
 			ItemAchivementPopup item = model.GetComponent<ItemAchivementPopup>();
 			item.setup(i, closeBtn.popupManager.mapScreenControlSript);

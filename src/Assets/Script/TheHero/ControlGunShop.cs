@@ -66,7 +66,7 @@ public class ControlGunShop : MonoBehaviour
             {
                 Destroy(currentHeroBody.gameObject);
             }
-            GameObject currentHeroE = Instantiate(heroBodyList[ConfigGame.getCurrentHeroId() - 1], heroBodyPos.transform.position, Quaternion.identity) as GameObject;
+            GameObject currentHeroE = Instantiate(heroBodyList[ConfigGame.getCurrentHeroId() - 1], heroBodyPos.transform.position, Quaternion.identity);
             currentHeroE.transform.parent = this.heroBodyPos.transform.parent;
             currentHeroBody = currentHeroE.GetComponent<HelpSpine>();
 
@@ -122,7 +122,7 @@ public class ControlGunShop : MonoBehaviour
         if (currentHeroBody == null)
         {
             selectId = ConfigGame.getCurrentGunIdSelect().id;
-            GameObject currentHeroE = Instantiate(heroBodyList[ConfigGame.getCurrentHeroId() - 1], heroBodyPos.transform.position, Quaternion.identity) as GameObject;
+            GameObject currentHeroE = Instantiate(heroBodyList[ConfigGame.getCurrentHeroId() - 1], heroBodyPos.transform.position, Quaternion.identity);
             currentHeroE.transform.parent = this.heroBodyPos.transform.parent;
             currentHeroBody = currentHeroE.GetComponent<HelpSpine>();
 

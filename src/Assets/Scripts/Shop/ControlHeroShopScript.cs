@@ -117,7 +117,7 @@ public class ControlHeroShopScript : MonoBehaviour {
 
                 Destroy(heroBody);
 
-                heroBody = (GameObject)Instantiate(heroSpineList[selectId - 1], heroBodyPos.transform.position, Quaternion.identity);
+                heroBody = Instantiate(heroSpineList[selectId - 1], heroBodyPos.transform.position, Quaternion.identity);
                 heroBody.transform.parent = heroBodyPos.transform.parent;
 
                 if (SaveLoadStateGame.Instance().dataStateGame.isHeroIsBought(selectId)) {

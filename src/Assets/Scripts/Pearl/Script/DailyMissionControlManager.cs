@@ -15,7 +15,7 @@ public class DailyMissionControlManager : MonoBehaviour
        // add mission
         for (int i = 1; i <= 7; i++)
         {
-          GameObject go = Instantiate(model.gameObject, new Vector3(firstPoint.position.x, firstPoint.position.y - distanseBetweenTwoItem * (i - 1), firstPoint.position.z), Quaternion.identity)as GameObject;
+          GameObject go = Instantiate(model.gameObject, new Vector3(firstPoint.position.x, firstPoint.position.y - distanseBetweenTwoItem * (i - 1), firstPoint.position.z), Quaternion.identity);
             go.transform.parent = firstPoint.parent;
             DailyMissionItem dailyMissionItem = go.GetComponent<DailyMissionItem>();
             dailyMissionItem.setup(i);
