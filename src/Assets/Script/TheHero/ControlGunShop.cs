@@ -317,7 +317,7 @@ public class ControlGunShop : MonoBehaviour
         if (SaveLoadStateGame.Instance().dataStateGame.isGunIsBought(item.id))
         {
             levelGun = SaveLoadStateGame.Instance().dataStateGame.getLevelGun(item.id);
-            item.upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, levelGun / 10f, 1);
+            item.upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, levelGun / (float)ConfigGame.maxLvGun, 1);
             buybtn.gameObject.transform.parent.gameObject.SetActive(true);
             if (levelGun < ConfigGame.maxLvGun)
             {
@@ -326,7 +326,7 @@ public class ControlGunShop : MonoBehaviour
                 updateBtn.gameObject.SetActive(true);
                 fullBtn.gameObject.SetActive(false);
             }
-            else if (levelGun >= 10)
+            else if (levelGun >= ConfigGame.maxLvGun)
             {
                 buybtn.gameObject.SetActive(false);
                 updateBtn.gameObject.SetActive(false);

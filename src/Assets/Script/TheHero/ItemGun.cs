@@ -57,7 +57,7 @@ public class ItemGun : MonoBehaviour
         {
             int level = SaveLoadStateGame.Instance().dataStateGame.getLevelGun(id);
             levelGun = level;
-            upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, level / 10f, 1);
+            upgradeGunLevelDisplay.ClipRect = new Rect(0, 0, level / (float)ConfigGame.maxLvGun, 1);
             upgradeGunLevelDisplay.gameObject.SetActive(true);
             priceBuy.gameObject.SetActive(false);
             iconBuy.gameObject.SetActive(false);

@@ -37,20 +37,20 @@ public class CampaignPopupManager : MonoBehaviour {
     public 	void setup()
     {
           DataCampaignUtils dcu = ConfigGame.getDataCampaignUtils();
-          if (ConfigGame.typeCampaign == 2)
+          if (ConfigGame.typeCampaign == ControlModeGame.Mode_Survival)
           {
               nameCampaign.text = "SURVIVAL";
               contentCampaign.text = "Survive for " + dcu.infoDetailCampaign.timeSurvival * 2 + " Seconds!";
-          } else if (ConfigGame.typeCampaign == 1)
+          } else if (ConfigGame.typeCampaign == ControlModeGame.Mode_Exterminate)
           {
               nameCampaign.text = "EXTERMINATE";
               contentCampaign.text = "Kill " + dcu.infoDetailCampaign.killExtermenate + " Zombies!";
           }
-          else if (ConfigGame.typeCampaign == 3)
+          else if (ConfigGame.typeCampaign == ControlModeGame.Mode_Defense)
           {
               nameCampaign.text = "DEFENSE";
               contentCampaign.text = "Protect the base for " + dcu.infoDetailCampaign.waveInDefense * 2 + " Seconds!";
-          } else if (ConfigGame.typeCampaign == 4)
+          } else if (ConfigGame.typeCampaign == ControlModeGame.Mode_Battlefield)
           {
               nameCampaign.text = "BATTLEFIELD";
               contentCampaign.text = "Escort the president to safety!";

@@ -29,22 +29,22 @@ public class ItemCampaignMapScreen : MonoBehaviour {
     public void setup(int pos)
 	{
         typeCampaign = SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex [pos];
-        if (typeCampaign == 3)
+        if (typeCampaign == ControlModeGame.Mode_Defense)
         {
             imageSignCampaignType.SetSprite("DEFENSE");
         } else
         {
-            if (typeCampaign == 4)
+            if (typeCampaign == ControlModeGame.Mode_Battlefield)
             {
                 imageSignCampaignType.SetSprite("BATTLEFEILD");
             } else
             {
-                if (typeCampaign == 2)
+                if (typeCampaign == ControlModeGame.Mode_Survival)
                 {
                     imageSignCampaignType.SetSprite("SURVIVAL");
                 } else
                 {
-                    if (typeCampaign == 1)
+                    if (typeCampaign == ControlModeGame.Mode_Exterminate)
                     {
                         imageSignCampaignType.SetSprite("EXTERMINATE");
 					} else
