@@ -28,7 +28,7 @@ public class DataTests
         Assert.Equal("Thor", ControlConfigHeroes.getData(14).getName());
         Assert.Equal(150, ControlConfigZombie.getData(9).coinDrop);
         Assert.Equal(35000, ControlConfigItemGame.getData(6).price);
-        Assert.Equal(2, ControlConfigMecha.getDataGun(2).id);
+        Assert.Equal(2, ControlConfigMecha.getDataMecha(2).id);
         Assert.Equal(5, ControlConfigDailyMission.getData(5).rewardG);
         Assert.Equal(100, ControlConfigAchivement.getData(29).gemReward);
     }

@@ -160,19 +160,15 @@ public class ConfigGame
 	public static void setDay(int day)
 	{
 		SaveLoadStateGame.Instance().dataStateGame.daySurvive = day;
-		List<int> list = new List<int>();
-		list.Add(1);
-		list.Add(2);
-		list.Add(3);
-		list.Add(4);
-		int[] array = new int[4];
+		List<int> listTypeCampaign = new List<int> { 1, 2, 3, 4 };
+		int[] itemCampaignRandomIndex = new int[4];
 		for (int i = 0; i < 4; i++)
 		{
-			int index = Random.Range(0, list.Count);
-			array[i] = list[index];
-			list.Remove(list[index]);
+			int index = Random.Range(0, listTypeCampaign.Count);
+			itemCampaignRandomIndex[i] = listTypeCampaign[index];
+			listTypeCampaign.Remove(listTypeCampaign[index]);
 		}
-		SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = array;
+		SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = itemCampaignRandomIndex;
 		Save();
 	}
 
@@ -226,15 +222,15 @@ public class ConfigGame
 				SaveLoadStateGame.Instance().dataStateGame.setCampaignFinish(i);
 			}
 		}
-		bool flag = true;
+		bool isAllFinish = true;
 		for (int j = 0; j < 4; j++)
 		{
 			if (!SaveLoadStateGame.Instance().dataStateGame.isCampaignFinish(j))
 			{
-				flag = false;
+				isAllFinish = false;
 			}
 		}
-		if (flag)
+		if (isAllFinish)
 		{
 			SaveLoadStateGame.Instance().dataStateGame.resetCampaignData();
 		}

@@ -11,12 +11,12 @@ using SimpleJSON;
 public class ControlConfigAchivement
 {
 
-    public static bool isCreateDataGun = true;
+    public static bool isCreateData = true;
     public static int numb = 30;
 
     public static void createData()
     {
-        if (isCreateDataGun)
+        if (isCreateData)
         {
             writeData(1, "First Blood", "Kill your very first zombie", "Giết con zombie đầu tiên", 5000, 0);
             writeData(2, "First step master", "Kill 100 zombies", "Giết 100 zombie", 10000, 0);

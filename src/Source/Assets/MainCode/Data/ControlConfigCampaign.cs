@@ -12,12 +12,12 @@ using SimpleJSON;
 class ControlConfigCampaign
 {
 
-    public static bool isCreateDataGun = true;
+    public static bool isCreateData = true;
     public static int numb = 30;
 
     public static void createData()
     {
-        if (isCreateDataGun)
+        if (isCreateData)
         {
             List<int> id_zomebie = new List<int>() { 1 };
             writeData(1, 10, 10, 10, 10, 5000, 1, id_zomebie);

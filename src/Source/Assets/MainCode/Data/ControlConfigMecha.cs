@@ -10,19 +10,19 @@ using SimpleJSON;
 
 public class ControlConfigMecha
 {
-    public static bool isCreateDataGun = true;
+    public static bool isCreateData = true;
     public static int numbMecha = 2;
 
     public static void createDataMecha()
     {
-        if (isCreateDataGun)
+        if (isCreateData)
         {
-            writeDataGun(1, "MK-I", 30000, 20, 30, 1, 0.8f, 200);
-            writeDataGun(2, "MK-II", 30000, 20, 20, 2, 0.5f, 100);
+            writeDataMecha(1, "MK-I", 30000, 20, 30, 1, 0.8f, 200);
+            writeDataMecha(2, "MK-II", 30000, 20, 20, 2, 0.5f, 100);
         }
     }
 
-    private static void writeDataGun(int id, string name, int costRent, int expireDate, int damage, int speedAttack,
+    private static void writeDataMecha(int id, string name, int costRent, int expireDate, int damage, int speedAttack,
         float speedMoving, int maxHp)
     {
         JSONClass mJSONObject = new JSONClass();
@@ -37,7 +37,7 @@ public class ControlConfigMecha
         File.WriteAllText((Environment.CurrentDirectory) + "/Assets/MainCode/Resources/JSON/Mecha/" + id + ".json", mJSONObject.ToString());
     }
 
-    public static ModelConfigMecha getDataGun(int id)
+    public static ModelConfigMecha getDataMecha(int id)
     {
         string _jsonString = (Resources.Load("JSON/Mecha/" + id) as TextAsset).text;
         JSONNode jsonObject = JSON.Parse(_jsonString);
