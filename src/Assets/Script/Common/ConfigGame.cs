@@ -153,8 +153,7 @@ public class ConfigGame
 
 	public static DataCampaignUtils getDataCampaignUtils()
 	{
-		DataCampaignUtils result = new DataCampaignUtils((int)typeCampaign);
-		return result;
+		return new DataCampaignUtils(typeCampaign);
 	}
 
 	public static void setDay(int day)
@@ -294,42 +293,42 @@ public class ConfigGame
 
 	public static void addItemBullet(int amountItem)
 	{
-		PlayerPrefs.SetInt("itembullet", getItemBullet() + amountItem);
+		PlayerPrefs.SetInt(strItemBullet, getItemBullet() + amountItem);
 	}
 
 	public static int getItemBullet()
 	{
-		return PlayerPrefs.GetInt("itembullet", 5);
+		return PlayerPrefs.GetInt(strItemBullet, 5);
 	}
 
 	public static void addItemHP(int amountItem)
 	{
-		PlayerPrefs.SetInt("itemHP", getItemHP() + amountItem);
+		PlayerPrefs.SetInt(strItemHP, getItemHP() + amountItem);
 	}
 
 	public static int getItemHP()
 	{
-		return PlayerPrefs.GetInt("itemHP", 2);
+		return PlayerPrefs.GetInt(strItemHP, 2);
 	}
 
 	public static void addItemCall(int amountItem)
 	{
-		PlayerPrefs.SetInt("itemcall", getItemCall() + amountItem);
+		PlayerPrefs.SetInt(strItemCall, getItemCall() + amountItem);
 	}
 
 	public static int getItemCall()
 	{
-		return PlayerPrefs.GetInt("itemcall", 2);
+		return PlayerPrefs.GetInt(strItemCall, 2);
 	}
 
 	public static void addItemHoiSinh(int amountItem)
 	{
-		PlayerPrefs.SetInt("itemhoisinh", getItemHoiSinh() + amountItem);
+		PlayerPrefs.SetInt(strItemHoiSinh, getItemHoiSinh() + amountItem);
 	}
 
 	public static int getItemHoiSinh()
 	{
-		return PlayerPrefs.GetInt("itemhoisinh", 0);
+		return PlayerPrefs.GetInt(strItemHoiSinh, 0);
 	}
 
 	public static void setUnlockPack(int idPack)

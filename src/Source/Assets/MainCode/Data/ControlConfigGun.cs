@@ -81,7 +81,7 @@ public class ControlConfigGun
 
     public static ModelConfigGun getDataGun(int id)
     {
-        string _jsonString = (Resources.Load("JSON/gun/" + id) as TextAsset).text;
+        string _jsonString = (Resources.Load("JSON/Gun/" + id) as TextAsset).text;
         JSONNode jsonObject = JSON.Parse(_jsonString);
 
         int type = jsonObject["type"].AsInt;
