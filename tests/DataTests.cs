@@ -5,7 +5,7 @@ using Xunit;
 public class DataTests
 {
     [Fact]
-    public void J1_configDataWrittenByTheGeneratorsIsWhatShipsAndReadsBack()
+    public void configDataWrittenByTheGeneratorsIsWhatShipsAndReadsBack()
     {
         Fresh.Start();
         string folder = Path.Combine(Path.GetTempPath(), "zombie-data-" + System.Guid.NewGuid().ToString("N"));
@@ -34,7 +34,7 @@ public class DataTests
     }
 
     [Fact]
-    public void J2_savedGameAndSettingsSurviveARestart()
+    public void savedGameAndSettingsSurviveARestart()
     {
         Fresh.Start();
         ConfigGame.tangCoin(5000);

@@ -16,7 +16,7 @@ public class GamePlayTests
     [InlineData(2)]
     [InlineData(3)]
     [InlineData(4)]
-    public void J16_aCampaignDayIsPlayedToTheRescueAndPaid(int type)
+    public void aCampaignDayIsPlayedToTheRescueAndPaid(int type)
     {
         Fresh.Start();
         Random.InitState(type);
@@ -38,7 +38,7 @@ public class GamePlayTests
     }
 
     [Fact]
-    public void J16_endlessRunsUntilTheHeroFallsAndCountsItsMinutes()
+    public void endlessRunsUntilTheHeroFallsAndCountsItsMinutes()
     {
         Fresh.Start();
         Random.InitState(5);
@@ -76,7 +76,7 @@ public class GamePlayPartsTests
     static int Seed(bool under3) { int s = 0; while (new System.Random(s).Next(0, 10) < 3 != under3) s++; return s; }
 
     [Fact]
-    public void J17_theSecondGunShootsItsOwnBulletsWhichAreKept()
+    public void theSecondGunShootsItsOwnBulletsWhichAreKept()
     {
         Fresh.Start();
         Random.InitState(7);
@@ -97,7 +97,7 @@ public class GamePlayPartsTests
     }
 
     [Fact]
-    public void J17_thePotionHealsAndTheCallBringsAHelperOrABomber()
+    public void thePotionHealsAndTheCallBringsAHelperOrABomber()
     {
         Fresh.Start();
         Play.StartDay(2);
@@ -118,7 +118,7 @@ public class GamePlayPartsTests
     }
 
     [Fact]
-    public void J17_theEquippedItemsHaveButtonsAndAMechTakesOverForTwentySecondsThenTheHeroReturns()
+    public void theEquippedItemsHaveButtonsAndAMechTakesOverForTwentySecondsThenTheHeroReturns()
     {
         Fresh.Start();
         Data.listItemSelectInGame = new[] { (int)DataCurrentItemInGame.DATAITEMINGAME.POWER, -1, -1, (int)DataCurrentItemInGame.DATAITEMINGAME.MELEEMECH };
@@ -154,7 +154,7 @@ public class GamePlayPartsTests
     }
 
     [Fact]
-    public void J17_pastThirtyKillsAWarningLineAnnouncesAHazardThatCrossesTheScreen()
+    public void pastThirtyKillsAWarningLineAnnouncesAHazardThatCrossesTheScreen()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -193,7 +193,7 @@ public class FightRuleTests
     }
 
     [Fact]
-    public void J16_armourTakesTheBlowsFirstThenACritHitsTheBodyTwiceAsHard()
+    public void armourTakesTheBlowsFirstThenACritHitsTheBodyTwiceAsHard()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -211,7 +211,7 @@ public class FightRuleTests
     }
 
     [Fact]
-    public void J16_aDeadZombieReturnsToItsPoolWholeWithItsBite()
+    public void aDeadZombieReturnsToItsPoolWholeWithItsBite()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -226,7 +226,7 @@ public class FightRuleTests
     }
 
     [Fact]
-    public void J17_anEmptyGunRefillsFromABulletItemThenForCoinsThenNotAtAll()
+    public void anEmptyGunRefillsFromABulletItemThenForCoinsThenNotAtAll()
     {
         Fresh.Start();
         Data.buyGun(2);
@@ -250,7 +250,7 @@ public class FightRuleTests
     }
 
     [Fact]
-    public void J17_zombiesBreakTheBarricadesAndTheGirlsFallLosesTheDay()
+    public void zombiesBreakTheBarricadesAndTheGirlsFallLosesTheDay()
     {
         Fresh.Start();
         Play.StartDay(3);
@@ -272,7 +272,7 @@ public class GamePlayPopupTests
 {
 
     [Fact]
-    public void J18_pauseStopsTimeAndResumeOrRestartStartItAgain()
+    public void pauseStopsTimeAndResumeOrRestartStartItAgain()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -291,7 +291,7 @@ public class GamePlayPopupTests
     }
 
     [Fact]
-    public void J18_withoutARevivalItemSaveMeOnlyWarnsAndTheDayIsLost()
+    public void withoutARevivalItemSaveMeOnlyWarnsAndTheDayIsLost()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -313,7 +313,7 @@ public class GamePlayPopupTests
     }
 
     [Fact]
-    public void J18_aHeroWhoGivesUpBeforeTheFirstWaveSeesNoZombieCome()
+    public void aHeroWhoGivesUpBeforeTheFirstWaveSeesNoZombieCome()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -326,7 +326,7 @@ public class GamePlayPopupTests
     }
 
     [Fact]
-    public void J18_aWonDayPaysTwiceOnceForAWatchedVideo()
+    public void aWonDayPaysTwiceOnceForAWatchedVideo()
     {
         Fresh.Start();
         Random.InitState(2);
@@ -341,7 +341,7 @@ public class GamePlayPopupTests
     }
 
     [Fact]
-    public void J19_theFirstPlayShowsTheControlsThenTheCounterAndTheMapGoesOnWithTheNewTutorial()
+    public void theFirstPlayShowsTheControlsThenTheCounterAndTheMapGoesOnWithTheNewTutorial()
     {
         Fresh.Start();
         Play.Begin(1);
@@ -363,7 +363,7 @@ public class GamePlayPopupTests
     }
 
     [Fact]
-    public void J19_theFirstDefenseDayExplainsItself()
+    public void theFirstDefenseDayExplainsItself()
     {
         Fresh.Start();
         Play.SeenTutorials();

@@ -14,7 +14,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J11_theInventoryOpensOnTheChosenTabSwitchesTabsAndGoesBack()
+    public void theInventoryOpensOnTheChosenTabSwitchesTabsAndGoesBack()
     {
         Fresh.Start();
         Host.Start("MapScreen");
@@ -33,7 +33,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J12_aGunIsBoughtOnItsDayGoesInTheFreeSlotAndUpgrades()
+    public void aGunIsBoughtOnItsDayGoesInTheFreeSlotAndUpgrades()
     {
         Fresh.Start();
         ConfigGame.setDay(4);
@@ -60,7 +60,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J12_aGunBeforeItsDayUnlocksEarlyForGemsOrWithVideos()
+    public void aGunBeforeItsDayUnlocksEarlyForGemsOrWithVideos()
     {
         Fresh.Start();
         ConfigGame.setGem(10);
@@ -80,7 +80,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J12_shortOfCoinsTheGunShopOffersTheCashShop()
+    public void shortOfCoinsTheGunShopOffersTheCashShop()
     {
         Fresh.Start();
         ConfigGame.setDay(4);
@@ -95,7 +95,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J13_aHeroIsBoughtEquippedAndKeptWhileTheOldOneCanBeEquippedAgain()
+    public void aHeroIsBoughtEquippedAndKeptWhileTheOldOneCanBeEquippedAgain()
     {
         Fresh.Start();
         ConfigGame.setCoin(150000);
@@ -115,7 +115,7 @@ public class InventoryTests
     }
 
     [Fact]
-    public void J12_aGemOnlyGunIsPaidInGemsAndEachUpgradeCostsMoreByLevel()
+    public void aGemOnlyGunIsPaidInGemsAndEachUpgradeCostsMoreByLevel()
     {
         Fresh.Start();
         ConfigGame.setDay(3);

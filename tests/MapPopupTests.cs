@@ -26,7 +26,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J5_aMissionDoneTodayPaysOnceAndTheOthersShowTheirProgress()
+    public void aMissionDoneTodayPaysOnceAndTheOthersShowTheirProgress()
     {
         Fresh.Start();
         Data.checkIn();
@@ -44,7 +44,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J6_eachDaysCupPaysOnceAndLaterCupsWait()
+    public void eachDaysCupPaysOnceAndLaterCupsWait()
     {
         Fresh.Start();
         Data.checkIn();
@@ -69,7 +69,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J7_theFreeSpinPaysThePrizeThatStopsInTheWindowAndTheNextCostsCoins()
+    public void theFreeSpinPaysThePrizeThatStopsInTheWindowAndTheNextCostsCoins()
     {
         Fresh.Start();
         Random.InitState(3);
@@ -96,7 +96,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J8_aFinishedAchievementPaysItsRewardOnce()
+    public void aFinishedAchievementPaysItsRewardOnce()
     {
         Fresh.Start();
         Data.soZombieDaGiet = 1;
@@ -111,7 +111,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J9_killsPastTheNextRankOpenTheRankUpWhichPaysAndThenAsksForARating()
+    public void killsPastTheNextRankOpenTheRankUpWhichPaysAndThenAsksForARating()
     {
         Fresh.Start();
         Data.soZombieDaGiet = 350;
@@ -133,7 +133,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J10_facebookShareNeedsASignInThatTheStandInNeverGives()
+    public void facebookShareNeedsASignInThatTheStandInNeverGives()
     {
         Fresh.Start();
         Map();
@@ -144,7 +144,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J4_fromDayFiveTheEndlessModeOpensAndLoadsGamePlay()
+    public void fromDayFiveTheEndlessModeOpensAndLoadsGamePlay()
     {
         Fresh.Start();
         ConfigGame.setDay(5);
@@ -157,7 +157,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J7_aPaidSpinNeedsItsPrice()
+    public void aPaidSpinNeedsItsPrice()
     {
         Fresh.Start();
         Data.checkIn();
@@ -174,7 +174,7 @@ public class MapPopupTests
     }
 
     [Fact]
-    public void J19_theFirstVisitCoversTheMapAndItsHandsLeadToTheFirstSignAndItsPlayButton()
+    public void theFirstVisitCoversTheMapAndItsHandsLeadToTheFirstSignAndItsPlayButton()
     {
         Fresh.Start();
         Map();

@@ -7,7 +7,7 @@ public class MapScreenTests
 {
 
     [Fact]
-    public void J3_theGameStartsAtIntroScreenWhosePlayOpensTheMapAndWhoseBackKeyOffersToQuit()
+    public void theGameStartsAtIntroScreenWhosePlayOpensTheMapAndWhoseBackKeyOffersToQuit()
     {
         Fresh.Start();
         Host.Start("IntroScreen");
@@ -29,7 +29,7 @@ public class MapScreenTests
     }
 
     [Fact]
-    public void J3_mapShowsTheDayAndSignsAndItsButtonsLeadToTheOtherScreens()
+    public void mapShowsTheDayAndSignsAndItsButtonsLeadToTheOtherScreens()
     {
         Fresh.Start();
         ConfigGame.setDay(3);
@@ -56,7 +56,7 @@ public class MapScreenTests
     }
 
     [Fact]
-    public void J4_aCampaignSignOpensItsGoalAndPlayLoadsGamePlay()
+    public void aCampaignSignOpensItsGoalAndPlayLoadsGamePlay()
     {
         Fresh.Start();
         SaveLoadStateGame.Instance().dataStateGame.itemCampaignRandomIndex = new[] { 2, 1, 3, 4 };
@@ -74,7 +74,7 @@ public class MapScreenTests
     }
 
     [Fact]
-    public void J10_mapSettingsToggleSoundAndMusicAndKeepThem()
+    public void mapSettingsToggleSoundAndMusicAndKeepThem()
     {
         Fresh.Start();
         Host.Start("MapScreen");

@@ -10,7 +10,7 @@ public class ServicesTests
 {
 
     [Fact]
-    public void J20_buttonsGunsAndTheMapMusicSoundOnlyWhileTheyAreOn()
+    public void buttonsGunsAndTheMapMusicSoundOnlyWhileTheyAreOn()
     {
         Fresh.Start();
         Play.StartDay(1);
@@ -28,7 +28,7 @@ public class ServicesTests
     }
 
     [Fact]
-    public void J21_theMessageBoxClosesByItselfAndNotAvailableWaitsForOk()
+    public void theMessageBoxClosesByItselfAndNotAvailableWaitsForOk()
     {
         Fresh.Start();
         Host.Start("MapScreen");
@@ -46,7 +46,7 @@ public class ServicesTests
     }
 
     [Fact]
-    public void J22_theShopPacksAreDownloadedFromTheServerThatTheSettingNames()
+    public void theShopPacksAreDownloadedFromTheServerThatTheSettingNames()
     {
         Fresh.Start();
         string folder = Path.Combine(Host.Root(), "stubs", "dropbox");

@@ -14,7 +14,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J14_packsAreListedAndAnUnpaidPurchaseFailsAndCreditsNothing()
+    public void packsAreListedAndAnUnpaidPurchaseFailsAndCreditsNothing()
     {
         Fresh.Start();
         Shop(1);
@@ -38,7 +38,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J14_aPaidPurchaseCreditsWhatItSells()
+    public void aPaidPurchaseCreditsWhatItSells()
     {
         Fresh.Start();
         Shop(2);
@@ -70,7 +70,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J14_fromDayTwoTheMapOffersASpecialPackNotYetBought()
+    public void fromDayTwoTheMapOffersASpecialPackNotYetBought()
     {
         Fresh.Start();
         ConfigGame.setDay(2);
@@ -80,7 +80,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J15_anItemBoughtGoesInAFreeSlotAndComesOut()
+    public void anItemBoughtGoesInAFreeSlotAndComesOut()
     {
         Fresh.Start();
         ConfigGame.setCoin(40000);
@@ -104,7 +104,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J15_threeItemsFillTheSlotsAndOnlyAMechTakesTheFourth()
+    public void threeItemsFillTheSlotsAndOnlyAMechTakesTheFourth()
     {
         Fresh.Start();
         ConfigGame.setCoin(200000);
