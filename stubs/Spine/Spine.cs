@@ -71,10 +71,10 @@ namespace Spine
 
 namespace Spine.Unity
 {
-    public class SpineAnimation : System.Attribute { public SpineAnimation(string a = "", string b = "", bool c = true, bool d = false) { } }
-    public class SpineSlot : System.Attribute { public SpineSlot(string a = "", string b = "", bool c = false, bool d = true, bool e = false) { } }
-    public class SpineBone : System.Attribute { public SpineBone(string a = "", string b = "", bool c = true, bool d = false) { } }
-    public class SpineAttachment : System.Attribute { public SpineAttachment(bool a = true, bool b = false, bool c = false, string d = "", string e = "", string f = "", bool g = true, bool h = false) { } }
+    public class SpineAnimation : System.Attribute { }
+    public class SpineSlot : System.Attribute { }
+    public class SpineBone : System.Attribute { }
+    public class SpineAttachment : System.Attribute { }
 
     public interface ISkeletonAnimation { }
     public static class SkeletonExtensions { public static bool IsRenderable(this Attachment a) { return a != null; } }
