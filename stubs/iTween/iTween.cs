@@ -1,6 +1,6 @@
 // Stand-in for iTween: MoveTo/ScaleTo move or scale an object over frames (position,
 // x/y/z, scale, time, delay, islocal, ignoretimescale) and send oncomplete by name to
-// oncompletetarget (or the moved object) with oncompleteparams.
+// oncompletetarget (or the moved object).
 using System.Collections;
 using UnityEngine;
 
@@ -9,7 +9,7 @@ public class iTween : MonoBehaviour
     public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuart, easeOutQuart, easeInOutQuart, easeInQuint, easeOutQuint, easeInOutQuint, easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo, easeInCirc, easeOutCirc, easeInOutCirc, spring, easeInBounce, easeOutBounce, easeInOutBounce, easeInBack, easeOutBack, easeInOutBack, easeInElastic, easeOutElastic, easeInOutElastic, punch }
 
     Hashtable args;
-    bool scale, local, by;
+    bool scale, local;
 
     public static Hashtable Hash(params object[] list)
     {
@@ -17,16 +17,13 @@ public class iTween : MonoBehaviour
         for (int i = 0; i + 1 < list.Length; i += 2) h[list[i].ToString().ToLower()] = list[i + 1];
         return h;
     }
-    public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, false, false); }
-    public static void MoveTo(GameObject target, Vector3 position, float time) { MoveTo(target, Hash("position", position, "time", time)); }
-    public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, true, false); }
-    public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
-    public static void Stop(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) Destroy(t); }
+    public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, false); }
+    public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, true); }
 
-    static void Launch(GameObject target, Hashtable args, bool scale, bool by)
+    static void Launch(GameObject target, Hashtable args, bool scale)
     {
         iTween t = target.AddComponent<iTween>();
-        t.args = args; t.scale = scale; t.by = by;
+        t.args = args; t.scale = scale;
         t.local = args.Contains("islocal") && (bool)args["islocal"];
         t.StartCoroutine(t.Run());
     }
@@ -41,12 +38,11 @@ public class iTween : MonoBehaviour
         for (float waited = 0f; waited < delay; waited += real ? Time.unscaledDeltaTime : Time.deltaTime) yield return null;
         Vector3 from = scale ? transform.localScale : local ? transform.localPosition : transform.position;
         Vector3 to = from;
-        string key = scale ? "scale" : by ? "amount" : "position";
+        string key = scale ? "scale" : "position";
         if (args.Contains(key)) to = args[key] is Transform ? ((Transform)args[key]).position : (Vector3)args[key];
-        if (by) to = from + to;
-        if (args.Contains("x")) to.x = Num(args["x"]) + (by ? from.x : 0f);
-        if (args.Contains("y")) to.y = Num(args["y"]) + (by ? from.y : 0f);
-        if (args.Contains("z")) to.z = Num(args["z"]) + (by ? from.z : 0f);
+        if (args.Contains("x")) to.x = Num(args["x"]);
+        if (args.Contains("y")) to.y = Num(args["y"]);
+        if (args.Contains("z")) to.z = Num(args["z"]);
         for (float t = 0f; ; )
         {
             t += real ? Time.unscaledDeltaTime : Time.deltaTime;
@@ -58,7 +54,7 @@ public class iTween : MonoBehaviour
         if (args.Contains("oncomplete"))
         {
             GameObject target = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
-            target.SendMessage((string)args["oncomplete"], args.Contains("oncompleteparams") ? args["oncompleteparams"] : null, SendMessageOptions.DontRequireReceiver);
+            target.SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
         }
         Destroy(this);
     }
